@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+
+namespace WSV001
+{
+    /// <summary>
+    /// Summary description for E_Geoposicionamiento
+    /// </summary>
+
+    public class E_Geoposicionamiento
+    {
+        /// <summary>
+        /// Location message. The list of fixes starts as null.
+        /// </summary>
+        public List<E_reg2003x> Lreg2003x = null;
+
+        /// <summary>
+        /// Envelope fields shared with the other messages.
+        /// </summary>
+        public string cmd = "";
+        public string tipo = "";
+        public string serial = "";
+        public string usuario = "";
+        public string password = "";
+        public string compania = "";
+        public string vendedor = "";
+        public string s_data = "";
+        public string respuesta = "";
+        public string descr_respu = "";
+    }
+}
