@@ -7,7 +7,6 @@ using System.Timers;
 using System.Data.OleDb;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using EO_WS;
 using System.Security;
 
 namespace WSV001

@@ -52,9 +52,9 @@ namespace WSV001
         /// Main database used by both methods below; the 15-second connect timeout matches
         /// MyTimeOut_Defect.
         /// </summary>
-        private static string MyConnectionString = "Provider=SQLOLEDB;Data Source=203.0.113.10;user id=<user>;password=<password>;Initial Catalog=db_09N_CA01;Connect Timeout=15;";
+        private static string MyConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["MyConnectionString"].ConnectionString;
 
-        private static string MyConnectionString_02 = "Provider=SQLOLEDB;Data Source=172.21.0.79;user id=<user>;password=<password>;Initial Catalog=CALVETIA_PDA_IntermediateDb;Connect Timeout=15;";
+        private static string MyConnectionString_02 = System.Configuration.ConfigurationManager.ConnectionStrings["MyConnectionString_02"].ConnectionString;
 
         public string MyCompania = "CA01";
         public string MyCompania_02 = "MA01";

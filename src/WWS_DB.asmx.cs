@@ -1,6 +1,4 @@
 using GEN_19N;
-using GEN_27N;
-using GEN_5_19N;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Web;
 using System.Web.Services.Description;
-using static Velsatec.Ws_V110;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 

@@ -1,0 +1,1 @@
+<%@ Application Inherits="WSV001.Global" Language="C#" %>

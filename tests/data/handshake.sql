@@ -1,0 +1,3 @@
+DELETE FROM reg2003c WHERE compania_2003c = 'CA01' AND vendedor_2003c IN ('01', '99');
+DELETE FROM reg2003d WHERE compania_2003d = 'CA01' AND vendedor_2003d IN ('01', '99');
+INSERT INTO reg2003c VALUES ('CA01', '01', '2024-01-01 00:00:00', '2024-01-02 00:00:00');
