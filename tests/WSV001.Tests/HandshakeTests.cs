@@ -39,6 +39,8 @@ namespace WSV001.Tests
             Db.Seed("handshake.sql");
             Assert.Contains("\"respuesta\":\"00\"", Send("20"));
             Assert.Equal(new DateTime(2024, 1, 2), Db.Scalar("select fecha_ult_2003c from reg2003c where vendedor_2003c = '01'"));
+            // A second close changes no value, but the row still matches: not refused.
+            Assert.Contains("\"respuesta\":\"00\"", Send("20"));
         }
 
         [Fact]
