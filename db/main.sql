@@ -25,6 +25,15 @@ CREATE TABLE reg2003d (
 -- The database server's date and time.
 CREATE PROCEDURE LFecha_DB() SELECT NOW();
 
+-- Users of the account pages (stubs/MembershipProvider.cs): salted PBKDF2 hash of the password.
+CREATE TABLE usuarios (
+  usuario VARCHAR(256) NOT NULL PRIMARY KEY,
+  email VARCHAR(256),
+  sal VARCHAR(24) NOT NULL,
+  clave VARCHAR(44) NOT NULL,
+  fecha_cre DATETIME NOT NULL
+);
+
 CREATE TABLE reg0000 (
   compania_0000 VARCHAR(50),
   descr_a_0000 VARCHAR(50),
