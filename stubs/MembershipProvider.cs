@@ -18,7 +18,7 @@ namespace WSV001
 
         public override bool RequiresQuestionAndAnswer { get { return false; } }
 
-        // Read for the message of a refused change: the stand-in asks nothing of a password.
+        // Read for the controls' message on a refused password: the stand-in asks nothing of one.
         public override int MinRequiredPasswordLength { get { return 1; } }
         public override int MinRequiredNonAlphanumericCharacters { get { return 0; } }
 
