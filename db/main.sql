@@ -285,6 +285,18 @@ CREATE TABLE reg0109 (
   fecha_mod_0109 DATETIME
 );
 
+-- Series of each salesperson's documents and branch (no entity class; the columns the SQL names).
+CREATE TABLE reg0113a (
+  compania_0113a VARCHAR(20),
+  usuario_0113a VARCHAR(20),
+  serie_ped_0113a VARCHAR(20),
+  serie_cot_0113a VARCHAR(20),
+  serie_rec_0113a VARCHAR(20),
+  serie_dev_0113a VARCHAR(20),
+  sucursal_0113a VARCHAR(50),
+  PRIMARY KEY (compania_0113a, usuario_0113a)
+);
+
 CREATE TABLE reg0121 (
   compania_0121 VARCHAR(50),
   secuencia_dev_0121 VARCHAR(50),
@@ -548,6 +560,36 @@ CREATE TABLE reg0604 (
   fecha_mod_0604 DATETIME
 );
 
+CREATE TABLE reg0605 (
+  compania_0605 VARCHAR(50),
+  sec_cob_0605 VARCHAR(50),
+  doc_cob_0605 VARCHAR(50),
+  fecha_0605 DATETIME,
+  audito_0605 VARCHAR(50),
+  valor_0605 DECIMAL(18,8),
+  vendedor_0605 VARCHAR(50),
+  creado_por_0605 VARCHAR(50),
+  fecha_cre_0605 DATETIME,
+  modifi_por_0605 VARCHAR(50),
+  fecha_mod_0605 DATETIME,
+  PRIMARY KEY (compania_0605, sec_cob_0605, doc_cob_0605)
+);
+
+CREATE TABLE reg0605a (
+  compania_0605a VARCHAR(50),
+  sec_cob_0605a VARCHAR(50),
+  doc_cob_0605a VARCHAR(50),
+  sec_cre_0605a VARCHAR(50),
+  doc_cre_0605a VARCHAR(50),
+  n_linea_0605a INT,
+  tipo_doc_0605a VARCHAR(50),
+  doc_num_0605a VARCHAR(50),
+  valor_0605a DECIMAL(18,8),
+  descr_0605a VARCHAR(50),
+  fecha_0605a DATETIME,
+  PRIMARY KEY (compania_0605a, sec_cob_0605a, doc_cob_0605a, n_linea_0605a)
+);
+
 CREATE TABLE reg1061 (
   compania_1061 VARCHAR(50),
   sec_rvm_1061 VARCHAR(50),
@@ -652,6 +694,39 @@ CREATE TABLE reg2002f (
   fecha_mod_2002f DATETIME
 );
 
+CREATE TABLE reg2003 (
+  compania_2003 VARCHAR(50),
+  vendedor_2003 VARCHAR(50),
+  nombre_2003 VARCHAR(50),
+  direc_2003 VARCHAR(50),
+  pais_2003 VARCHAR(50),
+  provincia_2003 VARCHAR(50),
+  municipio_2003 VARCHAR(50),
+  seccion_2003 VARCHAR(50),
+  paraje_2003 VARCHAR(50),
+  zona_2003 VARCHAR(50),
+  tipo_2003 VARCHAR(50),
+  cedula_2003 VARCHAR(50),
+  rnc_2003 VARCHAR(50),
+  telefono_2003 VARCHAR(50),
+  por_comi_2003 DECIMAL(18,8),
+  valor_comi_2003 DECIMAL(18,8),
+  statu_2003 VARCHAR(50),
+  if_nomina_2003 VARCHAR(50),
+  empleado_2003 VARCHAR(50),
+  clasifica_2003 VARCHAR(50),
+  grupo_2003 VARCHAR(50),
+  tipo_com_2003 VARCHAR(50),
+  por_retencion_2003 DECIMAL(18,8),
+  por_comi_esp_2003 DECIMAL(18,8),
+  comando_2003 VARCHAR(50),
+  creado_por_2003 VARCHAR(50),
+  fecha_cre_2003 DATETIME,
+  modifi_por_2003 VARCHAR(50),
+  fecha_mod_2003 DATETIME,
+  PRIMARY KEY (compania_2003, vendedor_2003)
+);
+
 CREATE TABLE reg2003x (
   compania_2003x VARCHAR(20),
   vendedor_2003x VARCHAR(20),
@@ -714,6 +789,34 @@ CREATE TABLE reg2005 (
   fecha_cre_2005 DATETIME,
   modifi_por_2005 VARCHAR(50),
   fecha_mod_2005 DATETIME
+);
+
+CREATE TABLE reg2005p (
+  compania_2005p VARCHAR(50),
+  cliente_2005p VARCHAR(50),
+  n_linea_2005p INT,
+  encargado_2005p VARCHAR(50),
+  direc_2005p VARCHAR(50),
+  paraje_2005p VARCHAR(50),
+  zona_2005p VARCHAR(50),
+  ruta_2005p VARCHAR(50),
+  tipo_2005p VARCHAR(50),
+  telefono_2005p VARCHAR(50),
+  dia_entrega_2005p INT,
+  statu_2005p VARCHAR(50),
+  fax_2005p VARCHAR(50),
+  email_2005p VARCHAR(50),
+  comentario_2005p VARCHAR(50),
+  semana_2005p VARCHAR(50),
+  dia_visita_2005p VARCHAR(50),
+  orden_visita_2005p VARCHAR(50),
+  latitud_2005p VARCHAR(50),
+  longitud_2005p VARCHAR(50),
+  altitud_2005p VARCHAR(50),
+  creado_por_2005p VARCHAR(50),
+  fecha_cre_2005p DATETIME,
+  modifi_por_2005p VARCHAR(50),
+  fecha_mod_2005p DATETIME
 );
 
 CREATE TABLE reg2005yb (
@@ -812,7 +915,8 @@ CREATE TABLE reg2009 (
   creado_por_2009 VARCHAR(50),
   fecha_cre_2009 DATETIME,
   modifi_por_2009 VARCHAR(50),
-  fecha_mod_2009 DATETIME
+  fecha_mod_2009 DATETIME,
+  PRIMARY KEY (compania_2009, sec_cre_2009, doc_cre_2009)
 );
 
 CREATE TABLE reg2009a (
@@ -824,14 +928,16 @@ CREATE TABLE reg2009a (
   descu_articulo_2009a VARCHAR(50),
   abono_2009a DECIMAL(18,8),
   p_descu_2009a DECIMAL(18,8),
-  v_descu_2009a DECIMAL(18,8)
+  v_descu_2009a DECIMAL(18,8),
+  PRIMARY KEY (compania_2009a, sec_cre_2009a, doc_cre_2009a, sec_deb_2009a, doc_deb_2009a)
 );
 
 CREATE TABLE reg2009b (
   compania_2009b VARCHAR(50),
   sec_cre_2009b VARCHAR(50),
   doc_cre_2009b VARCHAR(50),
-  valor_2009b DECIMAL(18,8)
+  valor_2009b DECIMAL(18,8),
+  PRIMARY KEY (compania_2009b, sec_cre_2009b, doc_cre_2009b)
 );
 
 CREATE TABLE reg2009c (
@@ -842,7 +948,8 @@ CREATE TABLE reg2009c (
   doc_sal_2009c VARCHAR(20),
   n_linea_2009c INT,
   p_descu_2009c DECIMAL(13,8),
-  v_descu_2009c DECIMAL(23,8)
+  v_descu_2009c DECIMAL(23,8),
+  PRIMARY KEY (compania_2009c, sec_cre_2009c, doc_cre_2009c, n_linea_2009c)
 );
 
 CREATE TABLE reg2009h (
@@ -850,7 +957,8 @@ CREATE TABLE reg2009h (
   sec_cre_2009h VARCHAR(50),
   doc_cre_2009h VARCHAR(50),
   n_linea_2009h INT,
-  concepto_2009h VARCHAR(50)
+  concepto_2009h VARCHAR(50),
+  PRIMARY KEY (compania_2009h, sec_cre_2009h, doc_cre_2009h, n_linea_2009h)
 );
 
 CREATE TABLE reg2009k (
@@ -864,7 +972,8 @@ CREATE TABLE reg2009k (
   descr_2009k VARCHAR(61),
   fecha_2009k DATETIME,
   auditada_2009k VARCHAR(20),
-  depositada_2009k VARCHAR(20)
+  depositada_2009k VARCHAR(20),
+  PRIMARY KEY (compania_2009k, sec_cre_2009k, doc_cre_2009k, n_linea_2009k)
 );
 
 CREATE TABLE reg2009kc (
@@ -873,7 +982,8 @@ CREATE TABLE reg2009kc (
   doc_cre_2009kc VARCHAR(20),
   n_linea_2009kc INT,
   tipo_doc_2009kc VARCHAR(20),
-  valor_comi_2009kc DECIMAL(18,8)
+  valor_comi_2009kc DECIMAL(18,8),
+  PRIMARY KEY (compania_2009kc, sec_cre_2009kc, doc_cre_2009kc, n_linea_2009kc)
 );
 
 CREATE TABLE reg3001b (
@@ -1690,7 +1800,8 @@ CREATE TABLE reg3201 (
   creado_por_3201 VARCHAR(31),
   fecha_cre_3201 DATETIME,
   modifi_por_3201 VARCHAR(31),
-  fecha_mod_3201 DATETIME
+  fecha_mod_3201 DATETIME,
+  PRIMARY KEY (compania_3201, sec_cot_3201, doc_cot_3201)
 );
 
 CREATE TABLE reg3201a (
@@ -1712,7 +1823,8 @@ CREATE TABLE reg3201a (
   importe_3201a DECIMAL(18,8),
   imp_inclu_precio_3201a VARCHAR(20),
   espera_despacho_3201a VARCHAR(20),
-  cargo_adi_3201a DECIMAL(18,8)
+  cargo_adi_3201a DECIMAL(18,8),
+  PRIMARY KEY (compania_3201a, sec_cot_3201a, doc_cot_3201a, n_linea_3201a)
 );
 
 CREATE TABLE reg3201b (
@@ -1724,7 +1836,8 @@ CREATE TABLE reg3201b (
   moneda_3201b VARCHAR(20),
   tasa_3201b DECIMAL(18,8),
   valor_por_3201b VARCHAR(20),
-  valor_3201b DECIMAL(18,8)
+  valor_3201b DECIMAL(18,8),
+  PRIMARY KEY (compania_3201b, sec_cot_3201b, doc_cot_3201b, n_linea_3201b)
 );
 
 CREATE TABLE reg3201c (
@@ -1733,7 +1846,8 @@ CREATE TABLE reg3201c (
   doc_cot_3201c VARCHAR(20),
   n_linea_3201c INT,
   descuento_p_3201c DECIMAL(13,8),
-  descuento_v_3201c DECIMAL(23,8)
+  descuento_v_3201c DECIMAL(23,8),
+  PRIMARY KEY (compania_3201c, sec_cot_3201c, doc_cot_3201c, n_linea_3201c)
 );
 
 CREATE TABLE reg3201g (
@@ -1741,7 +1855,8 @@ CREATE TABLE reg3201g (
   sec_cot_3201g VARCHAR(20),
   doc_cot_3201g VARCHAR(20),
   n_linea_3201g INT,
-  descr_3201g VARCHAR(30)
+  descr_3201g VARCHAR(30),
+  PRIMARY KEY (compania_3201g, sec_cot_3201g, doc_cot_3201g, n_linea_3201g)
 );
 
 CREATE TABLE reg3201h (
@@ -1749,7 +1864,8 @@ CREATE TABLE reg3201h (
   sec_cot_3201h VARCHAR(20),
   doc_cot_3201h VARCHAR(20),
   n_linea_3201h INT,
-  comenta_3201h VARCHAR(100)
+  comenta_3201h VARCHAR(100),
+  PRIMARY KEY (compania_3201h, sec_cot_3201h, doc_cot_3201h, n_linea_3201h)
 );
 
 CREATE TABLE reg3201p (
@@ -1759,7 +1875,8 @@ CREATE TABLE reg3201p (
   n_linea_3201p INT,
   cargo_adi_1_3201p DECIMAL(18,8),
   cargo_adi_2_3201p DECIMAL(18,8),
-  cargo_adi_3_3201p DECIMAL(18,8)
+  cargo_adi_3_3201p DECIMAL(18,8),
+  PRIMARY KEY (compania_3201p, sec_cot_3201p, doc_cot_3201p, n_linea_3201p)
 );
 
 CREATE TABLE reg3203 (
@@ -1801,7 +1918,8 @@ CREATE TABLE reg3203 (
   creado_por_3203 VARCHAR(31),
   fecha_cre_3203 DATETIME,
   modifi_por_3203 VARCHAR(31),
-  fecha_mod_3203 DATETIME
+  fecha_mod_3203 DATETIME,
+  PRIMARY KEY (compania_3203, sec_ped_3203, doc_ped_3203)
 );
 
 CREATE TABLE reg3203a (
@@ -1823,7 +1941,8 @@ CREATE TABLE reg3203a (
   importe_3203a DECIMAL(18,8),
   imp_inclu_precio_3203a VARCHAR(20),
   espera_despacho_3203a VARCHAR(20),
-  cargo_adi_3203a DECIMAL(18,8)
+  cargo_adi_3203a DECIMAL(18,8),
+  PRIMARY KEY (compania_3203a, sec_ped_3203a, doc_ped_3203a, n_linea_3203a)
 );
 
 CREATE TABLE reg3203b (
@@ -1835,7 +1954,8 @@ CREATE TABLE reg3203b (
   moneda_3203b VARCHAR(20),
   tasa_3203b DECIMAL(18,8),
   valor_por_3203b VARCHAR(20),
-  valor_3203b DECIMAL(18,8)
+  valor_3203b DECIMAL(18,8),
+  PRIMARY KEY (compania_3203b, sec_ped_3203b, doc_ped_3203b, n_linea_3203b)
 );
 
 CREATE TABLE reg3203c (
@@ -1844,7 +1964,8 @@ CREATE TABLE reg3203c (
   doc_ped_3203c VARCHAR(20),
   n_linea_3203c INT,
   descuento_p_3203c DECIMAL(13,8),
-  descuento_v_3203c DECIMAL(23,8)
+  descuento_v_3203c DECIMAL(23,8),
+  PRIMARY KEY (compania_3203c, sec_ped_3203c, doc_ped_3203c, n_linea_3203c)
 );
 
 CREATE TABLE reg3203g (
@@ -1852,7 +1973,8 @@ CREATE TABLE reg3203g (
   sec_ped_3203g VARCHAR(20),
   doc_ped_3203g VARCHAR(20),
   n_linea_3203g INT,
-  descr_3203g VARCHAR(30)
+  descr_3203g VARCHAR(30),
+  PRIMARY KEY (compania_3203g, sec_ped_3203g, doc_ped_3203g, n_linea_3203g)
 );
 
 CREATE TABLE reg3203h (
@@ -1860,7 +1982,8 @@ CREATE TABLE reg3203h (
   sec_ped_3203h VARCHAR(20),
   doc_ped_3203h VARCHAR(20),
   n_linea_3203h INT,
-  comenta_3203h VARCHAR(100)
+  comenta_3203h VARCHAR(100),
+  PRIMARY KEY (compania_3203h, sec_ped_3203h, doc_ped_3203h, n_linea_3203h)
 );
 
 CREATE TABLE reg3203k (
@@ -1874,7 +1997,8 @@ CREATE TABLE reg3203k (
   descr_3203k VARCHAR(60),
   fecha_3203k DATETIME,
   auditada_3203k VARCHAR(20),
-  depositada_3203k VARCHAR(20)
+  depositada_3203k VARCHAR(20),
+  PRIMARY KEY (compania_3203k, sec_ped_3203k, doc_ped_3203k, n_linea_3203k)
 );
 
 CREATE TABLE reg3203kc (
@@ -1883,7 +2007,8 @@ CREATE TABLE reg3203kc (
   doc_ped_3203kc VARCHAR(20),
   n_linea_3203kc INT,
   tipo_doc_3203kc VARCHAR(20),
-  valor_comi_3203kc DECIMAL(18,8)
+  valor_comi_3203kc DECIMAL(18,8),
+  PRIMARY KEY (compania_3203kc, sec_ped_3203kc, doc_ped_3203kc, n_linea_3203kc)
 );
 
 CREATE TABLE reg3203p (
@@ -1893,7 +2018,8 @@ CREATE TABLE reg3203p (
   n_linea_3203p INT,
   cargo_adi_1_3203p DECIMAL(18,8),
   cargo_adi_2_3203p DECIMAL(18,8),
-  cargo_adi_3_3203p DECIMAL(18,8)
+  cargo_adi_3_3203p DECIMAL(18,8),
+  PRIMARY KEY (compania_3203p, sec_ped_3203p, doc_ped_3203p, n_linea_3203p)
 );
 
 CREATE TABLE reg3203ss (
@@ -1901,14 +2027,16 @@ CREATE TABLE reg3203ss (
   sec_ped_3203ss VARCHAR(20),
   doc_ped_3203ss VARCHAR(20),
   cliente_3203ss VARCHAR(20),
-  n_linea_3203ss INT
+  n_linea_3203ss INT,
+  PRIMARY KEY (compania_3203ss, sec_ped_3203ss, doc_ped_3203ss, n_linea_3203ss)
 );
 
 CREATE TABLE reg3204x (
   compania_3204x VARCHAR(20),
   sec_ped_3204x VARCHAR(20),
   doc_ped_3204x VARCHAR(20),
-  firma_3204x LONGBLOB
+  firma_3204x LONGBLOB,
+  PRIMARY KEY (compania_3204x, sec_ped_3204x, doc_ped_3204x)
 );
 
 CREATE TABLE reg4001 (
