@@ -448,6 +448,17 @@ CREATE TABLE reg0504 (
   fecha_mod_0504 DATETIME
 );
 
+CREATE TABLE reg0601 (
+  compania_0601 VARCHAR(20),
+  vendedor_0601 VARCHAR(20),
+  serial_0601 VARCHAR(50),
+  statu_0601 VARCHAR(20),
+  activa_auto_0601 VARCHAR(20),
+  ufecha_0601 DATETIME,
+  fecha_c_ant_0601 DATETIME,
+  fecha_c_ult_0601 DATETIME
+);
+
 CREATE TABLE reg0602 (
   compania_0602 VARCHAR(20),
   banco_0602 VARCHAR(20),
@@ -714,6 +725,15 @@ CREATE TABLE reg2005 (
   fecha_cre_2005 DATETIME,
   modifi_por_2005 VARCHAR(50),
   fecha_mod_2005 DATETIME
+);
+
+CREATE TABLE reg2005ze (
+  compania_2005ze VARCHAR(50),
+  cliente_2005ze VARCHAR(50),
+  vendedor_2005ze VARCHAR(50),
+  nota_2005ze VARCHAR(50),
+  modifi_por_2005ze VARCHAR(50),
+  fecha_mod_2005ze DATETIME
 );
 
 CREATE TABLE reg2005yb (
@@ -1619,6 +1639,12 @@ CREATE TABLE reg3024g (
   impuesto_dev_3024g DECIMAL(18,8)
 );
 
+CREATE TABLE reg3024h (
+  compania_3024h VARCHAR(50),
+  sec_sal_3024h VARCHAR(50),
+  doc_sal_3024h VARCHAR(50)
+);
+
 CREATE TABLE reg3024x (
   compania_3024x VARCHAR(50),
   sec_sal_3024x VARCHAR(50),
@@ -1909,6 +1935,36 @@ CREATE TABLE reg3204x (
   sec_ped_3204x VARCHAR(20),
   doc_ped_3204x VARCHAR(20),
   firma_3204x LONGBLOB
+);
+
+CREATE TABLE reg3207 (
+  compania_3207 VARCHAR(50),
+  sec_des_3207 VARCHAR(50),
+  doc_des_3207 VARCHAR(50),
+  fecha_3207 DATETIME,
+  tipo_doc_3207 VARCHAR(50),
+  vehiculo_3207 VARCHAR(50),
+  chofer_3207 VARCHAR(50),
+  empleado_3207 VARCHAR(50),
+  statu_3207 VARCHAR(50),
+  sec_sal_3207 VARCHAR(50),
+  doc_sal_3207 VARCHAR(50),
+  cant_art_3207 DECIMAL(18,8),
+  creado_por_3207 VARCHAR(50),
+  fecha_cre_3207 DATETIME,
+  modifi_por_3207 VARCHAR(50),
+  fecha_mod_3207 DATETIME
+);
+
+CREATE TABLE reg3207a (
+  compania_3207a VARCHAR(50),
+  sec_des_3207a VARCHAR(50),
+  doc_des_3207a VARCHAR(50),
+  n_linea_3207a INT,
+  articulo_3207a VARCHAR(50),
+  almacen_3207a VARCHAR(50),
+  cant_art_l_3207a DECIMAL(18,8),
+  entrega_mercancia_3207a VARCHAR(50)
 );
 
 CREATE TABLE reg4001 (
