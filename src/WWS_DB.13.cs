@@ -284,7 +284,7 @@ namespace WSV001
                         FilaEncb3013a.t_unidad_l_3013a = MyDataTable.Rows[i]["t_unidad_l_3013a"].ToString().Trim();
                         FilaEncb3013a.cant_art_l_3013a = (decimal)MyDataTable.Rows[i]["cant_art_l_3013a"];
                         FilaEncb3013a.costo_pro_cl_3013a = (decimal)MyDataTable.Rows[i]["costo_pro_cl_3013a"];
-                        FilaEncb3013a.costo_pro_cl_3013a = (decimal)MyDataTable.Rows[i]["costo_pro_cl_3013a"];
+                        FilaEncb3013a.costo_pro_vnl_3013a = (decimal)MyDataTable.Rows[i]["costo_pro_vnl_3013a"];
                         FilaEncb3013a.impuesto_3013a = (decimal)MyDataTable.Rows[i]["impuesto_3013a"];
                         FilaEncb3013a.importe_3013a = (decimal)MyDataTable.Rows[i]["importe_3013a"];
                         FilaEncb3013a.imp_inclu_precio_3013a = MyDataTable.Rows[i]["imp_inclu_precio_3013a"].ToString().Trim();

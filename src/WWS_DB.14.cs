@@ -45,7 +45,7 @@ public partial class WWS_DB
 
 
         // For company CA01 the lower bound of fecha_mod_2007 is fixed and ii_Fecha_Ini is ignored,
-        // and rows must also match sec_sal_3023 against wsalida_3015. Other companies use the
+        // and rows must also match sec_deb_2007 against wsalida_3015. Other companies use the
         // caller's start and end dates.
         if( ii_EBase.compania == "CA01" )
         {
@@ -54,7 +54,7 @@ public partial class WWS_DB
             // go in as parameters.
             wall = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
-                   " sec_sal_3023 = '" + wsalida_3015 + "' and " +
+                   " sec_deb_2007 = '" + wsalida_3015 + "' and " +
                   " fecha_mod_2007 between '" + "2020-01-01 00:00:00" + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
                    " cliente_2007 in (select cliente_2005 " +
                                       " from reg2005 " +
