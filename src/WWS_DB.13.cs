@@ -284,7 +284,7 @@ namespace WSV001
                         FilaEncb3013a.t_unidad_l_3013a = MyDataTable.Rows[i]["t_unidad_l_3013a"].ToString().Trim();
                         FilaEncb3013a.cant_art_l_3013a = (decimal)MyDataTable.Rows[i]["cant_art_l_3013a"];
                         FilaEncb3013a.costo_pro_cl_3013a = (decimal)MyDataTable.Rows[i]["costo_pro_cl_3013a"];
-                        FilaEncb3013a.costo_pro_cl_3013a = (decimal)MyDataTable.Rows[i]["costo_pro_cl_3013a"];
+                        FilaEncb3013a.costo_pro_vnl_3013a = (decimal)MyDataTable.Rows[i]["costo_pro_vnl_3013a"];
                         FilaEncb3013a.impuesto_3013a = (decimal)MyDataTable.Rows[i]["impuesto_3013a"];
                         FilaEncb3013a.importe_3013a = (decimal)MyDataTable.Rows[i]["importe_3013a"];
                         FilaEncb3013a.imp_inclu_precio_3013a = MyDataTable.Rows[i]["imp_inclu_precio_3013a"].ToString().Trim();
@@ -772,13 +772,14 @@ namespace WSV001
                                                    " exists (select *  from reg3207  where compania_3207 = compania_3207a and " +
                                                                                           " sec_des_3207 = sec_des_3207a and " +
                                                                                           " doc_des_3207 = doc_des_3207a and " +
-                                                                                          " statu_3207 = 'A' )";
+                                                                                          " chofer_3207 = ? and statu_3207 = 'A' )";
 
                     MyConsulta.CommandText = MySQL;
-                    // Exactly one value is added, to match the single placeholder. Leftover values
-                    // from the header query would otherwise remain in the list.
+                    // The company and the driver are added, to match the two placeholders. Leftover
+                    // values from the header query would otherwise remain in the list.
                     MyConsulta.Parameters.Clear();
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
+                    MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
                     MyCommand.SelectCommand = MyConsulta;
                     //-------------------------
