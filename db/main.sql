@@ -414,7 +414,8 @@ CREATE TABLE reg0503 (
   creado_por_0503 VARCHAR(50),
   fecha_cre_0503 DATETIME,
   modifi_por_0503 VARCHAR(50),
-  fecha_mod_0503 DATETIME
+  fecha_mod_0503 DATETIME,
+  PRIMARY KEY (compania_0503, fecha_0503, usuario_0503)
 );
 
 CREATE TABLE reg0503a (
@@ -422,7 +423,8 @@ CREATE TABLE reg0503a (
   usuario_0503a VARCHAR(50),
   fecha_0503a DATETIME,
   tipo_msg_0503a VARCHAR(50),
-  descr_0503a VARCHAR(50)
+  descr_0503a VARCHAR(50),
+  PRIMARY KEY (compania_0503a, usuario_0503a, fecha_0503a)
 );
 
 CREATE TABLE reg0503b (
@@ -446,6 +448,19 @@ CREATE TABLE reg0504 (
   fecha_cre_0504 DATETIME,
   modifi_por_0504 VARCHAR(50),
   fecha_mod_0504 DATETIME
+);
+
+-- Device licence of each salesperson; UFED moves fecha_c_ult into fecha_c_ant.
+CREATE TABLE reg0601 (
+  compania_0601 VARCHAR(19),
+  vendedor_0601 VARCHAR(15),
+  serial_0601 VARCHAR(50),
+  statu_0601 VARCHAR(2),
+  activa_auto_0601 VARCHAR(2),
+  ufecha_0601 DATETIME,
+  fecha_c_ant_0601 DATETIME,
+  fecha_c_ult_0601 DATETIME,
+  PRIMARY KEY (compania_0601, vendedor_0601)
 );
 
 CREATE TABLE reg0602 (
@@ -518,7 +533,8 @@ CREATE TABLE reg0603 (
   creado_por_0603 VARCHAR(31),
   fecha_cre_0603 DATETIME,
   modifi_por_0603 VARCHAR(31),
-  fecha_mod_0603 DATETIME
+  fecha_mod_0603 DATETIME,
+  PRIMARY KEY (compania_0603, vendedor_0603, rnc_0603)
 );
 
 CREATE TABLE reg0603a (
@@ -528,7 +544,8 @@ CREATE TABLE reg0603a (
   comentario_0603a VARCHAR(250),
   nombre_sol_0603a VARCHAR(40),
   foto_0603a LONGBLOB,
-  creado_por_0603a VARCHAR(31)
+  creado_por_0603a VARCHAR(31),
+  PRIMARY KEY (compania_0603a, fecha_0603a, vendedor_0603a)
 );
 
 CREATE TABLE reg0603x (
@@ -536,7 +553,8 @@ CREATE TABLE reg0603x (
   fecha_0603x DATETIME,
   vendedor_0603x VARCHAR(20),
   nombre_sol_0603x VARCHAR(40),
-  firma_0603x LONGBLOB
+  firma_0603x LONGBLOB,
+  PRIMARY KEY (compania_0603x, fecha_0603x, vendedor_0603x)
 );
 
 CREATE TABLE reg0604 (
@@ -658,7 +676,8 @@ CREATE TABLE reg2003x (
   fecha_2003x DATETIME,
   latitud_2003x VARCHAR(50),
   longitud_2003x VARCHAR(50),
-  altitud_2003x VARCHAR(50)
+  altitud_2003x VARCHAR(50),
+  PRIMARY KEY (compania_2003x, vendedor_2003x, fecha_2003x)
 );
 
 CREATE TABLE reg2005 (
@@ -723,7 +742,62 @@ CREATE TABLE reg2005yb (
   comentario_2005yb VARCHAR(250),
   foto_2005yb LONGBLOB,
   creado_por_2005yb VARCHAR(31),
-  fecha_cre_2005yb DATETIME
+  fecha_cre_2005yb DATETIME,
+  PRIMARY KEY (compania_2005yb, cliente_2005yb, fecha_cre_2005yb)
+);
+
+CREATE TABLE reg2005za (
+  compania_2005za VARCHAR(20),
+  cliente_2005za VARCHAR(20),
+  comentario_2005za VARCHAR(250),
+  observacion_2005za VARCHAR(250),
+  creado_por_2005za VARCHAR(31),
+  fecha_cre_2005za DATETIME,
+  PRIMARY KEY (compania_2005za, cliente_2005za, fecha_cre_2005za)
+);
+
+CREATE TABLE reg2005zb (
+  compania_2005zb VARCHAR(20),
+  cliente_2005zb VARCHAR(20),
+  razon_2005zb VARCHAR(20),
+  observacion_2005zb VARCHAR(250),
+  creado_por_2005zb VARCHAR(31),
+  fecha_cre_2005zb DATETIME,
+  PRIMARY KEY (compania_2005zb, cliente_2005zb, fecha_cre_2005zb)
+);
+
+CREATE TABLE reg2005zc (
+  compania_2005zc VARCHAR(20),
+  cliente_2005zc VARCHAR(20),
+  n_linea_2005zc INT,
+  entregado_a_2005zc VARCHAR(50),
+  direccion_2005zc VARCHAR(250),
+  pais_2005zc VARCHAR(20),
+  provincia_2005zc VARCHAR(20),
+  municipio_2005zc VARCHAR(20),
+  seccion_2005zc VARCHAR(20),
+  paraje_2005zc VARCHAR(20),
+  zona_2005zc VARCHAR(20),
+  ruta_2005zc VARCHAR(20),
+  cedula_2005zc VARCHAR(30),
+  pasaporte_2005zc VARCHAR(30),
+  rnc_2005zc VARCHAR(30),
+  telefono_2005zc VARCHAR(30),
+  pago_al_entrega_2005zc VARCHAR(20),
+  sexo_2005zc VARCHAR(20),
+  statu_2005zc VARCHAR(20),
+  defecto_2005zc VARCHAR(20),
+  email_2005zc VARCHAR(50),
+  referencia_2005zc VARCHAR(250),
+  comentario_2005zc VARCHAR(250),
+  latitud_2005zc VARCHAR(50),
+  longitud_2005zc VARCHAR(50),
+  altitud_2005zc VARCHAR(50),
+  creado_por_2005zc VARCHAR(31),
+  fecha_cre_2005zc DATETIME,
+  modifi_por_2005zc VARCHAR(31),
+  fecha_mod_2005zc DATETIME,
+  PRIMARY KEY (compania_2005zc, cliente_2005zc, n_linea_2005zc)
 );
 
 CREATE TABLE reg2007 (
@@ -756,7 +830,7 @@ CREATE TABLE reg2007 (
   fecha_cre_2007 DATETIME,
   modifi_por_2007 VARCHAR(31),
   fecha_mod_2007 DATETIME,
-  abono_2008 DECIMAL(18,8)
+  PRIMARY KEY (compania_2007, sec_deb_2007, doc_deb_2007)
 );
 
 CREATE TABLE reg2007h (
@@ -764,14 +838,16 @@ CREATE TABLE reg2007h (
   sec_deb_2007h VARCHAR(20),
   doc_deb_2007h VARCHAR(20),
   n_linea_2007h INT,
-  concepto_2007h VARCHAR(250)
+  concepto_2007h VARCHAR(250),
+  PRIMARY KEY (compania_2007h, sec_deb_2007h, doc_deb_2007h, n_linea_2007h)
 );
 
 CREATE TABLE reg2008 (
   compania_2008 VARCHAR(20),
   sec_deb_2008 VARCHAR(20),
   doc_deb_2008 VARCHAR(20),
-  abono_2008 DECIMAL(18,8)
+  abono_2008 DECIMAL(18,8),
+  PRIMARY KEY (compania_2008, sec_deb_2008, doc_deb_2008)
 );
 
 CREATE TABLE reg2009 (
@@ -1310,7 +1386,8 @@ CREATE TABLE reg3013 (
   creado_por_3013 VARCHAR(31),
   fecha_cre_3013 DATETIME,
   modifi_por_3013 VARCHAR(31),
-  fecha_mod_3013 DATETIME
+  fecha_mod_3013 DATETIME,
+  PRIMARY KEY (compania_3013, sec_ent_3013, doc_ent_3013)
 );
 
 CREATE TABLE reg3013a (
@@ -1341,7 +1418,8 @@ CREATE TABLE reg3013a (
   costo_sug_l_3013a DECIMAL(18,8),
   costo_sug_vnl_3013a DECIMAL(18,8),
   factor_real_3013a DECIMAL(18,8),
-  factor_sug_3013a DECIMAL(18,8)
+  factor_sug_3013a DECIMAL(18,8),
+  PRIMARY KEY (compania_3013a, sec_ent_3013a, doc_ent_3013a, n_linea_3013a)
 );
 
 CREATE TABLE reg3013h (
@@ -1349,7 +1427,8 @@ CREATE TABLE reg3013h (
   sec_ent_3013h VARCHAR(20),
   doc_ent_3013h VARCHAR(20),
   n_linea_3013h INT,
-  comenta_3013h VARCHAR(100)
+  comenta_3013h VARCHAR(100),
+  PRIMARY KEY (compania_3013h, sec_ent_3013h, doc_ent_3013h, n_linea_3013h)
 );
 
 CREATE TABLE reg3013j (
@@ -1364,7 +1443,8 @@ CREATE TABLE reg3013j (
   accion_3013j VARCHAR(20),
   prog_usado_3013j VARCHAR(20),
   razon_3013j VARCHAR(250),
-  autoriza_3013j VARCHAR(20)
+  autoriza_3013j VARCHAR(20),
+  PRIMARY KEY (compania_3013j, sec_ent_3013j, doc_ent_3013j, n_linea_3013j)
 );
 
 CREATE TABLE reg3014c (
@@ -1375,7 +1455,8 @@ CREATE TABLE reg3014c (
   sec_sal_3014c VARCHAR(20),
   doc_sal_3014c VARCHAR(20),
   n_linea_s_3014c INT,
-  valor_3014c DECIMAL(18,8)
+  valor_3014c DECIMAL(18,8),
+  PRIMARY KEY (compania_3014c, sec_ent_3014c, doc_ent_3014c, n_linea_e_3014c, sec_sal_3014c, doc_sal_3014c, n_linea_s_3014c)
 );
 
 CREATE TABLE reg3014d (
@@ -1385,7 +1466,8 @@ CREATE TABLE reg3014d (
   sec_sal_3014d VARCHAR(20),
   doc_sal_3014d VARCHAR(20),
   tipo_dev_3014d VARCHAR(20),
-  valor_3014d DECIMAL(18,8)
+  valor_3014d DECIMAL(18,8),
+  PRIMARY KEY (compania_3014d, sec_ent_3014d, doc_ent_3014d, sec_sal_3014d, doc_sal_3014d, tipo_dev_3014d)
 );
 
 CREATE TABLE reg3014e (
@@ -1399,7 +1481,8 @@ CREATE TABLE reg3014e (
   sec_ent_a_3014e VARCHAR(20),
   doc_ent_a_3014e VARCHAR(20),
   n_linea_ea_3014e INT,
-  cant_art_3014e DECIMAL(18,8)
+  cant_art_3014e DECIMAL(18,8),
+  PRIMARY KEY (compania_3014e, sec_ent_3014e, doc_ent_3014e, n_linea_e_3014e, sec_sal_3014e, doc_sal_3014e, n_linea_s_3014e)
 );
 
 CREATE TABLE reg3014f (
@@ -1407,7 +1490,8 @@ CREATE TABLE reg3014f (
   sec_ent_3014f VARCHAR(20),
   doc_ent_3014f VARCHAR(20),
   sec_cxc_3014f VARCHAR(20),
-  doc_cxc_3014f VARCHAR(20)
+  doc_cxc_3014f VARCHAR(20),
+  PRIMARY KEY (compania_3014f, sec_ent_3014f, doc_ent_3014f, sec_cxc_3014f, doc_cxc_3014f)
 );
 
 CREATE TABLE reg3014g (
@@ -1416,7 +1500,8 @@ CREATE TABLE reg3014g (
   doc_ent_3014g VARCHAR(20),
   n_linea_3014g INT,
   importe_dev_3014g DECIMAL(18,8),
-  impuesto_dev_3014g DECIMAL(18,8)
+  impuesto_dev_3014g DECIMAL(18,8),
+  PRIMARY KEY (compania_3014g, sec_ent_3014g, doc_ent_3014g, n_linea_3014g)
 );
 
 CREATE TABLE reg3017 (
@@ -1429,7 +1514,8 @@ CREATE TABLE reg3017 (
   t_unidad_3017 VARCHAR(50),
   cant_art_3017 DECIMAL(18,8),
   costo_real_m_3017 DECIMAL(18,8),
-  fecha_v_3017 DATETIME
+  fecha_v_3017 DATETIME,
+  PRIMARY KEY (compania_3017, sec_ent_3017, doc_ent_3017, n_linea_3017)
 );
 
 CREATE TABLE reg3023 (
@@ -1477,7 +1563,8 @@ CREATE TABLE reg3023 (
   creado_por_3023 VARCHAR(50),
   fecha_cre_3023 DATETIME,
   modifi_por_3023 VARCHAR(50),
-  fecha_mod_3023 DATETIME
+  fecha_mod_3023 DATETIME,
+  PRIMARY KEY (compania_3023, sec_sal_3023, doc_sal_3023)
 );
 
 CREATE TABLE reg3023a (
@@ -1501,7 +1588,8 @@ CREATE TABLE reg3023a (
   espera_despacho_3023a VARCHAR(50),
   comision_3023a DECIMAL(18,8),
   punto_3023a DECIMAL(18,8),
-  cargo_adi_3023a DECIMAL(18,8)
+  cargo_adi_3023a DECIMAL(18,8),
+  PRIMARY KEY (compania_3023a, sec_sal_3023a, doc_sal_3023a, n_linea_3023a)
 );
 
 CREATE TABLE reg3023b (
@@ -1513,7 +1601,8 @@ CREATE TABLE reg3023b (
   moneda_3023b VARCHAR(50),
   tasa_3023b DECIMAL(18,8),
   valor_por_3023b VARCHAR(50),
-  valor_3023b DECIMAL(18,8)
+  valor_3023b DECIMAL(18,8),
+  PRIMARY KEY (compania_3023b, sec_sal_3023b, doc_sal_3023b, n_linea_3023b, impuesto_3023b)
 );
 
 CREATE TABLE reg3023c (
@@ -1522,7 +1611,8 @@ CREATE TABLE reg3023c (
   doc_sal_3023c VARCHAR(50),
   n_linea_3023c INT,
   descuento_p_3023c DECIMAL(18,8),
-  descuento_v_3023c DECIMAL(18,8)
+  descuento_v_3023c DECIMAL(18,8),
+  PRIMARY KEY (compania_3023c, sec_sal_3023c, doc_sal_3023c, n_linea_3023c)
 );
 
 CREATE TABLE reg3023d (
@@ -1531,7 +1621,8 @@ CREATE TABLE reg3023d (
   doc_sal_3023d VARCHAR(50),
   n_linea_3023d INT,
   serial_art_3023d VARCHAR(50),
-  modulo_3023d VARCHAR(50)
+  modulo_3023d VARCHAR(50),
+  PRIMARY KEY (compania_3023d, sec_sal_3023d, doc_sal_3023d, n_linea_3023d, serial_art_3023d)
 );
 
 CREATE TABLE reg3023g (
@@ -1539,7 +1630,8 @@ CREATE TABLE reg3023g (
   sec_sal_3023g VARCHAR(50),
   doc_sal_3023g VARCHAR(50),
   n_linea_3023g INT,
-  descr_3023g VARCHAR(50)
+  descr_3023g VARCHAR(50),
+  PRIMARY KEY (compania_3023g, sec_sal_3023g, doc_sal_3023g, n_linea_3023g)
 );
 
 CREATE TABLE reg3023h (
@@ -1547,7 +1639,8 @@ CREATE TABLE reg3023h (
   sec_sal_3023h VARCHAR(50),
   doc_sal_3023h VARCHAR(50),
   n_linea_3023h INT,
-  comenta_3023h VARCHAR(50)
+  comenta_3023h VARCHAR(50),
+  PRIMARY KEY (compania_3023h, sec_sal_3023h, doc_sal_3023h, n_linea_3023h)
 );
 
 CREATE TABLE reg3023i (
@@ -1555,7 +1648,8 @@ CREATE TABLE reg3023i (
   sec_sal_3023i VARCHAR(50),
   doc_sal_3023i VARCHAR(50),
   cliente_3023i VARCHAR(50),
-  t_puntos_3023i DECIMAL(18,8)
+  t_puntos_3023i DECIMAL(18,8),
+  PRIMARY KEY (compania_3023i, sec_sal_3023i, doc_sal_3023i, cliente_3023i)
 );
 
 CREATE TABLE reg3023k (
@@ -1569,7 +1663,8 @@ CREATE TABLE reg3023k (
   descr_3023k VARCHAR(50),
   fecha_3023k DATETIME,
   auditada_3023k VARCHAR(50),
-  depositada_3023k VARCHAR(50)
+  depositada_3023k VARCHAR(50),
+  PRIMARY KEY (compania_3023k, sec_sal_3023k, doc_sal_3023k, n_linea_3023k)
 );
 
 CREATE TABLE reg3023ss (
@@ -1577,7 +1672,8 @@ CREATE TABLE reg3023ss (
   sec_sal_3023ss VARCHAR(50),
   doc_sal_3023ss VARCHAR(50),
   cliente_3023ss VARCHAR(50),
-  n_linea_3023ss INT
+  n_linea_3023ss INT,
+  PRIMARY KEY (compania_3023ss, sec_sal_3023ss, doc_sal_3023ss, n_linea_3023ss)
 );
 
 CREATE TABLE reg3024d (
@@ -1587,7 +1683,8 @@ CREATE TABLE reg3024d (
   sec_ent_3024d VARCHAR(50),
   doc_ent_3024d VARCHAR(50),
   tipo_dev_3024d VARCHAR(50),
-  valor_3024d DECIMAL(18,8)
+  valor_3024d DECIMAL(18,8),
+  PRIMARY KEY (compania_3024d, sec_sal_3024d, doc_sal_3024d, sec_ent_3024d, doc_ent_3024d, tipo_dev_3024d)
 );
 
 CREATE TABLE reg3024e (
@@ -1598,7 +1695,8 @@ CREATE TABLE reg3024e (
   sec_ent_3024e VARCHAR(50),
   doc_ent_3024e VARCHAR(50),
   n_linea_e_3024e INT,
-  cant_art_3024e DECIMAL(18,8)
+  cant_art_3024e DECIMAL(18,8),
+  PRIMARY KEY (compania_3024e, sec_sal_3024e, doc_sal_3024e, n_linea_s_3024e, sec_ent_3024e, doc_ent_3024e, n_linea_e_3024e)
 );
 
 CREATE TABLE reg3024f (
@@ -1607,7 +1705,8 @@ CREATE TABLE reg3024f (
   doc_sal_3024f VARCHAR(50),
   proveedor_3024f VARCHAR(50),
   sec_cxp_3024f VARCHAR(50),
-  doc_cxp_3024f VARCHAR(50)
+  doc_cxp_3024f VARCHAR(50),
+  PRIMARY KEY (compania_3024f, sec_sal_3024f, doc_sal_3024f, proveedor_3024f, sec_cxp_3024f, doc_cxp_3024f)
 );
 
 CREATE TABLE reg3024g (
@@ -1616,21 +1715,24 @@ CREATE TABLE reg3024g (
   doc_sal_3024g VARCHAR(50),
   n_linea_3024g INT,
   importe_dev_3024g DECIMAL(18,8),
-  impuesto_dev_3024g DECIMAL(18,8)
+  impuesto_dev_3024g DECIMAL(18,8),
+  PRIMARY KEY (compania_3024g, sec_sal_3024g, doc_sal_3024g, n_linea_3024g)
 );
 
 CREATE TABLE reg3024x (
   compania_3024x VARCHAR(50),
   sec_sal_3024x VARCHAR(50),
   doc_sal_3024x VARCHAR(50),
-  firma_3024x LONGBLOB
+  firma_3024x LONGBLOB,
+  PRIMARY KEY (compania_3024x, sec_sal_3024x, doc_sal_3024x)
 );
 
 CREATE TABLE reg3024z (
   compania_3024z VARCHAR(50),
   sec_sal_3024z VARCHAR(50),
   doc_sal_3024z VARCHAR(50),
-  foto_3024z LONGBLOB
+  foto_3024z LONGBLOB,
+  PRIMARY KEY (compania_3024z, sec_sal_3024z, doc_sal_3024z)
 );
 
 CREATE TABLE reg3097 (
@@ -1909,6 +2011,101 @@ CREATE TABLE reg3204x (
   sec_ped_3204x VARCHAR(20),
   doc_ped_3204x VARCHAR(20),
   firma_3204x LONGBLOB
+);
+
+-- Dispatches (DES) and deliveries (EM). reg3207x names sec_sal/doc_sal what E_reg3207x calls
+-- sec_em/doc_em.
+CREATE TABLE reg3207 (
+  compania_3207 VARCHAR(20),
+  sec_des_3207 VARCHAR(20),
+  doc_des_3207 VARCHAR(20),
+  fecha_3207 DATETIME,
+  tipo_doc_3207 VARCHAR(20),
+  vehiculo_3207 VARCHAR(20),
+  chofer_3207 VARCHAR(20),
+  empleado_3207 VARCHAR(20),
+  statu_3207 VARCHAR(20),
+  sec_sal_3207 VARCHAR(20),
+  doc_sal_3207 VARCHAR(20),
+  cant_art_3207 DECIMAL(18,8),
+  creado_por_3207 VARCHAR(31),
+  fecha_cre_3207 DATETIME,
+  modifi_por_3207 VARCHAR(31),
+  fecha_mod_3207 DATETIME,
+  PRIMARY KEY (compania_3207, sec_des_3207, doc_des_3207)
+);
+
+CREATE TABLE reg3207a (
+  compania_3207a VARCHAR(20),
+  sec_des_3207a VARCHAR(20),
+  doc_des_3207a VARCHAR(20),
+  n_linea_3207a INT,
+  articulo_3207a VARCHAR(20),
+  almacen_3207a VARCHAR(20),
+  cant_art_l_3207a DECIMAL(18,8),
+  entrega_mercancia_3207a VARCHAR(20),
+  PRIMARY KEY (compania_3207a, sec_des_3207a, doc_des_3207a, n_linea_3207a)
+);
+
+CREATE TABLE reg3207x (
+  compania_3207x VARCHAR(20),
+  sec_sal_3207x VARCHAR(20),
+  doc_sal_3207x VARCHAR(20),
+  firma_3207x LONGBLOB,
+  PRIMARY KEY (compania_3207x, sec_sal_3207x, doc_sal_3207x)
+);
+
+CREATE TABLE reg3207h (
+  compania_3207h VARCHAR(20),
+  sec_des_3207h VARCHAR(20),
+  doc_des_3207h VARCHAR(20),
+  n_linea_3207h INT,
+  comenta_3207h VARCHAR(100),
+  PRIMARY KEY (compania_3207h, sec_des_3207h, doc_des_3207h, n_linea_3207h)
+);
+
+CREATE TABLE reg3211 (
+  compania_3211 VARCHAR(20),
+  sec_em_3211 VARCHAR(20),
+  doc_em_3211 VARCHAR(20),
+  sec_des_3211 VARCHAR(20),
+  doc_des_3211 VARCHAR(20),
+  fecha_3211 DATETIME,
+  salida_3211 VARCHAR(20),
+  statu_3211 VARCHAR(20),
+  cant_art_3211 DECIMAL(18,8),
+  creado_por_3211 VARCHAR(31),
+  fecha_cre_3211 DATETIME,
+  modifi_por_3211 VARCHAR(31),
+  fecha_mod_3211 DATETIME,
+  PRIMARY KEY (compania_3211, sec_em_3211, doc_em_3211)
+);
+
+CREATE TABLE reg3211a (
+  compania_3211a VARCHAR(20),
+  sec_em_3211a VARCHAR(20),
+  doc_em_3211a VARCHAR(20),
+  n_linea_3211a INT,
+  articulo_3211a VARCHAR(20),
+  cant_art_l_3211a DECIMAL(18,8),
+  PRIMARY KEY (compania_3211a, sec_em_3211a, doc_em_3211a, n_linea_3211a)
+);
+
+CREATE TABLE reg3211h (
+  compania_3211h VARCHAR(20),
+  sec_em_3211h VARCHAR(20),
+  doc_em_3211h VARCHAR(20),
+  n_linea_3211h INT,
+  comenta_3211h VARCHAR(100),
+  PRIMARY KEY (compania_3211h, sec_em_3211h, doc_em_3211h, n_linea_3211h)
+);
+
+CREATE TABLE reg3211x (
+  compania_3211x VARCHAR(20),
+  sec_em_3211x VARCHAR(20),
+  doc_em_3211x VARCHAR(20),
+  firma_3211x LONGBLOB,
+  PRIMARY KEY (compania_3211x, sec_em_3211x, doc_em_3211x)
 );
 
 CREATE TABLE reg4001 (
