@@ -329,7 +329,7 @@ namespace WSV001
                     cmd.Transaction = tran;
                     foreach (E_reg2005yb L in E_EnviaFoto.Lreg2005yb)
                     {
-                        MySQL = @"insert into reg2005yb (compania_2005yb,  cliente_2005yb,  comentario_2005yb,  foto_2005yb, creado_por_2005yb, fecha_cre_2005yb)  values ('" + Escapa(L.compania_2005yb) + @"','" + Escapa(L.cliente_2005yb) + @"','" + Escapa(L.comentario_2005yb) + @"',?,'" + Escapa(L.creado_por_2005yb) + @"','" + L.fecha_cre_2005yb.ToString() + @"')";
+                        MySQL = @"insert into reg2005yb (compania_2005yb,  cliente_2005yb,  comentario_2005yb,  foto_2005yb, creado_por_2005yb, fecha_cre_2005yb)  values ('" + Escapa(L.compania_2005yb) + @"','" + Escapa(L.cliente_2005yb) + @"','" + Escapa(L.comentario_2005yb) + @"',?,'" + Escapa(L.creado_por_2005yb) + @"','" + L.fecha_cre_2005yb.ToString("yyyy/MM/dd HH:mm:ss") + @"')";
                         if (lb_First) { lb_First = false; OleDbParameter photoParameter = new OleDbParameter("@Imagen", OleDbType.LongVarBinary, L.foto_2005yb.Length); photoParameter.Value = L.foto_2005yb; cmd.Parameters.Add(photoParameter); }
                         else { cmd.Parameters["@Imagen"].Value = L.foto_2005yb; cmd.Parameters["@Imagen"].Size = L.foto_2005yb.Length; }
                         cmd.CommandText = MySQL;
