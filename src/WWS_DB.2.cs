@@ -158,13 +158,14 @@ namespace WSV001
                         myCommand.CommandText = MySQL;
                         try
                         {
-                            // Comment rows have no duplicate check. Any error here, a repeated key
-                            // included, rolls back the whole invoice and returns "01".
                             Error = myCommand.ExecuteNonQuery();
                         }
                         catch (Exception ex)
                         {
                             string oMensaje = ex.Message.ToString().ToUpper();
+                            //Primary Key No acepta duplicados
+                            if (oMensaje.IndexOf(SInsert) >= 0 || oMensaje.IndexOf(SDuplicate) >= 0)
+                                continue;
                             try
                             {
                                 myTrans.Rollback();
