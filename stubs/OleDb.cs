@@ -95,6 +95,7 @@ namespace System.Data.OleDb
             b.AllowUserVariables = true;
             b.GuidFormat = MySqlGuidFormat.None;
             b.TreatTinyAsBoolean = false;
+            b.NoBackslashEscapes = true;
             return b.ConnectionString;
         }
 
