@@ -79,7 +79,8 @@ CREATE TABLE reg0000 (
   creado_por_0000 VARCHAR(50),
   fecha_cre_0000 DATETIME,
   modifi_por_0000 VARCHAR(50),
-  fecha_mod_0000 DATETIME
+  fecha_mod_0000 DATETIME,
+  PRIMARY KEY (compania_0000)
 );
 
 CREATE TABLE reg0004a (
@@ -90,7 +91,8 @@ CREATE TABLE reg0004a (
   creado_por_0004a VARCHAR(50),
   fecha_cre_0004a DATETIME,
   modifi_por_0004a VARCHAR(50),
-  fecha_mod_0004a DATETIME
+  fecha_mod_0004a DATETIME,
+  PRIMARY KEY (compania_0004a, clasifica_0004a)
 );
 
 CREATE TABLE reg0004b (
@@ -101,7 +103,8 @@ CREATE TABLE reg0004b (
   creado_por_0004b VARCHAR(50),
   fecha_cre_0004b DATETIME,
   modifi_por_0004b VARCHAR(50),
-  fecha_mod_0004b DATETIME
+  fecha_mod_0004b DATETIME,
+  PRIMARY KEY (compania_0004b, tipo_0004b)
 );
 
 CREATE TABLE reg0004c (
@@ -114,7 +117,8 @@ CREATE TABLE reg0004c (
   creado_por_0004c VARCHAR(50),
   fecha_cre_0004c DATETIME,
   modifi_por_0004c VARCHAR(50),
-  fecha_mod_0004c DATETIME
+  fecha_mod_0004c DATETIME,
+  PRIMARY KEY (compania_0004c, grupo_0004c)
 );
 
 CREATE TABLE reg0005 (
@@ -153,7 +157,8 @@ CREATE TABLE reg0005 (
   creado_por_0005 VARCHAR(50),
   fecha_cre_0005 DATETIME,
   modifi_por_0005 VARCHAR(50),
-  fecha_mod_0005 DATETIME
+  fecha_mod_0005 DATETIME,
+  PRIMARY KEY (compania_0005, secuencia_0005)
 );
 
 CREATE TABLE reg0013 (
@@ -177,7 +182,8 @@ CREATE TABLE reg0013 (
   creado_por_0013 VARCHAR(50),
   fecha_cre_0013 DATETIME,
   modifi_por_0013 VARCHAR(50),
-  fecha_mod_0013 DATETIME
+  fecha_mod_0013 DATETIME,
+  PRIMARY KEY (compania_0013, tipo_doc_0013)
 );
 
 CREATE TABLE reg0023 (
@@ -192,7 +198,8 @@ CREATE TABLE reg0023 (
   creado_por_0023 VARCHAR(50),
   fecha_cre_0023 DATETIME,
   modifi_por_0023 VARCHAR(50),
-  fecha_mod_0023 DATETIME
+  fecha_mod_0023 DATETIME,
+  PRIMARY KEY (compania_0023, moneda_0023)
 );
 
 CREATE TABLE reg0025 (
@@ -260,7 +267,8 @@ CREATE TABLE reg0105 (
   creado_por_0105 VARCHAR(50),
   fecha_cre_0105 DATETIME,
   modifi_por_0105 VARCHAR(50),
-  fecha_mod_0105 DATETIME
+  fecha_mod_0105 DATETIME,
+  PRIMARY KEY (compania_0105, sistema_0105, usuario_0105)
 );
 
 CREATE TABLE reg0107 (
@@ -271,7 +279,8 @@ CREATE TABLE reg0107 (
   creado_por_0107 VARCHAR(50),
   fecha_cre_0107 DATETIME,
   modifi_por_0107 VARCHAR(50),
-  fecha_mod_0107 DATETIME
+  fecha_mod_0107 DATETIME,
+  PRIMARY KEY (compania_0107, sistema_0107, usuario_0107, opcion_m_0107)
 );
 
 CREATE TABLE reg0109 (
@@ -282,7 +291,16 @@ CREATE TABLE reg0109 (
   creado_por_0109 VARCHAR(50),
   fecha_cre_0109 DATETIME,
   modifi_por_0109 VARCHAR(50),
-  fecha_mod_0109 DATETIME
+  fecha_mod_0109 DATETIME,
+  PRIMARY KEY (compania_0109, sistema_0109, usuario_0109, opcion_a_0109)
+);
+
+-- Sequences granted to each user (Lee_Secuencia).
+CREATE TABLE reg0113 (
+  compania_0113 VARCHAR(50),
+  secuencia_0113 VARCHAR(50),
+  usuario_0113 VARCHAR(50),
+  PRIMARY KEY (compania_0113, secuencia_0113, usuario_0113)
 );
 
 CREATE TABLE reg0121 (
@@ -313,13 +331,15 @@ CREATE TABLE reg0131 (
   creado_por_0131 VARCHAR(50),
   fecha_cre_0131 DATETIME,
   modifi_por_0131 VARCHAR(50),
-  fecha_mod_0131 DATETIME
+  fecha_mod_0131 DATETIME,
+  PRIMARY KEY (compania_0131, com_fis_0131)
 );
 
 CREATE TABLE reg0131a (
   compania_0131a VARCHAR(50),
   com_fis_0131a VARCHAR(50),
-  secuencia_0131a VARCHAR(50)
+  secuencia_0131a VARCHAR(50),
+  PRIMARY KEY (compania_0131a, com_fis_0131a, secuencia_0131a)
 );
 
 CREATE TABLE reg0133 (
@@ -332,7 +352,8 @@ CREATE TABLE reg0133 (
   creado_por_0133 VARCHAR(50),
   fecha_cre_0133 DATETIME,
   modifi_por_0133 VARCHAR(50),
-  fecha_mod_0133 DATETIME
+  fecha_mod_0133 DATETIME,
+  PRIMARY KEY (compania_0133, n_autoriza_0133)
 );
 
 CREATE TABLE reg0133a (
@@ -342,7 +363,8 @@ CREATE TABLE reg0133a (
   fecha_ini_0133a DATETIME,
   fecha_fin_0133a DATETIME,
   numero_min_0133a DECIMAL(18,8),
-  numero_max_0133a DECIMAL(18,8)
+  numero_max_0133a DECIMAL(18,8),
+  PRIMARY KEY (compania_0133a, n_autoriza_0133a, com_fis_0133a)
 );
 
 CREATE TABLE reg0175 (
@@ -369,7 +391,8 @@ CREATE TABLE reg0188 (
   creado_por_0188 VARCHAR(50),
   fecha_cre_0188 DATETIME,
   modifi_por_0188 VARCHAR(50),
-  fecha_mod_0188 DATETIME
+  fecha_mod_0188 DATETIME,
+  PRIMARY KEY (compania_0188, vendedor_0188, almacen_0188)
 );
 
 CREATE TABLE reg0501 (
@@ -381,7 +404,8 @@ CREATE TABLE reg0501 (
   creado_por_0501 VARCHAR(50),
   fecha_cre_0501 DATETIME,
   modifi_por_0501 VARCHAR(50),
-  fecha_mod_0501 DATETIME
+  fecha_mod_0501 DATETIME,
+  PRIMARY KEY (compania_0501, tipo_msg_0501)
 );
 
 CREATE TABLE reg0501a (
@@ -390,7 +414,8 @@ CREATE TABLE reg0501a (
   usuario_0501a VARCHAR(50),
   tipo_msg_0501a VARCHAR(50),
   modifi_por_0501a VARCHAR(50),
-  fecha_mod_0501a DATETIME
+  fecha_mod_0501a DATETIME,
+  PRIMARY KEY (compania_0501a, sistema_0501a, usuario_0501a, tipo_msg_0501a)
 );
 
 CREATE TABLE reg0502 (
@@ -401,7 +426,8 @@ CREATE TABLE reg0502 (
   creado_por_0502 VARCHAR(50),
   fecha_cre_0502 DATETIME,
   modifi_por_0502 VARCHAR(50),
-  fecha_mod_0502 DATETIME
+  fecha_mod_0502 DATETIME,
+  PRIMARY KEY (compania_0502, grupo_msg_0502)
 );
 
 CREATE TABLE reg0503 (
@@ -545,7 +571,21 @@ CREATE TABLE reg0604 (
   descr_0604 VARCHAR(21),
   statu_0604 VARCHAR(20),
   modifi_por_0604 VARCHAR(31),
-  fecha_mod_0604 DATETIME
+  fecha_mod_0604 DATETIME,
+  PRIMARY KEY (compania_0604, tipo_0604)
+);
+
+CREATE TABLE reg0606 (
+  compania_0606 VARCHAR(50),
+  codigo_0606 INT,
+  descr_0606 VARCHAR(50),
+  tipo_0606 VARCHAR(50),
+  statu_0606 VARCHAR(50),
+  creado_por_0606 VARCHAR(50),
+  fecha_cre_0606 DATETIME,
+  modifi_por_0606 VARCHAR(50),
+  fecha_mod_0606 DATETIME,
+  PRIMARY KEY (compania_0606, codigo_0606)
 );
 
 CREATE TABLE reg1061 (
@@ -572,7 +612,8 @@ CREATE TABLE reg1061 (
   creado_por_1061 VARCHAR(50),
   fecha_cre_1061 DATETIME,
   modifi_por_1061 VARCHAR(50),
-  fecha_mod_1061 DATETIME
+  fecha_mod_1061 DATETIME,
+  PRIMARY KEY (compania_1061, sec_rvm_1061, doc_rvm_1061)
 );
 
 CREATE TABLE reg1061a (
@@ -595,7 +636,8 @@ CREATE TABLE reg2002a (
   creado_por_2002a VARCHAR(50),
   fecha_cre_2002a DATETIME,
   modifi_por_2002a VARCHAR(50),
-  fecha_mod_2002a DATETIME
+  fecha_mod_2002a DATETIME,
+  PRIMARY KEY (compania_2002a, zona_2002a)
 );
 
 CREATE TABLE reg2002b (
@@ -611,7 +653,8 @@ CREATE TABLE reg2002b (
   creado_por_2002b VARCHAR(50),
   fecha_cre_2002b DATETIME,
   modifi_por_2002b VARCHAR(50),
-  fecha_mod_2002b DATETIME
+  fecha_mod_2002b DATETIME,
+  PRIMARY KEY (compania_2002b, tipo_2002b)
 );
 
 CREATE TABLE reg2002c (
@@ -625,7 +668,8 @@ CREATE TABLE reg2002c (
   creado_por_2002c VARCHAR(50),
   fecha_cre_2002c DATETIME,
   modifi_por_2002c VARCHAR(50),
-  fecha_mod_2002c DATETIME
+  fecha_mod_2002c DATETIME,
+  PRIMARY KEY (compania_2002c, categoria_2002c)
 );
 
 CREATE TABLE reg2002d (
@@ -638,7 +682,8 @@ CREATE TABLE reg2002d (
   creado_por_2002d VARCHAR(50),
   fecha_cre_2002d DATETIME,
   modifi_por_2002d VARCHAR(50),
-  fecha_mod_2002d DATETIME
+  fecha_mod_2002d DATETIME,
+  PRIMARY KEY (compania_2002d, grupo_2002d)
 );
 
 CREATE TABLE reg2002f (
@@ -649,7 +694,41 @@ CREATE TABLE reg2002f (
   creado_por_2002f VARCHAR(50),
   fecha_cre_2002f DATETIME,
   modifi_por_2002f VARCHAR(50),
-  fecha_mod_2002f DATETIME
+  fecha_mod_2002f DATETIME,
+  PRIMARY KEY (compania_2002f, clasifica_2002f)
+);
+
+CREATE TABLE reg2003 (
+  compania_2003 VARCHAR(50),
+  vendedor_2003 VARCHAR(50),
+  nombre_2003 VARCHAR(50),
+  direc_2003 VARCHAR(50),
+  pais_2003 VARCHAR(50),
+  provincia_2003 VARCHAR(50),
+  municipio_2003 VARCHAR(50),
+  seccion_2003 VARCHAR(50),
+  paraje_2003 VARCHAR(50),
+  zona_2003 VARCHAR(50),
+  tipo_2003 VARCHAR(50),
+  cedula_2003 VARCHAR(50),
+  rnc_2003 VARCHAR(50),
+  telefono_2003 VARCHAR(50),
+  por_comi_2003 DECIMAL(18,8),
+  valor_comi_2003 DECIMAL(18,8),
+  statu_2003 VARCHAR(50),
+  if_nomina_2003 VARCHAR(50),
+  empleado_2003 VARCHAR(50),
+  clasifica_2003 VARCHAR(50),
+  grupo_2003 VARCHAR(50),
+  tipo_com_2003 VARCHAR(50),
+  por_retencion_2003 DECIMAL(18,8),
+  por_comi_esp_2003 DECIMAL(18,8),
+  comando_2003 VARCHAR(50),
+  creado_por_2003 VARCHAR(50),
+  fecha_cre_2003 DATETIME,
+  modifi_por_2003 VARCHAR(50),
+  fecha_mod_2003 DATETIME,
+  PRIMARY KEY (compania_2003, vendedor_2003)
 );
 
 CREATE TABLE reg2003x (
@@ -713,7 +792,37 @@ CREATE TABLE reg2005 (
   creado_por_2005 VARCHAR(50),
   fecha_cre_2005 DATETIME,
   modifi_por_2005 VARCHAR(50),
-  fecha_mod_2005 DATETIME
+  fecha_mod_2005 DATETIME,
+  PRIMARY KEY (compania_2005, cliente_2005)
+);
+
+CREATE TABLE reg2005p (
+  compania_2005p VARCHAR(50),
+  cliente_2005p VARCHAR(50),
+  n_linea_2005p INT,
+  encargado_2005p VARCHAR(50),
+  direc_2005p VARCHAR(50),
+  paraje_2005p VARCHAR(50),
+  zona_2005p VARCHAR(50),
+  ruta_2005p VARCHAR(50),
+  tipo_2005p VARCHAR(50),
+  telefono_2005p VARCHAR(50),
+  dia_entrega_2005p INT,
+  statu_2005p VARCHAR(50),
+  fax_2005p VARCHAR(50),
+  email_2005p VARCHAR(50),
+  comentario_2005p VARCHAR(50),
+  semana_2005p VARCHAR(50),
+  dia_visita_2005p VARCHAR(50),
+  orden_visita_2005p VARCHAR(50),
+  latitud_2005p VARCHAR(50),
+  longitud_2005p VARCHAR(50),
+  altitud_2005p VARCHAR(50),
+  creado_por_2005p VARCHAR(50),
+  fecha_cre_2005p DATETIME,
+  modifi_por_2005p VARCHAR(50),
+  fecha_mod_2005p DATETIME,
+  PRIMARY KEY (compania_2005p, cliente_2005p, n_linea_2005p)
 );
 
 CREATE TABLE reg2005yb (
@@ -724,6 +833,57 @@ CREATE TABLE reg2005yb (
   foto_2005yb LONGBLOB,
   creado_por_2005yb VARCHAR(31),
   fecha_cre_2005yb DATETIME
+);
+
+CREATE TABLE reg2005zc (
+  compania_2005zc VARCHAR(50),
+  cliente_2005zc VARCHAR(50),
+  n_linea_2005zc INT,
+  entregado_a_2005zc VARCHAR(50),
+  direccion_2005zc VARCHAR(50),
+  pais_2005zc VARCHAR(50),
+  provincia_2005zc VARCHAR(50),
+  municipio_2005zc VARCHAR(50),
+  seccion_2005zc VARCHAR(50),
+  paraje_2005zc VARCHAR(50),
+  zona_2005zc VARCHAR(50),
+  ruta_2005zc VARCHAR(50),
+  cedula_2005zc VARCHAR(50),
+  pasaporte_2005zc VARCHAR(50),
+  rnc_2005zc VARCHAR(50),
+  telefono_2005zc VARCHAR(50),
+  pago_al_entrega_2005zc VARCHAR(50),
+  sexo_2005zc VARCHAR(50),
+  statu_2005zc VARCHAR(50),
+  defecto_2005zc VARCHAR(50),
+  email_2005zc VARCHAR(50),
+  referencia_2005zc VARCHAR(50),
+  comentario_2005zc VARCHAR(50),
+  latitud_2005zc VARCHAR(50),
+  longitud_2005zc VARCHAR(50),
+  altitud_2005zc VARCHAR(50),
+  creado_por_2005zc VARCHAR(50),
+  fecha_cre_2005zc DATETIME,
+  modifi_por_2005zc VARCHAR(50),
+  fecha_mod_2005zc DATETIME
+);
+
+CREATE TABLE reg2005ze (
+  compania_2005ze VARCHAR(50),
+  cliente_2005ze VARCHAR(50),
+  vendedor_2005ze VARCHAR(50),
+  nota_2005ze VARCHAR(50),
+  modifi_por_2005ze VARCHAR(50),
+  fecha_mod_2005ze DATETIME,
+  PRIMARY KEY (compania_2005ze, cliente_2005ze, vendedor_2005ze)
+);
+
+CREATE TABLE reg2005zea (
+  compania_2005zea VARCHAR(50),
+  cliente_2005zea VARCHAR(50),
+  vendedor_2005zea VARCHAR(50),
+  n_linea_d_2005zea INT,
+  PRIMARY KEY (compania_2005zea, cliente_2005zea, vendedor_2005zea, n_linea_d_2005zea)
 );
 
 CREATE TABLE reg2007 (
@@ -876,6 +1036,89 @@ CREATE TABLE reg2009kc (
   valor_comi_2009kc DECIMAL(18,8)
 );
 
+CREATE TABLE reg2012p (
+  compania_2012p VARCHAR(50),
+  pais_2012p VARCHAR(50),
+  descr_2012p VARCHAR(50),
+  moneda_2012p VARCHAR(50),
+  statu_2012p VARCHAR(50),
+  meta_2012p INT,
+  latitud_2012p DECIMAL(18,8),
+  longitud_2012p DECIMAL(18,8),
+  altitud_2012p DECIMAL(18,8),
+  poligono_2012p VARCHAR(50),
+  creado_por_2012p VARCHAR(50),
+  fecha_cre_2012p DATETIME,
+  modifi_por_2012p VARCHAR(50),
+  fecha_mod_2012p DATETIME,
+  PRIMARY KEY (compania_2012p, pais_2012p)
+);
+
+CREATE TABLE reg2012q (
+  compania_2012q VARCHAR(50),
+  pais_2012q VARCHAR(50),
+  provincia_2012q VARCHAR(50),
+  descr_2012q VARCHAR(50),
+  statu_2012q VARCHAR(50),
+  meta_2012q INT,
+  latitud_2012q DECIMAL(18,8),
+  longitud_2012q DECIMAL(18,8),
+  altitud_2012q DECIMAL(18,8),
+  poligono_2012q VARCHAR(50),
+  prov_jce_2012q VARCHAR(50),
+  creado_por_2012q VARCHAR(50),
+  fecha_cre_2012q DATETIME,
+  modifi_por_2012q VARCHAR(50),
+  fecha_mod_2012q DATETIME,
+  PRIMARY KEY (compania_2012q, pais_2012q, provincia_2012q)
+);
+
+CREATE TABLE reg2012r (
+  compania_2012r VARCHAR(50),
+  pais_2012r VARCHAR(50),
+  provincia_2012r VARCHAR(50),
+  municipio_2012r VARCHAR(50),
+  descr_2012r VARCHAR(50),
+  statu_2012r VARCHAR(50),
+  meta_2012r INT,
+  latitud_2012r DECIMAL(18,8),
+  longitud_2012r DECIMAL(18,8),
+  altitud_2012r DECIMAL(18,8),
+  poligono_2012r VARCHAR(50),
+  mun_jce_2012r VARCHAR(50),
+  creado_por_2012r VARCHAR(50),
+  fecha_cre_2012r DATETIME,
+  modifi_por_2012r VARCHAR(50),
+  fecha_mod_2012r DATETIME,
+  PRIMARY KEY (compania_2012r, pais_2012r, provincia_2012r, municipio_2012r)
+);
+
+CREATE TABLE reg2020p (
+  compania_2020p VARCHAR(50),
+  semana_2020p VARCHAR(50),
+  descr_2020p VARCHAR(50),
+  statu_2020p VARCHAR(50),
+  creado_por_2020p VARCHAR(50),
+  fecha_cre_2020p DATETIME,
+  modifi_por_2020p VARCHAR(50),
+  fecha_mod_2020p DATETIME,
+  PRIMARY KEY (compania_2020p, semana_2020p)
+);
+
+CREATE TABLE reg3001a (
+  compania_3001a VARCHAR(50),
+  t_unidad_3001a VARCHAR(50),
+  descr_3001a VARCHAR(50),
+  unidad_3001a VARCHAR(50),
+  considera_3001a VARCHAR(50),
+  statu_3001a VARCHAR(50),
+  creado_por_3001a VARCHAR(50),
+  fecha_cre_3001a DATETIME,
+  modifi_por_3001a VARCHAR(50),
+  fecha_mod_3001a DATETIME,
+  PRIMARY KEY (compania_3001a, t_unidad_3001a)
+);
+
 CREATE TABLE reg3001b (
   compania_3001b VARCHAR(50),
   tramo_3001b VARCHAR(50),
@@ -886,7 +1129,8 @@ CREATE TABLE reg3001b (
   creado_por_3001b VARCHAR(50),
   fecha_cre_3001b DATETIME,
   modifi_por_3001b VARCHAR(50),
-  fecha_mod_3001b DATETIME
+  fecha_mod_3001b DATETIME,
+  PRIMARY KEY (compania_3001b, tramo_3001b)
 );
 
 CREATE TABLE reg3001c (
@@ -901,7 +1145,8 @@ CREATE TABLE reg3001c (
   creado_por_3001c VARCHAR(50),
   fecha_cre_3001c DATETIME,
   modifi_por_3001c VARCHAR(50),
-  fecha_mod_3001c DATETIME
+  fecha_mod_3001c DATETIME,
+  PRIMARY KEY (compania_3001c, almacen_3001c)
 );
 
 CREATE TABLE reg3001d (
@@ -913,7 +1158,8 @@ CREATE TABLE reg3001d (
   creado_por_3001d VARCHAR(50),
   fecha_cre_3001d DATETIME,
   modifi_por_3001d VARCHAR(50),
-  fecha_mod_3001d DATETIME
+  fecha_mod_3001d DATETIME,
+  PRIMARY KEY (compania_3001d, clasifica_3001d)
 );
 
 CREATE TABLE reg3001e (
@@ -940,7 +1186,8 @@ CREATE TABLE reg3001e (
   creado_por_3001e VARCHAR(50),
   fecha_cre_3001e DATETIME,
   modifi_por_3001e VARCHAR(50),
-  fecha_mod_3001e DATETIME
+  fecha_mod_3001e DATETIME,
+  PRIMARY KEY (compania_3001e, tipo_art_3001e)
 );
 
 CREATE TABLE reg3001f (
@@ -955,7 +1202,8 @@ CREATE TABLE reg3001f (
   creado_por_3001f VARCHAR(50),
   fecha_cre_3001f DATETIME,
   modifi_por_3001f VARCHAR(50),
-  fecha_mod_3001f DATETIME
+  fecha_mod_3001f DATETIME,
+  PRIMARY KEY (compania_3001f, categoria_3001f)
 );
 
 CREATE TABLE reg3001g (
@@ -967,7 +1215,8 @@ CREATE TABLE reg3001g (
   creado_por_3001g VARCHAR(50),
   fecha_cre_3001g DATETIME,
   modifi_por_3001g VARCHAR(50),
-  fecha_mod_3001g DATETIME
+  fecha_mod_3001g DATETIME,
+  PRIMARY KEY (compania_3001g, grupo_3001g)
 );
 
 CREATE TABLE reg3001h (
@@ -983,7 +1232,8 @@ CREATE TABLE reg3001h (
   creado_por_3001h VARCHAR(50),
   fecha_cre_3001h DATETIME,
   modifi_por_3001h VARCHAR(50),
-  fecha_mod_3001h DATETIME
+  fecha_mod_3001h DATETIME,
+  PRIMARY KEY (compania_3001h, impuesto_3001h)
 );
 
 CREATE TABLE reg3001i (
@@ -1011,7 +1261,8 @@ CREATE TABLE reg3001i (
   creado_por_3001i VARCHAR(31),
   fecha_cre_3001i DATETIME,
   modifi_por_3001i VARCHAR(31),
-  fecha_mod_3001i DATETIME
+  fecha_mod_3001i DATETIME,
+  PRIMARY KEY (compania_3001i, vehiculo_3001i)
 );
 
 CREATE TABLE reg3002e (
@@ -1023,7 +1274,8 @@ CREATE TABLE reg3002e (
   creado_por_3002e VARCHAR(31),
   fecha_cre_3002e DATETIME,
   modifi_por_3002e VARCHAR(31),
-  fecha_mod_3002e DATETIME
+  fecha_mod_3002e DATETIME,
+  PRIMARY KEY (tipo_record_3002e)
 );
 
 CREATE TABLE reg3003 (
@@ -1074,13 +1326,15 @@ CREATE TABLE reg3003 (
   creado_por_3003 VARCHAR(50),
   fecha_cre_3003 DATETIME,
   modifi_por_3003 VARCHAR(50),
-  fecha_mod_3003 DATETIME
+  fecha_mod_3003 DATETIME,
+  PRIMARY KEY (compania_3003, articulo_3003)
 );
 
 CREATE TABLE reg3003b (
   compania_3003b VARCHAR(50),
   articulo_3003b VARCHAR(50),
-  foto_3003b LONGBLOB
+  foto_3003b LONGBLOB,
+  PRIMARY KEY (compania_3003b, articulo_3003b)
 );
 
 CREATE TABLE reg3004 (
@@ -1094,7 +1348,8 @@ CREATE TABLE reg3004 (
   creado_por_3004 VARCHAR(31),
   fecha_cre_3004 DATETIME,
   modifi_por_3004 VARCHAR(31),
-  fecha_mod_3004 DATETIME
+  fecha_mod_3004 DATETIME,
+  PRIMARY KEY (compania_3004, articulo_3004, tipo_record_3004, fecha_3004)
 );
 
 CREATE TABLE reg3004a (
@@ -1102,7 +1357,8 @@ CREATE TABLE reg3004a (
   tipo_record_3004a VARCHAR(20),
   fecha_3004a DATETIME,
   n_linea_3004a INT,
-  observacion_3004a VARCHAR(250)
+  observacion_3004a VARCHAR(250),
+  PRIMARY KEY (articulo_3004a, tipo_record_3004a, fecha_3004a, n_linea_3004a)
 );
 
 CREATE TABLE reg3005b (
@@ -1116,7 +1372,8 @@ CREATE TABLE reg3005b (
   creado_por_3005b VARCHAR(50),
   fecha_cre_3005b DATETIME,
   modifi_por_3005b VARCHAR(50),
-  fecha_mod_3005b DATETIME
+  fecha_mod_3005b DATETIME,
+  PRIMARY KEY (compania_3005b, articulo_3005b, almacen_3005b)
 );
 
 CREATE TABLE reg3005c (
@@ -1129,7 +1386,8 @@ CREATE TABLE reg3005c (
   creado_por_3005c VARCHAR(50),
   fecha_cre_3005c DATETIME,
   modifi_por_3005c VARCHAR(50),
-  fecha_mod_3005c DATETIME
+  fecha_mod_3005c DATETIME,
+  PRIMARY KEY (compania_3005c, articulo_3005c, almacen_3005c)
 );
 
 CREATE TABLE reg3007 (
@@ -1141,14 +1399,16 @@ CREATE TABLE reg3007 (
   creado_por_3007 VARCHAR(50),
   fecha_cre_3007 DATETIME,
   modifi_por_3007 VARCHAR(50),
-  fecha_mod_3007 DATETIME
+  fecha_mod_3007 DATETIME,
+  PRIMARY KEY (compania_3007, articulo_3007)
 );
 
 CREATE TABLE reg3007a (
   compania_3007a VARCHAR(50),
   articulo_3007a VARCHAR(50),
   n_linea_3007a INT,
-  impuesto_3007a VARCHAR(50)
+  impuesto_3007a VARCHAR(50),
+  PRIMARY KEY (compania_3007a, articulo_3007a, n_linea_3007a)
 );
 
 CREATE TABLE reg3009 (
@@ -1160,7 +1420,8 @@ CREATE TABLE reg3009 (
   creado_por_3009 VARCHAR(50),
   fecha_cre_3009 DATETIME,
   modifi_por_3009 VARCHAR(50),
-  fecha_mod_3009 DATETIME
+  fecha_mod_3009 DATETIME,
+  PRIMARY KEY (compania_3009, articulo_3009)
 );
 
 CREATE TABLE reg3009a (
@@ -1195,7 +1456,8 @@ CREATE TABLE reg3009a (
   cargo_adi_1_3009a DECIMAL(18,8),
   cargo_adi_2_3009a DECIMAL(18,8),
   cargo_adi_3_3009a DECIMAL(18,8),
-  opera_b_3009a VARCHAR(50)
+  opera_b_3009a VARCHAR(50),
+  PRIMARY KEY (compania_3009a, articulo_3009a, n_linea_3009a)
 );
 
 CREATE TABLE reg3009g (
@@ -1216,7 +1478,8 @@ CREATE TABLE reg3009g (
   creado_por_3009g VARCHAR(50),
   fecha_cre_3009g DATETIME,
   modifi_por_3009g VARCHAR(50),
-  fecha_mod_3009g DATETIME
+  fecha_mod_3009g DATETIME,
+  PRIMARY KEY (compania_3009g, articulo_3009g, t_unidad_3009g, n_linea_3009g)
 );
 
 CREATE TABLE reg3009h (
@@ -1237,7 +1500,8 @@ CREATE TABLE reg3009h (
   creado_por_3009h VARCHAR(50),
   fecha_cre_3009h DATETIME,
   modifi_por_3009h VARCHAR(50),
-  fecha_mod_3009h DATETIME
+  fecha_mod_3009h DATETIME,
+  PRIMARY KEY (compania_3009h, categoria_3009h, t_unidad_3009h, n_linea_3009h)
 );
 
 CREATE TABLE reg3009i (
@@ -1260,7 +1524,8 @@ CREATE TABLE reg3009i (
   creado_por_3009i VARCHAR(50),
   fecha_cre_3009i DATETIME,
   modifi_por_3009i VARCHAR(50),
-  fecha_mod_3009i DATETIME
+  fecha_mod_3009i DATETIME,
+  PRIMARY KEY (compania_3009i, articulo_3009i, t_unidad_3009i, n_linea_3009i)
 );
 
 CREATE TABLE reg3013 (
@@ -1641,7 +1906,8 @@ CREATE TABLE reg3097 (
   creado_por_3097 VARCHAR(50),
   fecha_cre_3097 DATETIME,
   modifi_por_3097 VARCHAR(50),
-  fecha_mod_3097 DATETIME
+  fecha_mod_3097 DATETIME,
+  PRIMARY KEY (compania_3097, sec_pri_3097)
 );
 
 CREATE TABLE reg3097a (
@@ -1651,7 +1917,8 @@ CREATE TABLE reg3097a (
   cantidad_3097a INT,
   valor_ini_3097a DECIMAL(18,8),
   valor_fin_3097a DECIMAL(18,8),
-  numero_3097a INT
+  numero_3097a INT,
+  PRIMARY KEY (compania_3097a, sec_pri_3097a, sec_sec_3097a)
 );
 
 CREATE TABLE reg3201 (
@@ -1964,5 +2231,6 @@ CREATE TABLE reg4001 (
   creado_por_4001 VARCHAR(50),
   fecha_cre_4001 DATETIME,
   modifi_por_4001 VARCHAR(50),
-  fecha_mod_4001 DATETIME
+  fecha_mod_4001 DATETIME,
+  PRIMARY KEY (compania_4001, proveedor_4001)
 );
