@@ -1260,8 +1260,8 @@ namespace WSV001
                 }
 
 
-                wsalida.respuesta = "00";
-                wsalida.descr_respu = "OK";
+                wpruebas.respuesta = "00";
+                wpruebas.descr_respu = "OK";
                 wjson = "@" + JsonConvert.SerializeObject(wpruebas) + "%";
                 //------------------------------------
 
