@@ -1266,6 +1266,7 @@ CREATE TABLE reg3001i (
 );
 
 CREATE TABLE reg3002e (
+  compania_3002e VARCHAR(20),
   tipo_record_3002e VARCHAR(20),
   descr_3002e VARCHAR(50),
   grupo_3002e VARCHAR(20),
@@ -1275,7 +1276,7 @@ CREATE TABLE reg3002e (
   fecha_cre_3002e DATETIME,
   modifi_por_3002e VARCHAR(31),
   fecha_mod_3002e DATETIME,
-  PRIMARY KEY (tipo_record_3002e)
+  PRIMARY KEY (compania_3002e, tipo_record_3002e)
 );
 
 CREATE TABLE reg3003 (
@@ -1353,12 +1354,13 @@ CREATE TABLE reg3004 (
 );
 
 CREATE TABLE reg3004a (
+  compania_3004a VARCHAR(20),
   articulo_3004a VARCHAR(20),
   tipo_record_3004a VARCHAR(20),
   fecha_3004a DATETIME,
   n_linea_3004a INT,
   observacion_3004a VARCHAR(250),
-  PRIMARY KEY (articulo_3004a, tipo_record_3004a, fecha_3004a, n_linea_3004a)
+  PRIMARY KEY (compania_3004a, articulo_3004a, tipo_record_3004a, fecha_3004a, n_linea_3004a)
 );
 
 CREATE TABLE reg3005b (
