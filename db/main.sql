@@ -800,39 +800,6 @@ CREATE TABLE reg2003 (
   PRIMARY KEY (compania_2003, vendedor_2003)
 );
 
-CREATE TABLE reg2003 (
-  compania_2003 VARCHAR(50),
-  vendedor_2003 VARCHAR(50),
-  nombre_2003 VARCHAR(50),
-  direc_2003 VARCHAR(50),
-  pais_2003 VARCHAR(50),
-  provincia_2003 VARCHAR(50),
-  municipio_2003 VARCHAR(50),
-  seccion_2003 VARCHAR(50),
-  paraje_2003 VARCHAR(50),
-  zona_2003 VARCHAR(50),
-  tipo_2003 VARCHAR(50),
-  cedula_2003 VARCHAR(50),
-  rnc_2003 VARCHAR(50),
-  telefono_2003 VARCHAR(50),
-  por_comi_2003 DECIMAL(18,8),
-  valor_comi_2003 DECIMAL(18,8),
-  statu_2003 VARCHAR(50),
-  if_nomina_2003 VARCHAR(50),
-  empleado_2003 VARCHAR(50),
-  clasifica_2003 VARCHAR(50),
-  grupo_2003 VARCHAR(50),
-  tipo_com_2003 VARCHAR(50),
-  por_retencion_2003 DECIMAL(18,8),
-  por_comi_esp_2003 DECIMAL(18,8),
-  comando_2003 VARCHAR(50),
-  creado_por_2003 VARCHAR(50),
-  fecha_cre_2003 DATETIME,
-  modifi_por_2003 VARCHAR(50),
-  fecha_mod_2003 DATETIME,
-  PRIMARY KEY (compania_2003, vendedor_2003)
-);
-
 CREATE TABLE reg2003x (
   compania_2003x VARCHAR(20),
   vendedor_2003x VARCHAR(20),
@@ -928,43 +895,6 @@ CREATE TABLE reg2005p (
   PRIMARY KEY (compania_2005p, cliente_2005p, n_linea_2005p)
 );
 
-CREATE TABLE reg2005p (
-  compania_2005p VARCHAR(50),
-  cliente_2005p VARCHAR(50),
-  n_linea_2005p INT,
-  encargado_2005p VARCHAR(50),
-  direc_2005p VARCHAR(50),
-  paraje_2005p VARCHAR(50),
-  zona_2005p VARCHAR(50),
-  ruta_2005p VARCHAR(50),
-  tipo_2005p VARCHAR(50),
-  telefono_2005p VARCHAR(50),
-  dia_entrega_2005p INT,
-  statu_2005p VARCHAR(50),
-  fax_2005p VARCHAR(50),
-  email_2005p VARCHAR(50),
-  comentario_2005p VARCHAR(50),
-  semana_2005p VARCHAR(50),
-  dia_visita_2005p VARCHAR(50),
-  orden_visita_2005p VARCHAR(50),
-  latitud_2005p VARCHAR(50),
-  longitud_2005p VARCHAR(50),
-  altitud_2005p VARCHAR(50),
-  creado_por_2005p VARCHAR(50),
-  fecha_cre_2005p DATETIME,
-  modifi_por_2005p VARCHAR(50),
-  fecha_mod_2005p DATETIME
-);
-
-CREATE TABLE reg2005ze (
-  compania_2005ze VARCHAR(50),
-  cliente_2005ze VARCHAR(50),
-  vendedor_2005ze VARCHAR(50),
-  nota_2005ze VARCHAR(50),
-  modifi_por_2005ze VARCHAR(50),
-  fecha_mod_2005ze DATETIME
-);
-
 CREATE TABLE reg2005yb (
   compania_2005yb VARCHAR(20),
   cliente_2005yb VARCHAR(20),
@@ -1028,39 +958,6 @@ CREATE TABLE reg2005zc (
   modifi_por_2005zc VARCHAR(31),
   fecha_mod_2005zc DATETIME,
   PRIMARY KEY (compania_2005zc, cliente_2005zc, n_linea_2005zc)
-);
-
-CREATE TABLE reg2005zc (
-  compania_2005zc VARCHAR(50),
-  cliente_2005zc VARCHAR(50),
-  n_linea_2005zc INT,
-  entregado_a_2005zc VARCHAR(50),
-  direccion_2005zc VARCHAR(50),
-  pais_2005zc VARCHAR(50),
-  provincia_2005zc VARCHAR(50),
-  municipio_2005zc VARCHAR(50),
-  seccion_2005zc VARCHAR(50),
-  paraje_2005zc VARCHAR(50),
-  zona_2005zc VARCHAR(50),
-  ruta_2005zc VARCHAR(50),
-  cedula_2005zc VARCHAR(50),
-  pasaporte_2005zc VARCHAR(50),
-  rnc_2005zc VARCHAR(50),
-  telefono_2005zc VARCHAR(50),
-  pago_al_entrega_2005zc VARCHAR(50),
-  sexo_2005zc VARCHAR(50),
-  statu_2005zc VARCHAR(50),
-  defecto_2005zc VARCHAR(50),
-  email_2005zc VARCHAR(50),
-  referencia_2005zc VARCHAR(50),
-  comentario_2005zc VARCHAR(50),
-  latitud_2005zc VARCHAR(50),
-  longitud_2005zc VARCHAR(50),
-  altitud_2005zc VARCHAR(50),
-  creado_por_2005zc VARCHAR(50),
-  fecha_cre_2005zc DATETIME,
-  modifi_por_2005zc VARCHAR(50),
-  fecha_mod_2005zc DATETIME
 );
 
 CREATE TABLE reg2005ze (
