@@ -80,7 +80,7 @@ INSERT INTO reg0501 (compania_0501, tipo_msg_0501, fecha_mod_0501) VALUES ('CA01
 INSERT INTO reg0502 (compania_0502, grupo_msg_0502, fecha_mod_0502) VALUES ('CA01', '1', @in), ('CA01', '2', @in), ('CA01', '3', @out);
 INSERT INTO reg0501a (compania_0501a, sistema_0501a, usuario_0501a, tipo_msg_0501a, fecha_mod_0501a) VALUES ('CA01', 'A', 'U41', '1', @in), ('CA01', 'A', 'U41', '2', @in), ('CA01', 'A', 'U41', '3', @out);
 -- Lee_RG reads messages changed since today's midnight.
-INSERT INTO reg0503 (compania_0503, usuario_0503, fecha_mod_0503) VALUES ('CA01', 'E1', NOW()), ('CA01', 'E2', NOW()), ('CA01', 'E3', @out);
+INSERT INTO reg0503 (compania_0503, usuario_0503, fecha_0503, fecha_mod_0503) VALUES ('CA01', 'E1', @in, NOW()), ('CA01', 'E2', @in, NOW()), ('CA01', 'E3', @in, @out);
 INSERT INTO reg0503a (compania_0503a, usuario_0503a, fecha_0503a) VALUES ('CA01', 'E1', @in), ('CA01', 'E2', @in), ('CA01', 'E3', @out);
 INSERT INTO reg1061 (compania_1061, sec_rvm_1061, doc_rvm_1061, fecha_1061) VALUES ('CA01', 'R', '1', @in), ('CA01', 'R', '2', @in), ('CA01', 'R', '3', @out);
 INSERT INTO reg1061a (compania_1061a, sec_rvm_1061a, doc_rvm_1061a) VALUES ('CA01', 'R', '1'), ('CA01', 'R', '2'), ('CA01', 'R', '9');
