@@ -135,11 +135,10 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbTransaction : IDisposable
+    public sealed class OleDbTransaction
     {
         internal readonly MySqlTransaction Inner;
-
-        public OleDbConnection Connection { get; private set; }
+        readonly OleDbConnection Connection;
 
         internal OleDbTransaction(OleDbConnection connection, MySqlTransaction inner)
         {
@@ -158,14 +157,9 @@ namespace System.Data.OleDb
             Inner.Rollback();
             Connection.Pending = null;
         }
-
-        public void Dispose()
-        {
-            Inner.Dispose();
-        }
     }
 
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
         public string CommandText { get; set; }
         public OleDbConnection Connection { get; set; }
@@ -188,10 +182,6 @@ namespace System.Data.OleDb
             foreach (OleDbParameter p in Parameters)
                 cmd.Parameters.Add(new MySqlParameter { Value = p.Value ?? DBNull.Value });
             return cmd;
-        }
-
-        public void Dispose()
-        {
         }
     }
 
@@ -262,7 +252,7 @@ namespace System.Data.OleDb
                     if (f.StartsWith("isnull")) return "ifnull(";
                     if (f.StartsWith("getdate")) return "now()";
                     if (f.StartsWith("with")) return "";
-                    if (f.Trim() == "exec") return atStart && m.Index == 0 ? "call " : m.Value;
+                    if (f.Trim() == "exec") return atStart ? "call " : m.Value;
                     // "insert A values (...) insert B values (...)": a second statement.
                     bool split = depth == 0 && (statementStarted || m.Index > 0 && plain.Substring(0, m.Index).Trim().Length > 0);
                     statementStarted = true;
