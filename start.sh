@@ -23,7 +23,7 @@ mariadb -e "CREATE USER IF NOT EXISTS 'wsv001'@'localhost' IDENTIFIED BY 'wsv001
             CREATE USER IF NOT EXISTS 'wsv001'@'127.0.0.1' IDENTIFIED BY 'wsv001';
             GRANT ALL ON *.* TO 'wsv001'@'localhost'; GRANT ALL ON *.* TO 'wsv001'@'127.0.0.1';"
 mariadb -e "use db_09N_CA01" 2>/dev/null || mariadb < db/main.sql
-mariadb -e "use CALVETIA_PDA_IntermediateDb" 2>/dev/null || mariadb < db/staging.sql
+mariadb -e "use PDA_IntermediateDb" 2>/dev/null || mariadb < db/staging.sql
 
 dotnet build src/WSV001.csproj -nologo -v q
 

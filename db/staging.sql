@@ -1,6 +1,6 @@
 -- Staging database that the ERP integration reads (MyConnectionString_02), here on MariaDB.
-CREATE DATABASE IF NOT EXISTS CALVETIA_PDA_IntermediateDb CHARACTER SET latin1;
-USE CALVETIA_PDA_IntermediateDb;
+CREATE DATABASE IF NOT EXISTS PDA_IntermediateDb CHARACTER SET latin1;
+USE PDA_IntermediateDb;
 
 -- Sales orders (Ins_OrdenVen_Sap): header, lines; DocEntry from SQ_ORDR_SAP.
 CREATE SEQUENCE SQ_ORDR_SAP START WITH 1 INCREMENT BY 1;

@@ -30,7 +30,7 @@ namespace WSV001
        public string Host       = "";
        public string Path       = "";
        public string Path_Rp    = "";
-       public string Path_WelratecTemp = "";
+       public string Path_QjmTemp = "";
 
 		   public string Server       = "";
 		   public string DBconection  = "";

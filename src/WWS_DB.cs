@@ -49,7 +49,7 @@ namespace WSV001
 
             rr_EVGlobales.Path = (MyPATH);
             rr_EVGlobales.Path_Rp = (MyPATH_Rp);
-            rr_EVGlobales.Path_WelratecTemp = (MyWelratecTemp);
+            rr_EVGlobales.Path_QjmTemp = (MyWelratecTemp);
             rr_EVGlobales.Server = ("10.10.100.133");
             rr_EVGlobales.DBconection = ("");
             rr_EVGlobales.DataBase = ("");

@@ -55,10 +55,10 @@ namespace WSV001.Tests
             var h = Db.Query("select * from ORDR where DocEntry >= 501", Db.Staging);
             Assert.Single(h.Rows);
             Assert.Equal(501, h.Rows[0]["DocEntry"]);
-            Assert.Equal("110001|C11|Cliente Once|5|11|S.D.|Entregar temprano|B01|226.000000", string.Join("|", h.Rows[0]["DocNum"], h.Rows[0]["CardCode"], h.Rows[0]["CardName"], h.Rows[0]["Series"], h.Rows[0]["SlpCode"], h.Rows[0]["companyDB"], h.Rows[0]["Comments"], h.Rows[0]["U_Tipo_NCF"], h.Rows[0]["DocTotal"]));
+            Assert.Equal("110001|C11|Cliente Once|5|11|Stgo|Entregar temprano|B01|226.000000", string.Join("|", h.Rows[0]["DocNum"], h.Rows[0]["CardCode"], h.Rows[0]["CardName"], h.Rows[0]["Series"], h.Rows[0]["SlpCode"], h.Rows[0]["companyDB"], h.Rows[0]["Comments"], h.Rows[0]["U_Tipo_NCF"], h.Rows[0]["DocTotal"]));
             var d = Db.Query("select concat_ws('|', LineNum, ItemCode, Dscription, Quantity, DiscPrcnt, TaxCode, companyDB, UomCode) as l from RDR1 where DocEntry = 501 order by LineNum", Db.Staging);
             Assert.Equal(new[] { "1|A11-1|Articulo uno|2.000000|10.000000|ITBIS|S.D.|UND", "2|A11-2|Articulo dos|1.000000|0.000000|EXE|NAPADR|CAJ" }, new[] { d.Rows[0]["l"], d.Rows[1]["l"] });
-            Assert.Equal("110001|17|S.D.|11", Db.Scalar("select concat_ws('|', DocNum, ObjType, companyDB, Vendedor) from DB_RUN where DocEntry = 501 and Vendedor = '11'", Db.Staging));
+            Assert.Equal("110001|17|Stgo|11", Db.Scalar("select concat_ws('|', DocNum, ObjType, companyDB, Vendedor) from DB_RUN where DocEntry = 501 and Vendedor = '11'", Db.Staging));
 
             Send("PED", Pedido());
             Assert.Equal(1L, Count("select count(*) from reg3203 where vendedor_3203 = '11'"));
@@ -112,7 +112,7 @@ namespace WSV001.Tests
             };
             Assert.Contains("\"respuesta\":\"00\"", Send("RI", ri));
             Assert.Equal("X", Db.Scalar("select audito_2009 from reg2009 where doc_cre_2009 = '110050'"));
-            Assert.Equal("110050|C11|Cliente Once|7|S.D.|Vendedor Once|100.000000", Db.Scalar("select concat_ws('|', DocEntry, CardCode, CardName, Series, companyDB, CollectorName, DocTotal) from ORCT where CollectorCode = '11'", Db.Staging));
+            Assert.Equal("110050|C11|Cliente Once|7|Stgo|Vendedor Once|100.000000", Db.Scalar("select concat_ws('|', DocEntry, CardCode, CardName, Series, companyDB, CollectorName, DocTotal) from ORCT where CollectorCode = '11'", Db.Staging));
             var p = Db.Query("select concat_ws('|', DocNum, LineID, PaymentSum, PaymentType, CreditCard, CreditCardNumber, VoucherNum, Bank) as l from RCT2 where CollectorCode = '11' order by LineID", Db.Staging);
             Assert.Equal(new[] { "110050|1|60.000000|3|0||CHK1|Banco X", "110050|2|40.000000|2|3|4111|12|" }, new[] { p.Rows[0]["l"], p.Rows[1]["l"] });
             Assert.Equal("110050|110001|100.000000", Db.Scalar("select concat_ws('|', DocNum, DocEntry, SumApplied) from RCT3 where CollectorCode = '11'", Db.Staging));
@@ -133,8 +133,8 @@ namespace WSV001.Tests
             Assert.Equal("X", Db.Scalar("select audito_0605 from reg0605 where doc_cob_0605 = '110060'"));
             var c = Db.Query("select concat_ws('|', DocEntry, DocNum, VoucherNum, companyDB, CollectorName, CreditSum, TrsfrSum, Series, CreditCard) as l from CashBalance where DocEntry >= 501 order by DocEntry", Db.Staging);
             Assert.Equal(2, c.Rows.Count);
-            Assert.Equal("501|110060|DEP1|S.D.|Vendedor Once|0.000000|100.000000|7|0", c.Rows[0]["l"]);
-            Assert.Equal("502|110060||S.D.|Vendedor Once|50.000000|0.000000|7|3", c.Rows[1]["l"]);
+            Assert.Equal("501|110060|DEP1|Stgo|Vendedor Once|0.000000|100.000000|7|0", c.Rows[0]["l"]);
+            Assert.Equal("502|110060||Stgo|Vendedor Once|50.000000|0.000000|7|3", c.Rows[1]["l"]);
             Assert.Equal(2L, Count("select count(*) from DB_RUN where ObjType = '-24' and Vendedor = '11'", Db.Staging));
         }
     }

@@ -4,7 +4,7 @@ DELETE FROM reg2003c WHERE compania_2003c = 'CA01' AND vendedor_2003c = '11';
 DELETE FROM reg2003d WHERE compania_2003d = 'CA01' AND vendedor_2003d = '11';
 INSERT INTO reg2003c VALUES ('CA01', '11', '2024-01-01 00:00:00', '2024-01-02 00:00:00');
 DELETE FROM reg0113a WHERE compania_0113a = 'CA01' AND usuario_0113a = '11';
-INSERT INTO reg0113a VALUES ('CA01', '11', '5', '6', '7', '8', 'CALVETIA Santo Domingo');
+INSERT INTO reg0113a VALUES ('CA01', '11', '5', '6', '7', '8', 'Sucursal Santo Domingo');
 DELETE FROM reg2003 WHERE compania_2003 = 'CA01' AND vendedor_2003 = '11';
 INSERT INTO reg2003 (compania_2003, vendedor_2003, nombre_2003) VALUES ('CA01', '11', 'Vendedor Once');
 DELETE FROM reg2005 WHERE cliente_2005 = 'C11';
