@@ -5,7 +5,7 @@
 //  - '?' placeholders bound by position, in the order the parameters were added;
 //  - a command on a connection with a pending transaction must carry that transaction;
 //  - UPDATE counts the rows matched; the server's error message passes through unchanged;
-//  - the SQL Server forms of the given SQL: isnull(a, b), getdate(), with(nolock), exec PROC,
+//  - the SQL Server forms of the given SQL: isnull(a, b), getdate(), exec PROC,
 //    two inserts in one command with no separator, NEXT VALUE FOR read as int, and backslashes
 //    in string literals that mean themselves.
 using System.Collections.Generic;
@@ -92,9 +92,6 @@ namespace System.Data.OleDb
                     case "connect timeout": b.ConnectionTimeout = uint.Parse(value); break;
                 }
             }
-            b.AllowUserVariables = true;
-            b.GuidFormat = MySqlGuidFormat.None;
-            b.TreatTinyAsBoolean = false;
             b.NoBackslashEscapes = true;
             return b.ConnectionString;
         }
@@ -219,7 +216,7 @@ namespace System.Data.OleDb
     /// </summary>
     static class TSql
     {
-        static readonly Regex Forms = new Regex(@"\bisnull\s*\(|\bgetdate\s*\(\s*\)|\bwith\s*\(\s*nolock\s*\)|^\s*exec\s+|\binsert\b|[()]", RegexOptions.IgnoreCase);
+        static readonly Regex Forms = new Regex(@"\bisnull\s*\(|\bgetdate\s*\(\s*\)|^\s*exec\s+|\binsert\b|[()]", RegexOptions.IgnoreCase);
 
         internal static string ToMariaDb(string sql)
         {
@@ -251,7 +248,6 @@ namespace System.Data.OleDb
                     if (f == ")") { depth--; return m.Value; }
                     if (f.StartsWith("isnull")) return "ifnull(";
                     if (f.StartsWith("getdate")) return "now()";
-                    if (f.StartsWith("with")) return "";
                     if (f.Trim() == "exec") return atStart ? "call " : m.Value;
                     // "insert A values (...) insert B values (...)": a second statement.
                     bool split = depth == 0 && (statementStarted || m.Index > 0 && plain.Substring(0, m.Index).Trim().Length > 0);
