@@ -142,8 +142,8 @@ namespace WSV001
                 myOleDbDataAdapter.Fill(MyDataTable);
 
                 // lRow counts the credit documents in reg2009, and every later child query selects
-                // again through the same filter. An empty result here therefore means every other
-                // list, except the bank list, will also come back empty.
+                // again through the same filter. With none, the other lists and the bank list are
+                // not read and code 02 is returned.
                 long lRow = MyDataTable.Rows.Count;
                 if (lRow <= 0)
                 {
@@ -155,6 +155,7 @@ namespace WSV001
                     // The response is always the JSON wrapped between "@" and "%", so the caller
                     // can locate the payload by those two markers.
                     SALIDA = "@" + JsonConvert.SerializeObject(RESPUESTA_EN_0) + "%";
+                    return SALIDA;
                 }
                 for (int i = 0; i < lRow; i++)
                 {

@@ -38,7 +38,7 @@ namespace WSV001.Tests
         [Theory]
         [InlineData("PED", "update reg3203 set fecha_mod_3203 = '2019-12-31' where sec_ped_3203 = 'PRD'", "02")]
         [InlineData("FAC", "update reg3023 set fecha_mod_3023 = '2019-12-31' where doc_sal_3023 like 'RD%'", "02")]
-        [InlineData("REC", "update reg2009 set fecha_mod_2009 = '2019-12-31' where sec_cre_2009 = 'RRD'", "00")]
+        [InlineData("REC", "update reg2009 set fecha_mod_2009 = '2019-12-31' where sec_cre_2009 = 'RRD'", "02")]
         [InlineData("DEV", "update reg3013 set fecha_mod_3013 = '2019-12-31' where sec_ent_3013 = 'DRD'", "02")]
         [InlineData("DEB", "update reg2007 set fecha_mod_2007 = '2019-12-31' where doc_deb_2007 like 'RD%'", "02")]
         [InlineData("DES", "update reg3207 set statu_3207 = 'C' where chofer_3207 = '31'", "02")]
@@ -51,7 +51,6 @@ namespace WSV001.Tests
             Assert.Equal(new[] { "RD1", "RD2" }, Docs(Listas(r)[0].Value));
             Assert.All(Listas(r), l => Assert.True(Docs(l.Value).Length > 0 && Docs(l.Value).All(d => d == "RD1" || d == "RD2"), l.Name + ": " + string.Join(",", Docs(l.Value))));
 
-            // REC answers "00" with empty lists (its "02" is overwritten as the read goes on).
             Db.Exec(sacarDeLaVentana);
             r = Lee(tipo);
             Assert.Equal(sinDocumentos, (string)r["respuesta"]);
