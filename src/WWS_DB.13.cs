@@ -772,13 +772,14 @@ namespace WSV001
                                                    " exists (select *  from reg3207  where compania_3207 = compania_3207a and " +
                                                                                           " sec_des_3207 = sec_des_3207a and " +
                                                                                           " doc_des_3207 = doc_des_3207a and " +
-                                                                                          " statu_3207 = 'A' )";
+                                                                                          " chofer_3207 = ? and statu_3207 = 'A' )";
 
                     MyConsulta.CommandText = MySQL;
-                    // Exactly one value is added, to match the single placeholder. Leftover values
-                    // from the header query would otherwise remain in the list.
+                    // The company and the driver are added, to match the two placeholders. Leftover
+                    // values from the header query would otherwise remain in the list.
                     MyConsulta.Parameters.Clear();
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
+                    MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
                     MyCommand.SelectCommand = MyConsulta;
                     //-------------------------
