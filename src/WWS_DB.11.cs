@@ -880,6 +880,10 @@ namespace WSV001
                 LEntrada = "@" + JsonConvert.SerializeObject( Le ) + "%";
                 return LEntrada;
             }
+            finally
+            {
+                LConn.Close();
+            }
 
         }
 

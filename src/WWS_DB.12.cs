@@ -542,6 +542,10 @@ namespace WSV001
                 SALIDA = "@" + JsonConvert.SerializeObject(RESPUESTA_EN_0) + "%";
                 return SALIDA;
             }
+            finally
+            {
+                MyOleDbConnection.Close();
+            }
         }
     }
 }

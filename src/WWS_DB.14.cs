@@ -281,6 +281,10 @@ public partial class WWS_DB
             ls_return = '@' + JsonConvert.SerializeObject(jry_E_Deb_1) + '%';
             return ls_return;
         }
+        finally
+        {
+            connection.Close();
+        }
 
 
 
@@ -717,6 +721,10 @@ public partial class WWS_DB
             ls_return = '@' + JsonConvert.SerializeObject(APIR_E_Resp) + '%';
 
             return ls_return;
+        }
+        finally
+        {
+            connection.Close();
         }
 
 

@@ -667,6 +667,10 @@ namespace WSV001
                 ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(reg1029_2) + "%";
                 return ls_Respu;
             }
+            finally
+            {
+                conexion.Close();
+            }
         }
 
         /// <summary>
