@@ -97,9 +97,9 @@ namespace WSV001
                          " and  salida_3023 = ''" +
                          " and  sec_sal_3023 = '" + LSec_Sal_3023 +"'" + 
                          " and  fecha_mod_3023 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
-                         " and  cliente_3023 in (select cliente_2005 " +
+                         " and  (cliente_3023 in (select cliente_2005 " +
                          " from reg2005 " + 
-                         " where compania_2005 = ? and  vendedor_2005 = ?" +
+                         " where compania_2005 = ? and  vendedor_2005 = ?)" +
                          " or  cliente_3023 in (select cliente_2005ze" + //A (Zeta)
                          " from reg2005ze " +
                          " where compania_2005ze = ?" +
@@ -111,15 +111,14 @@ namespace WSV001
                     // sec_sal_3023 filter and uses a fixed lower bound, so ii_Fecha_Ini has no
                     // effect for that company. Dates are written into the text as yyyy/MM/dd
                     // HH:mm:ss, for example 2024/03/31 23:59:59. The value is formatted with the
-                    // server's DateTime, with no time zone conversion. Because AND binds tighter
-                    // than OR, the reg2005ze alternative lies inside the WHERE of the reg2005
-                    // subquery, next to the company-and-seller condition.
+                    // server's DateTime, with no time zone conversion. The client is the seller's
+                    // in reg2005 or shared with the seller in reg2005ze.
                     Qs = " compania_3023 = ?" +
                          " and  salida_3023 = ''" +
                          " and  fecha_mod_3023 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
-                         " and  cliente_3023 in (select cliente_2005 " +
+                         " and  (cliente_3023 in (select cliente_2005 " +
                          " from reg2005 " + 
-                         " where compania_2005 = ? and  vendedor_2005 = ?" +
+                         " where compania_2005 = ? and  vendedor_2005 = ?)" +
                          " or  cliente_3023 in (select cliente_2005ze" + //A (Zeta)
                          " from reg2005ze " +
                          " where compania_2005ze = ?" +

@@ -69,10 +69,10 @@ namespace WSV001
                 strWHERE = " compania_2009 = ?" +
                 " and  impreso_2009 = ''" +
                 " and  fecha_mod_2009 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
-                " and  cliente_2009 in (select cliente_2005 " +
+                " and  (cliente_2009 in (select cliente_2005 " +
                 " from reg2005 " +
                 " where compania_2005 = ?" +
-                " and  vendedor_2005 = ?" +
+                " and  vendedor_2005 = ?)" +
                 " or  cliente_2009 in (select cliente_2005ze" +
                 " from reg2005ze " +
                 " where compania_2005ze = ?" +
@@ -86,10 +86,10 @@ namespace WSV001
                 strWHERE = " compania_2009 = ?" +
                 " and  impreso_2009 = ''" +
                 " and  fecha_mod_2009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
-                " and  cliente_2009 in (select cliente_2005 " +
+                " and  (cliente_2009 in (select cliente_2005 " +
                 " from reg2005 " +
                 " where compania_2005 = ?" +
-                " and  vendedor_2005 = ?" +
+                " and  vendedor_2005 = ?)" +
                 " or  cliente_2009 in (select cliente_2005ze" +
                 " from reg2005ze " +
                 " where compania_2005ze = ?" +

@@ -56,10 +56,10 @@ public partial class WWS_DB
                    " salida_2007 = '' and " +
                    " sec_deb_2007 = '" + wsalida_3015 + "' and " +
                   " fecha_mod_2007 between '" + "2020-01-01 00:00:00" + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                   " cliente_2007 in (select cliente_2005 " +
+                   " (cliente_2007 in (select cliente_2005 " +
                                       " from reg2005 " +
                                       " where compania_2005 = ? and " +
-                                              " vendedor_2005 = ? or " +
+                                              " vendedor_2005 = ?) or " +
                                              " cliente_2007 in (select cliente_2005ze from reg2005ze " +
                                                                " where compania_2005ze = ? and vendedor_2005ze = ?))";
         }
@@ -68,10 +68,10 @@ public partial class WWS_DB
             wall = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
                    " fecha_mod_2007 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                   " cliente_2007 in (select cliente_2005 " +
+                   " (cliente_2007 in (select cliente_2005 " +
                                       " from reg2005 " +
                                       " where compania_2005 = ? and " +
-                                              " vendedor_2005 = ? or " +
+                                              " vendedor_2005 = ?) or " +
                                              " cliente_2007 in (select cliente_2005ze from reg2005ze " +
                                                                " where compania_2005ze = ? and vendedor_2005ze = ?))";
         }

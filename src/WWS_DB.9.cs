@@ -67,7 +67,7 @@ namespace WSV001
                 // result is pasted into the SQL as a literal rather than passed as a parameter.
                 ls_WHERE = ls_WHERE + "'" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" + " and ";
                 
-                ls_WHERE = ls_WHERE + " cliente_3203 in";
+                ls_WHERE = ls_WHERE + " (cliente_3203 in";
                 ls_WHERE = ls_WHERE + "(";
                 ls_WHERE = ls_WHERE + "select cliente_2005 "; 
                 ls_WHERE = ls_WHERE + " from reg2005 ";
@@ -76,10 +76,9 @@ namespace WSV001
                 ls_WHERE = ls_WHERE + " and ";
                 ls_WHERE = ls_WHERE + " vendedor_2005=";
                 ls_WHERE = ls_WHERE + "?";
-                // This "or" sits inside the first subquery's where. Since "and" binds tighter, it
-                // reads as (compania_2005=? and vendedor_2005=?) or cliente_3203 in the reg2005ze
-                // subquery.
-                ls_WHERE = ls_WHERE + " or ";
+                // The ")" ends the reg2005 subquery; the "or" then takes the clients shared with
+                // the seller in reg2005ze.
+                ls_WHERE = ls_WHERE + ") or ";
                 ls_WHERE = ls_WHERE + " cliente_3203 in";
                 ls_WHERE = ls_WHERE + "(";
                 ls_WHERE = ls_WHERE + "select cliente_2005ze "; 
@@ -89,8 +88,8 @@ namespace WSV001
                 ls_WHERE = ls_WHERE + " and ";
                 ls_WHERE = ls_WHERE + "vendedor_2005ze=";
                 ls_WHERE = ls_WHERE + "?";
-                // The two closing parentheses end the reg2005ze subquery and then the reg2005
-                // subquery.
+                // The two closing parentheses end the reg2005ze subquery and then the group of the
+                // two client tests.
                 ls_WHERE = ls_WHERE + "))";
             } else {
                 // Same filter as the CA01 branch except for the start date. Edits to one branch
@@ -104,7 +103,7 @@ namespace WSV001
                 ls_WHERE = ls_WHERE + "'" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "'" + " and ";
                 ls_WHERE = ls_WHERE + "'" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" + " and ";
                 
-                ls_WHERE = ls_WHERE + " cliente_3203 in";
+                ls_WHERE = ls_WHERE + " (cliente_3203 in";
                 ls_WHERE = ls_WHERE + "(";
                 ls_WHERE = ls_WHERE + "select cliente_2005 "; 
                 ls_WHERE = ls_WHERE + " from reg2005 ";
@@ -113,7 +112,7 @@ namespace WSV001
                 ls_WHERE = ls_WHERE + " and ";
                 ls_WHERE = ls_WHERE + " vendedor_2005=";
                 ls_WHERE = ls_WHERE + "?";
-                ls_WHERE = ls_WHERE + " or ";
+                ls_WHERE = ls_WHERE + ") or ";
                 ls_WHERE = ls_WHERE + " cliente_3203 in";
                 ls_WHERE = ls_WHERE + "(";
                 ls_WHERE = ls_WHERE + "select cliente_2005ze "; 

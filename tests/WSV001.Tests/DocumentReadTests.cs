@@ -57,6 +57,21 @@ namespace WSV001.Tests
             Assert.All(Listas(r), l => Assert.Empty(l.Value));
         }
 
+        [Theory]
+        [InlineData("PED", "update reg3203 set cliente_3203 = 'RD31Z' where sec_ped_3203 = 'PRD' and doc_ped_3203 = 'RD2'")]
+        [InlineData("FAC", "update reg3023 set cliente_3023 = 'RD31Z' where sec_sal_3023 = 'FRNS' and doc_sal_3023 = 'RD2'")]
+        [InlineData("REC", "update reg2009 set cliente_2009 = 'RD31Z' where sec_cre_2009 = 'RRD' and doc_cre_2009 = 'RD2'")]
+        [InlineData("DEB", "update reg2007 set cliente_2007 = 'RD31Z' where sec_deb_2007 = 'FRNS' and doc_deb_2007 = 'RD2'")]
+        public void A_document_of_a_client_shared_only_through_reg2005ze_is_read(string tipo, string aRD31Z)
+        {
+            Db.Seed("rd_base.sql");
+            Db.Seed("rd_" + tipo.ToLower() + ".sql");
+            Db.Exec(aRD31Z);
+            JObject r = Lee(tipo);
+            Assert.Equal("00", (string)r["respuesta"]);
+            Assert.Equal(new[] { "RD1", "RD2" }, Docs(Listas(r)[0].Value));
+        }
+
         /// <summary>The pool holds 100 connections: a read that leaves its connection open fails after 100 calls.</summary>
         [Fact]
         public void Reads_give_their_connection_back()

@@ -1,6 +1,6 @@
 -- Debits (series FRNS) of salesperson 31: RD1 and RD2 changed inside the window, RD3 in 2019;
 -- RDX is inside the window but of another series, which CA01 does not read.
-DELETE FROM reg2007 WHERE compania_2007 = 'CA01' AND cliente_2007 IN ('RD31A', 'RD31B');
+DELETE FROM reg2007 WHERE compania_2007 = 'CA01' AND cliente_2007 IN ('RD31A', 'RD31B', 'RD31Z');
 DELETE FROM reg2007h WHERE compania_2007h = 'CA01' AND doc_deb_2007h LIKE 'RD%';
 DELETE FROM reg2008 WHERE compania_2008 = 'CA01' AND doc_deb_2008 LIKE 'RD%';
 INSERT INTO reg2007 (compania_2007, cliente_2007, sec_deb_2007, doc_deb_2007, fecha_2007, vendedor_2007, dia_vence_2007, valor_2007, tasa_2007, salida_2007, fecha_cre_2007, fecha_mod_2007) VALUES ('CA01', 'RD31A', 'FRNS', 'RD1', '2024-06-01 10:00:00', '31', 30, 55.5, 1, '', '2024-06-01 10:00:00', '2024-06-01 10:00:00');

@@ -1,6 +1,6 @@
 -- Invoices (series FRNS) of salesperson 31 as the FAC upload stores them: RD1 and RD2 changed inside
 -- the window, RD3 in 2019; RDX is inside the window but of another series, which CA01 does not read.
-DELETE FROM reg3023 WHERE compania_3023 = 'CA01' AND cliente_3023 IN ('RD31A', 'RD31B');
+DELETE FROM reg3023 WHERE compania_3023 = 'CA01' AND cliente_3023 IN ('RD31A', 'RD31B', 'RD31Z');
 DELETE FROM reg3023h WHERE compania_3023h = 'CA01' AND doc_sal_3023h LIKE 'RD%';
 DELETE FROM reg3023a WHERE compania_3023a = 'CA01' AND doc_sal_3023a LIKE 'RD%';
 DELETE FROM reg3023b WHERE compania_3023b = 'CA01' AND doc_sal_3023b LIKE 'RD%';

@@ -1,6 +1,6 @@
 -- Orders of salesperson 31 as the PED upload stores them: RD1 and RD2 changed inside the window
 -- (RD2's client reaches 31 through reg2005ze), RD3 in 2019, before it.
-DELETE FROM reg3203 WHERE compania_3203 = 'CA01' AND cliente_3203 IN ('RD31A', 'RD31B');
+DELETE FROM reg3203 WHERE compania_3203 = 'CA01' AND cliente_3203 IN ('RD31A', 'RD31B', 'RD31Z');
 DELETE FROM reg3203h WHERE compania_3203h = 'CA01' AND sec_ped_3203h = 'PRD';
 DELETE FROM reg3203a WHERE compania_3203a = 'CA01' AND sec_ped_3203a = 'PRD';
 DELETE FROM reg3203b WHERE compania_3203b = 'CA01' AND sec_ped_3203b = 'PRD';

@@ -1,5 +1,5 @@
 -- Receipts of salesperson 31: RD1 and RD2 changed inside the window, RD3 in 2019; one bank.
-DELETE FROM reg2009 WHERE compania_2009 = 'CA01' AND cliente_2009 IN ('RD31A', 'RD31B');
+DELETE FROM reg2009 WHERE compania_2009 = 'CA01' AND cliente_2009 IN ('RD31A', 'RD31B', 'RD31Z');
 DELETE FROM reg2009h WHERE compania_2009h = 'CA01' AND sec_cre_2009h = 'RRD';
 DELETE FROM reg2009a WHERE compania_2009a = 'CA01' AND sec_cre_2009a = 'RRD';
 DELETE FROM reg2009b WHERE compania_2009b = 'CA01' AND sec_cre_2009b = 'RRD';
