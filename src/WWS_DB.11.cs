@@ -96,7 +96,7 @@ namespace WSV001
                     Qs = " compania_3023 = ?" +
                          " and  salida_3023 = ''" +
                          " and  sec_sal_3023 = '" + LSec_Sal_3023 +"'" + 
-                         " and  fecha_mod_3023 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                         " and  fecha_mod_3023 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" +
                          " and  (cliente_3023 in (select cliente_2005 " +
                          " from reg2005 " + 
                          " where compania_2005 = ? and  vendedor_2005 = ?)" +
@@ -115,7 +115,7 @@ namespace WSV001
                     // in reg2005 or shared with the seller in reg2005ze.
                     Qs = " compania_3023 = ?" +
                          " and  salida_3023 = ''" +
-                         " and  fecha_mod_3023 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                         " and  fecha_mod_3023 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" +
                          " and  (cliente_3023 in (select cliente_2005 " +
                          " from reg2005 " + 
                          " where compania_2005 = ? and  vendedor_2005 = ?)" +

@@ -68,7 +68,7 @@ namespace WSV001
                 // other company takes both bounds from the parameters.
                 strWHERE = " compania_2009 = ?" +
                 " and  impreso_2009 = ''" +
-                " and  fecha_mod_2009 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                " and  fecha_mod_2009 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" +
                 " and  (cliente_2009 in (select cliente_2005 " +
                 " from reg2005 " +
                 " where compania_2005 = ?" +
@@ -85,7 +85,7 @@ namespace WSV001
                 // five: compania, compania, vendedor, compania, vendedor.
                 strWHERE = " compania_2009 = ?" +
                 " and  impreso_2009 = ''" +
-                " and  fecha_mod_2009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                " and  fecha_mod_2009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" +
                 " and  (cliente_2009 in (select cliente_2005 " +
                 " from reg2005 " +
                 " where compania_2005 = ?" +

@@ -87,14 +87,14 @@ namespace WSV001
                                              " compania_2005 = compania_3023 and " +
                                              " cliente_2005  = cliente_3023  and " +
                                              " vendedor_2005 = ?) and " +
-                                             " fecha_mod_3013 between '2020-01-01' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                                             " fecha_mod_3013 between '2020-01-01' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
 
             }
             else
             {
-                // The dates are written into the text, not passed as parameters. In a custom
-                // format string, "/" becomes the current culture's date separator, so the literal
-                // depends on the server culture. BETWEEN includes both ends. An end date of
+                // The dates are written into the text, not passed as parameters, in the invariant
+                // culture, so the "/" separator does not depend on the server culture. BETWEEN
+                // includes both ends. An end date of
                 // 2024/05/31 00:00:00 therefore leaves out rows changed later that same day.
                 FiltroFecha = "compania_3013 = ? and " +
                                " exists (select * " +
@@ -108,7 +108,7 @@ namespace WSV001
                                              " compania_2005 = compania_3023 and " +
                                              " cliente_2005  = cliente_3023  and " +
                                              " vendedor_2005 = ?) and " +
-                                             " fecha_mod_3013 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                                             " fecha_mod_3013 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
 
             }
 

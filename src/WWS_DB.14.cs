@@ -55,7 +55,7 @@ public partial class WWS_DB
             wall = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
                    " sec_deb_2007 = '" + wsalida_3015 + "' and " +
-                  " fecha_mod_2007 between '" + "2020-01-01 00:00:00" + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                  " fecha_mod_2007 between '" + "2020-01-01 00:00:00" + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and " +
                    " (cliente_2007 in (select cliente_2005 " +
                                       " from reg2005 " +
                                       " where compania_2005 = ? and " +
@@ -67,7 +67,7 @@ public partial class WWS_DB
         {
             wall = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
-                   " fecha_mod_2007 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                   " fecha_mod_2007 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and " +
                    " (cliente_2007 in (select cliente_2005 " +
                                       " from reg2005 " +
                                       " where compania_2005 = ? and " +
@@ -564,8 +564,8 @@ public partial class WWS_DB
 
         // The old last-sync date moves into fecha_c_ant_0601 and the server's time becomes the new
         // fecha_c_ult_0601. Calling this twice in a row therefore loses the earlier previous date.
-        MySQL = "update reg0601 set  fecha_c_ant_0601 = '"  + wE_reg0601.fecha_c_ult_0601.ToString("yyyy/MM/dd HH:mm:ss") + "', " +
-                                   " fecha_c_ult_0601 = '" + wfeha_ser.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+        MySQL = "update reg0601 set  fecha_c_ant_0601 = '"  + wE_reg0601.fecha_c_ult_0601.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', " +
+                                   " fecha_c_ult_0601 = '" + wfeha_ser.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' " +
                 " where compania_0601 = ? and "  +
                       " vendedor_0601 = ?";
 

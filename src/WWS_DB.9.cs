@@ -63,9 +63,9 @@ namespace WSV001
 
                 ls_WHERE = ls_WHERE + " fecha_mod_3203 between ";
                 ls_WHERE = ls_WHERE + "'2020-01-01 00:00:00'" + " and ";
-                // In .NET the "/" in this format is the current culture's date separator, and the
+                // The invariant culture keeps the "/" separator whatever the server's culture; the
                 // result is pasted into the SQL as a literal rather than passed as a parameter.
-                ls_WHERE = ls_WHERE + "'" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" + " and ";
+                ls_WHERE = ls_WHERE + "'" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" + " and ";
                 
                 ls_WHERE = ls_WHERE + " (cliente_3203 in";
                 ls_WHERE = ls_WHERE + "(";
@@ -100,8 +100,8 @@ namespace WSV001
                 ls_WHERE = ls_WHERE + "'" + "'" + " and ";
 
                 ls_WHERE = ls_WHERE + " fecha_mod_3203 between ";
-                ls_WHERE = ls_WHERE + "'" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "'" + " and ";
-                ls_WHERE = ls_WHERE + "'" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" + " and ";
+                ls_WHERE = ls_WHERE + "'" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" + " and ";
+                ls_WHERE = ls_WHERE + "'" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" + " and ";
                 
                 ls_WHERE = ls_WHERE + " (cliente_3203 in";
                 ls_WHERE = ls_WHERE + "(";
