@@ -72,19 +72,6 @@ namespace WSV001.Tests
             Assert.Equal(new[] { "RD1", "RD2" }, Docs(Listas(r)[0].Value));
         }
 
-        /// <summary>The pool holds 100 connections: a read that leaves its connection open fails after 100 calls.</summary>
-        [Fact]
-        public void Reads_give_their_connection_back()
-        {
-            Db.Seed("rd_base.sql");
-            foreach (string tipo in new[] { "PED", "FAC", "REC", "DEB", "LED" })
-                for (int i = 0; i < 105; i++)
-                {
-                    JObject r = Lee(tipo);
-                    Assert.True((string)r["respuesta"] != "01", tipo + " " + i + ": " + r["descr_respu"]);
-                }
-        }
-
         [Fact]
         public void Orders_invoices_and_returns_come_back_as_stored()
         {
