@@ -68,11 +68,11 @@ namespace WSV001
                 // other company takes both bounds from the parameters.
                 strWHERE = " compania_2009 = ?" +
                 " and  impreso_2009 = ''" +
-                " and  fecha_mod_2009 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
-                " and  cliente_2009 in (select cliente_2005 " +
+                " and  fecha_mod_2009 between '2020-01-01 00:00:00' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" +
+                " and  (cliente_2009 in (select cliente_2005 " +
                 " from reg2005 " +
                 " where compania_2005 = ?" +
-                " and  vendedor_2005 = ?" +
+                " and  vendedor_2005 = ?)" +
                 " or  cliente_2009 in (select cliente_2005ze" +
                 " from reg2005ze " +
                 " where compania_2005ze = ?" +
@@ -85,11 +85,11 @@ namespace WSV001
                 // five: compania, compania, vendedor, compania, vendedor.
                 strWHERE = " compania_2009 = ?" +
                 " and  impreso_2009 = ''" +
-                " and  fecha_mod_2009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
-                " and  cliente_2009 in (select cliente_2005 " +
+                " and  fecha_mod_2009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'" +
+                " and  (cliente_2009 in (select cliente_2005 " +
                 " from reg2005 " +
                 " where compania_2005 = ?" +
-                " and  vendedor_2005 = ?" +
+                " and  vendedor_2005 = ?)" +
                 " or  cliente_2009 in (select cliente_2005ze" +
                 " from reg2005ze " +
                 " where compania_2005ze = ?" +
@@ -142,8 +142,8 @@ namespace WSV001
                 myOleDbDataAdapter.Fill(MyDataTable);
 
                 // lRow counts the credit documents in reg2009, and every later child query selects
-                // again through the same filter. An empty result here therefore means every other
-                // list, except the bank list, will also come back empty.
+                // again through the same filter. With none, the other lists and the bank list are
+                // not read and code 02 is returned.
                 long lRow = MyDataTable.Rows.Count;
                 if (lRow <= 0)
                 {
@@ -155,6 +155,7 @@ namespace WSV001
                     // The response is always the JSON wrapped between "@" and "%", so the caller
                     // can locate the payload by those two markers.
                     SALIDA = "@" + JsonConvert.SerializeObject(RESPUESTA_EN_0) + "%";
+                    return SALIDA;
                 }
                 for (int i = 0; i < lRow; i++)
                 {
@@ -540,6 +541,10 @@ namespace WSV001
                 RESPUESTA_EN_0.descr_respu = e.Message;
                 SALIDA = "@" + JsonConvert.SerializeObject(RESPUESTA_EN_0) + "%";
                 return SALIDA;
+            }
+            finally
+            {
+                MyOleDbConnection.Close();
             }
         }
     }
