@@ -47,8 +47,8 @@ namespace WSV001
                 " isnull(direc_2005p, '') as direc_2005p " +
                 " from reg3203 " +
                 " left join reg3203c on doc_ped_3203 = doc_ped_3203c " +
-                " and sec_ped_3203 = sec_ped_3203c " +
-                 " left join reg3203h on doc_ped_3203 = doc_ped_3203h and sec_ped_3203 = sec_ped_3203h " +
+                " and sec_ped_3203 = sec_ped_3203c and n_linea_3203c = 1 " +
+                 " left join reg3203h on doc_ped_3203 = doc_ped_3203h and sec_ped_3203 = sec_ped_3203h and n_linea_3203h = 1 " +
                 "left join reg2005  on cliente_3203 = cliente_2005 " +
                 "left join reg0113a on vendedor_3203 = usuario_0113a " +
                 "left join reg3203ss on compania_3203 = compania_3203ss and sec_ped_3203 = sec_ped_3203ss " +
@@ -72,7 +72,7 @@ namespace WSV001
                 "left join reg3203c on doc_ped_3203a = doc_ped_3203c and sec_ped_3203a = sec_ped_3203c and n_linea_3203a = n_linea_3203c " +
                 "left join reg3203h on doc_ped_3203a = doc_ped_3203h and sec_ped_3203a = sec_ped_3203h and n_linea_3203a = n_linea_3203h " +
                 "where doc_ped_3203 = doc_ped_3203a " +
-                "and sec_ped_3203b = sec_ped_3203a and sec_ped_3203 = sec_ped_3203a " +
+                "and sec_ped_3203 = sec_ped_3203a " +
                 "and audito_3203 != 'X' and vendedor_3203 = ?";
             try
             {

@@ -43,7 +43,7 @@ namespace WSV001
             MySQL += "compania_3013,sec_ent_3013,doc_ent_3013,fecha_3013,cliente_3013,vendedor_3013, descuento_3013,impuesto_3013,valor_3013,cant_art_3013, isnull(descuento_p_3013c, 0) as descuento_p_3013c, isnull(comenta_3013h, '') as comenta_3013h, isnull(nombre_2005, '') as nombre_2005, altitud_2005, serie_dev_0113a, sucursal_0113a";
             MySQL += " from reg3013" +
                     " left join reg3013c on doc_ent_3013 = doc_ent_3013c" +
-                    " left join reg3013h on doc_ent_3013 = doc_ent_3013h" +
+                    " left join reg3013h on doc_ent_3013 = doc_ent_3013h and n_linea_3013h = 1" +
                     " left join reg2005 on cliente_3013 = cliente_2005" +
                     " left join reg0113a on vendedor_3013 = usuario_0113a" + 
                     " where audito_3013 != 'X' and vendedor_3013 = ?";
@@ -56,12 +56,11 @@ namespace WSV001
             // (reg3013b). The outer join lets a line without a tax row still appear.
             V += " from reg3013" +
                     " left join reg3013c on doc_ent_3013 = doc_ent_3013c" +
-                    " left join reg3013h on doc_ent_3013 = doc_ent_3013h" +
+                    " left join reg3013h on doc_ent_3013 = doc_ent_3013h and n_linea_3013h = 1" +
                     " left join reg2005 on cliente_3013 = cliente_2005," +
                     " reg3013a left join reg3003 on articulo_3013a = articulo_3003" +
-                    " left outer join reg3013b on doc_ent_3013a = doc_ent_3013b and n_linea_3013a = n_linea_3013b " +
+                    " left outer join reg3013b on doc_ent_3013a = doc_ent_3013b and n_linea_3013a = n_linea_3013b and sec_ent_3013a = sec_ent_3013b " +
                     " where doc_ent_3013 = doc_ent_3013a" +
-                    " and sec_ent_3201b = sec_ent_3201a " +
                     " and sec_ent_3013 = sec_ent_3013a " +
                     " and audito_3013 != 'X' " +
                     " and vendedor_3013 = ?";
@@ -439,6 +438,7 @@ namespace WSV001
                                                     try
                                                     {
                                                         Trans.Rollback();
+                                                        return false;
                                                     }
                                                     catch (Exception)
                                                     {

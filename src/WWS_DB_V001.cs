@@ -35,15 +35,13 @@ namespace WSV001
             MySQL = "SELECT compania_3201,sec_cot_3201,doc_cot_3201,fecha_3201,cliente_3201,vendedor_3201, " +
                 "descuento_3201,impuesto_3201,valor_3201,cant_art_3201, isnull(descuento_p_3201c, 0) as descuento_p_3201c, " +
                 "isnull(comenta_3201h, '') as comenta_3201h, isnull(nombre_2005, '') as nombre_2005, altitud_2005, serie_cot_0113a," +
-                " sucursal_0113a from reg3201 left join reg3201c on doc_cot_3201 = doc_cot_3201c and sec_cot_3201 = sec_cot_3201c" +
-                " left join reg3201h on doc_cot_3201 = doc_cot_3201h and sec_cot_3201 = sec_cot_3201h " +
+                " sucursal_0113a from reg3201 left join reg3201c on doc_cot_3201 = doc_cot_3201c and sec_cot_3201 = sec_cot_3201c and n_linea_3201c = 1" +
+                " left join reg3201h on doc_cot_3201 = doc_cot_3201h and sec_cot_3201 = sec_cot_3201h and n_linea_3201h = 1 " +
                 "left join reg2005  on cliente_3201 = cliente_2005 left join reg0113a on vendedor_3201 = usuario_0113a " +
                 "where audito_3201 != 'X' and vendedor_3201 = ?";
 
-            // The WHERE clause compares sec_cot_3201b with the line's sequence, which turns the
-            // left join on reg3201b into a required match. A line with no reg3201b row is not
-            // returned. The inner join on reg2005 likewise drops quotes whose client is missing
-            // there.
+            // A line with no reg3201b row is still returned, with an empty tax code. The inner
+            // join on reg2005 drops quotes whose client is missing there.
             string MySQL_Det = "SELECT compania_3201,sec_cot_3201,doc_cot_3201,fecha_3201,cliente_3201,vendedor_3201," +
                                 "descuento_3201,impuesto_3201,valor_3201,cant_art_3201, compania_3201a,sec_cot_3201a," +
                                 " doc_cot_3201a,n_linea_3201a, articulo_3201a, almacen_3201a,cant_art_l_3201a," +
@@ -55,7 +53,7 @@ namespace WSV001
                                 " left join reg3201b on sec_cot_3201a = sec_cot_3201b and doc_cot_3201a = doc_cot_3201b and n_linea_3201a = n_linea_3201b" +
                                 " left join reg3201c on doc_cot_3201a = doc_cot_3201c and sec_cot_3201a = sec_cot_3201c and n_linea_3201a = n_linea_3201c" +
                                 " left join reg3201h on doc_cot_3201a = doc_cot_3201h and sec_cot_3201a = sec_cot_3201h and n_linea_3201a = n_linea_3201h" +
-                                " where doc_cot_3201 = doc_cot_3201a and sec_cot_3201b = sec_cot_3201a and sec_cot_3201 = sec_cot_3201a and audito_3201 != 'X' and vendedor_3201 = ?";
+                                " where doc_cot_3201 = doc_cot_3201a and sec_cot_3201 = sec_cot_3201a and audito_3201 != 'X' and vendedor_3201 = ?";
 
             //Insert del Head y del details en SAP
             try
@@ -382,6 +380,7 @@ namespace WSV001
                                                     try
                                                     {
                                                         myTrans_L.Rollback();
+                                                        return false;
                                                     }
                                                     catch (Exception ex1) { return false; }
                                                 }
