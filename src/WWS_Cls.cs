@@ -108,9 +108,7 @@ namespace WSV001
                         case "OV":
                             SQLq = "update reg3203 set audito_3203 = 'X'  where vendedor_3203 = ? "; break;
                         case "DE":
-                            // This filter uses the column name vendedor_3203 on table reg3013,
-                            // unlike the other cases, which use their own table's suffix.
-                            SQLq = "update reg3013 set audito_3013 = 'X'  where vendedor_3203 = ? "; break;
+                            SQLq = "update reg3013 set audito_3013 = 'X'  where vendedor_3013 = ? "; break;
                         case "RI":
                             SQLq = "update reg2009 set audito_2009 = 'X'  where vendedor_2009 = ? "; break;
                         case "CU":
@@ -384,10 +382,13 @@ namespace WSV001
             }
             catch (System.Exception no)
             {
-                // The connection is never closed or disposed on any path in this method.
                 a_Enviar_cab.ERespuesta = Pasa_Respuesta_P("01", no.Message);
                 jSonRetorno = "@" + JsonConvert.SerializeObject(a_Enviar_cab) + "%";
                 return jSonRetorno;
+            }
+            finally
+            {
+                MyConn.Close();
             }
         }
     }
