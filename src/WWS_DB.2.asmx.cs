@@ -560,7 +560,7 @@ namespace WSV001
             /****************************/
             string sql_REG0605B = @"select compania_0605, doc_cob_0605, sec_cob_0605, compania_0605a, sec_cob_0605a, doc_cob_0605a, sec_cre_0605a, doc_cre_0605a, 
                 tipo_doc_0605a, doc_num_0605a, valor_0605a, descr_0605a, fecha_0605a, 
-                vendedor_2009, isnull(nombre_2003, '') as Nombre_Vendedor, doc_deb_2009a from reg0605, reg0605a 
+                vendedor_2009, isnull(nombre_2003, '') as Nombre_Vendedor, max(doc_deb_2009a) as doc_deb_2009a from reg0605, reg0605a 
                 left join reg2009a on 
                 sec_cre_2009a = sec_cre_0605a and 
                 doc_cre_2009a = doc_cre_0605a and 
@@ -680,7 +680,7 @@ namespace WSV001
                                         @" and doc_cob_0605a = ?" +
                                         @" group by compania_0605, doc_cob_0605, sec_cob_0605, compania_0605a, 
                                         doc_cob_0605a, doc_cre_0605a, tipo_doc_0605a, valor_0605a, 
-                                        fecha_0605a, sec_cob_0605a, sec_cre_0605a, doc_num_0605a, descr_0605a, vendedor_2009, reg2003.nombre_2003, doc_deb_2009a ";
+                                        fecha_0605a, sec_cob_0605a, sec_cre_0605a, doc_num_0605a, descr_0605a, vendedor_2009, reg2003.nombre_2003 ";
                                         command1.CommandText = MySQL;
                                         command1.Parameters.Clear();
                                         command1.Parameters.AddWithValue("@vendedor", Vendedor);
@@ -774,6 +774,7 @@ namespace WSV001
                                                         break;
                                                     case "TAR":
                                                         lrign_sap.CreditSum = (decimal)DT_Payment.Rows[HeadDetailRef]["valor_0605a"];
+                                                        lrign_sap.Bank = "";
                                                         VoucherNum2Rec = DT_Payment.Rows[HeadDetailRef]["descr_0605a"].ToString().Trim();
                                                         // Here descr must be the card type as a plain
                                                         // integer. Unlike the receipts, there is no
@@ -842,8 +843,9 @@ namespace WSV001
                                                     num_aff = command.ExecuteNonQuery();
                                                     exito_consulta = true;
                                                 }
-                                                catch (Exception)
+                                                catch (Exception ex)
                                                 {
+                                                    GrabaFile(tmp_path_L, ex.Message.ToString()); //registrar excepción (mensaje) en log
                                                     try
                                                     {
                                                         transaction.Rollback();
