@@ -68,6 +68,27 @@ namespace WSV001.Tests
         }
 
         [Fact]
+        public void An_order_and_a_quote_with_rows_on_several_lines_are_staged_once_with_every_line()
+        {
+            Seed();
+            E_Pedido p = Pedido();
+            p.Lreg3203h.Add(new E_reg3203h { compania_3203h = "CA01", sec_ped_3203h = "P11", doc_ped_3203h = "110001", n_linea_3203h = 2, comenta_3203h = "Caja cerrada" });
+            p.Lreg3203c.Add(new E_reg3203c { compania_3203c = "CA01", sec_ped_3203c = "P11", doc_ped_3203c = "110001", n_linea_3203c = 2, descuento_p_3203c = 5, descuento_v_3203c = 5 });
+            p.Lreg3203b.RemoveAt(1);
+            Assert.Contains("\"respuesta\":\"00\"", Send("PED", p));
+            Assert.Equal("501|Entregar temprano", Db.Scalar("select group_concat(concat_ws('|', DocEntry, Comments)) from ORDR where DocEntry >= 501", Db.Staging));
+            Assert.Equal("1|ITBIS,2|", Db.Scalar("select group_concat(concat_ws('|', LineNum, TaxCode) order by LineNum) from RDR1 where DocEntry >= 501", Db.Staging));
+
+            E_Cotizacion c = Cotizacion();
+            c.Lreg3201a.Add(new E_reg3201a { compania_3201a = "CA01", sec_cot_3201a = "Q11", doc_cot_3201a = "110002", n_linea_3201a = 2, articulo_3201a = "A11-2", almacen_3201a = "B09", t_unidad_l_3201a = "UND", cant_art_l_3201a = 1, precio_bl_3201a = 100, importe_3201a = 100 });
+            c.Lreg3201c.Add(new E_reg3201c { compania_3201c = "CA01", sec_cot_3201c = "Q11", doc_cot_3201c = "110002", n_linea_3201c = 1, descuento_p_3201c = 10, descuento_v_3201c = 10 });
+            c.Lreg3201c.Add(new E_reg3201c { compania_3201c = "CA01", sec_cot_3201c = "Q11", doc_cot_3201c = "110002", n_linea_3201c = 2, descuento_p_3201c = 5, descuento_v_3201c = 5 });
+            Assert.Contains("\"respuesta\":\"00\"", Send("COT", c));
+            Assert.Equal("501|10.000000", Db.Scalar("select group_concat(concat_ws('|', DocEntry, DiscPrcnt)) from OQUT where DocEntry >= 501", Db.Staging));
+            Assert.Equal("1|ITBIS,2|", Db.Scalar("select group_concat(concat_ws('|', LineNum, TaxCode) order by LineNum) from QUT1 where DocEntry >= 501", Db.Staging));
+        }
+
+        [Fact]
         public void An_order_whose_lists_do_not_parse_answers_30_and_stores_nothing()
         {
             Seed();
@@ -96,6 +117,24 @@ namespace WSV001.Tests
             Assert.Contains("\"respuesta\":\"31\"", Send("COT", Cotizacion()));
             Assert.Equal(1L, Count("select count(*) from reg3201a where sec_cot_3201a = 'Q11'"));
             Assert.Equal(1L, Count("select count(*) from OQUT where DocEntry >= 501", Db.Staging));
+        }
+
+        [Fact]
+        public void A_quote_whose_line_cannot_be_staged_is_not_marked_done()
+        {
+            Seed();
+            Db.Exec("insert into QUT1 (DocEntry, LineNum) values (501, 1)", Db.Staging);
+            Send("COT", Cotizacion());
+            Assert.NotEqual("X", Db.Scalar("select audito_3201 from reg3201 where sec_cot_3201 = 'Q11'"));
+            Assert.Equal(0L, Count("select count(*) from OQUT where DocEntry >= 501", Db.Staging));
+        }
+
+        [Fact]
+        public void Confirming_the_returns_marks_the_salespersons_returns_done()
+        {
+            Seed();
+            Assert.True(new WWS_DB().Act_Status_Trans("11", "DE"));
+            Assert.Equal("X", Db.Scalar("select audito_3013 from reg3013 where doc_ent_3013 = '110070'"));
         }
 
         [Fact]

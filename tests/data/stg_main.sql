@@ -23,6 +23,8 @@ DELETE FROM reg3204x WHERE sec_ped_3204x = 'P11';
 DELETE FROM reg3201 WHERE vendedor_3201 = '11';
 DELETE FROM reg3201a WHERE sec_cot_3201a = 'Q11';
 DELETE FROM reg3201b WHERE sec_cot_3201b = 'Q11';
+DELETE FROM reg3201c WHERE sec_cot_3201c = 'Q11';
+DELETE FROM reg3201h WHERE sec_cot_3201h = 'Q11';
 DELETE FROM reg2009 WHERE vendedor_2009 = '11';
 DELETE FROM reg2009a WHERE sec_cre_2009a = 'R11';
 DELETE FROM reg2009k WHERE sec_cre_2009k = 'R11';
@@ -30,3 +32,9 @@ INSERT INTO reg2009 (compania_2009, cliente_2009, sec_cre_2009, doc_cre_2009, fe
   VALUES ('CA01', 'C11', 'R11', '110040', '2024-05-01 00:00:00', '11', 'X', 0);
 DELETE FROM reg0605 WHERE vendedor_0605 = '11';
 DELETE FROM reg0605a WHERE sec_cob_0605a = 'K11';
+-- The earlier receipt 110040 pays two invoices; a return of salesperson '11' waits for confirmation.
+DELETE FROM reg2009a WHERE sec_cre_2009a = 'R11' AND doc_cre_2009a = '110040';
+INSERT INTO reg2009a (compania_2009a, sec_cre_2009a, doc_cre_2009a, sec_deb_2009a, doc_deb_2009a, abono_2009a)
+  VALUES ('CA01', 'R11', '110040', 'F11', '110001', 60), ('CA01', 'R11', '110040', 'F11', '110002', 40);
+DELETE FROM reg3013 WHERE vendedor_3013 = '11';
+INSERT INTO reg3013 (compania_3013, sec_ent_3013, doc_ent_3013, vendedor_3013, audito_3013) VALUES ('CA01', 'E11', '110070', '11', '');
