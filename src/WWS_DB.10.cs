@@ -4,6 +4,7 @@ using System.Data;
 using System.Security;
 using System.Web.UI;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
@@ -47,8 +48,8 @@ namespace WSV001
             string Wvendedor = "" + ii_EBase.vendedor;
             // Dates travel as text in year/month/day 24-hour form. The "between" in the queries
             // includes both ends, so rows stamped exactly at Wfin are returned.
-            string Wini = ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss");
-            string Wfin = ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss");
+            string Wini = ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
+            string Wfin = ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             string Q;
             Q = " from reg2005 ";
             Q = Q + " where compania_2005 = ?";

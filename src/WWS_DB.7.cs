@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Data;
 using Newtonsoft.Json;
 
@@ -463,8 +464,8 @@ namespace WSV001
                 // Only assignments whose fecha_mod falls within the range are returned, and
                 // BETWEEN includes both ends. The dates are sent in the same text format as in
                 // Pasa_DES.
-                Agrega_Parametro(cmd, "@fecha_ini_0188", ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss"));
-                Agrega_Parametro(cmd, "@fecha_fin_0188", ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss"));
+                Agrega_Parametro(cmd, "@fecha_ini_0188", ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
+                Agrega_Parametro(cmd, "@fecha_fin_0188", ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                 da = new OleDbDataAdapter();
                 da.SelectCommand = cmd;
                 da.Fill(dt);
@@ -551,8 +552,8 @@ namespace WSV001
                 // These four values must be added in this order to match the markers: company,
                 // start date, end date, group.
                 Agrega_Parametro(cmd, "@compania_3009", ii_EBase.compania);
-                Agrega_Parametro(cmd, "@fecha_ini_3009", ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss"));
-                Agrega_Parametro(cmd, "@fecha_fin_3009", ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss"));
+                Agrega_Parametro(cmd, "@fecha_ini_3009", ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
+                Agrega_Parametro(cmd, "@fecha_fin_3009", ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                 Agrega_Parametro(cmd, "@ggrupo_3001g", aa_ggrupo_3001g);
                 OleDbDataAdapter da = new OleDbDataAdapter();
                 da.SelectCommand = cmd;

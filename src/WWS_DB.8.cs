@@ -7,6 +7,7 @@ using System.Security;
 using System.Data.Odbc;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using System.Globalization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -60,8 +61,8 @@ namespace WSV001
             // embeds it must add those two values after its own parameters, in that order.
             string Where = " from reg0005 " +
                            " where compania_0005 = ? " +
-                           " and fecha_mod_0005 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+                           " and fecha_mod_0005 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                            " and exists (select * " +
                                             " from reg0113  " +
                                           " where compania_0113 =  compania_0005  and secuencia_0113 =  secuencia_0005" +
@@ -150,8 +151,8 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg0013 " +
                         " where compania_0013 = ? " +
-                        " and fecha_mod_0013 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+                        " and fecha_mod_0013 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                         " and tipo_doc_0013 in (select distinct tipo_doc_0005 " + Where + ")";
                 // Clear removes the rows but keeps the columns. The next Fill adds the new table's
                 // columns next to the old ones, so reading by column name still works, and the row
@@ -204,8 +205,8 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg0004a " +
                         " where compania_0004a = ? " +
-                        " and fecha_mod_0004a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+                        " and fecha_mod_0004a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                         " and clasifica_0004a in (select distinct clasifica_0005 " + Where + ")";
                 try { DT01.Clear(); } catch (Exception) { }
                 Consulta_sql.CommandText = MySQL;
@@ -239,8 +240,8 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg0004b " +
                         " where compania_0004b = ? " +
-                        " and fecha_mod_0004b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+                        " and fecha_mod_0004b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                         " and tipo_0004b in (select distinct tipo_0005 " + Where + ")";
                 try { DT01.Clear(); } catch (Exception) { }
                 Consulta_sql.CommandText = MySQL;
@@ -271,8 +272,8 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg0004c " +
                         " where compania_0004c = ? " +
-                        " and fecha_mod_0004c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+                        " and fecha_mod_0004c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                         " and grupo_0004c in (select distinct grupo_0005 " + Where + ")";
                 try { DT01.Clear(); } catch (Exception) { }
                 Consulta_sql.CommandText = MySQL;
@@ -309,8 +310,8 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg3001c " +
                         " where compania_3001c = ? " +
-                        " and fecha_mod_3001c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " +
+                        " and fecha_mod_3001c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                                       "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " +
                         " and exists ( select * " +
                                     " from reg0188 " +
                                     " where compania_0188   = compania_3001c " +

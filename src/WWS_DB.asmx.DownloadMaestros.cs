@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.Services;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Security.Principal;
 
 using Newtonsoft.Json;
@@ -95,8 +96,8 @@ namespace WSV001
                         "where compania_0105 = ? and  " +
                         "      usuario_0105 = ? and  " +
                         "      fecha_mod_0105 between " +
-                        "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                        "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' ";
+                        "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                        "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
 
 
             try
@@ -159,8 +160,8 @@ namespace WSV001
                     "where compania_0107 = ? and  " +
                     "      usuario_0107 = ? and  " +
                     "      fecha_mod_0107 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -197,8 +198,8 @@ namespace WSV001
                     "where compania_0109 = ? and  " +
                     "      usuario_0109 = ? and  " +
                     "      fecha_mod_0109 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -235,8 +236,8 @@ namespace WSV001
                     " from reg0131  " +
                     "where compania_0131 = ? and  " +
                     "      fecha_mod_0131 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -279,8 +280,8 @@ namespace WSV001
                     "      com_fis_0131 = com_fis_0131a and  " +
                     "      compania_0131 = ? and  " +
                     "      fecha_mod_0131 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -311,8 +312,8 @@ namespace WSV001
                     " from reg0133  " +
                     "where compania_0133 = ? and  " +
                     "      fecha_mod_0133 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -350,8 +351,8 @@ namespace WSV001
                     "      n_autoriza_0133 = n_autoriza_0133a and  " +
                     "      compania_0133 = ? and  " +
                     "      fecha_mod_0133 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -385,8 +386,8 @@ namespace WSV001
                     " from reg0033  " +
                     "where compania_0033 = ? and  " +
                     "      fecha_mod_0033 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -423,8 +424,8 @@ namespace WSV001
                     " from reg0175  " +
                     "where compania_0175 = ? and  " +
                     "      fecha_mod_0175 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -463,8 +464,8 @@ namespace WSV001
                     " from reg3097  " +
                     "where compania_3097 = ? and  " +
                     "      fecha_mod_3097 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -500,8 +501,8 @@ namespace WSV001
                     "      sec_pri_3097 = sec_pri_3097a and  " +
                     "      compania_3097 = ? and  " +
                     "      fecha_mod_3097 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -534,8 +535,8 @@ namespace WSV001
                     " from reg0501  " +
                     "where compania_0501 = ? and  " +
                     "      fecha_mod_0501 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -570,8 +571,8 @@ namespace WSV001
                     " from reg0502  " +
                     "where compania_0502 = ? and  " +
                     "      fecha_mod_0502 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -606,8 +607,8 @@ namespace WSV001
                     " from reg0501a  " +
                     "where compania_0501a = ? and  " +
                     "      fecha_mod_0501a between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -642,8 +643,8 @@ namespace WSV001
                     " from reg0503  " +
                     "where compania_0503 = ? and  " +
                     "      fecha_mod_0503 between " +
-                    "      '" + DateTime.Now.ToString("yyyy/MM/dd") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + DateTime.Now.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -679,8 +680,8 @@ namespace WSV001
                     " from reg0503a  " +
                     "where compania_0503a = ? and  " +
                     "      fecha_0503a between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -712,8 +713,8 @@ namespace WSV001
                     " from reg1061  " +
                     "where compania_1061 = ? and  " +
                     "      fecha_1061 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -797,8 +798,8 @@ namespace WSV001
                     " from reg0023  " +
                     "where compania_0023 = ? and  " +
                     "      fecha_mod_0023 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -836,8 +837,8 @@ namespace WSV001
                     " from reg0025  " +
                     "where compania_0025 = ? and  " +
                     "      fecha_mod_0025 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -873,8 +874,8 @@ namespace WSV001
                     " from reg0026  " +
                     "where compania_0026 = ? and  " +
                     "      fecha_0026 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -910,8 +911,8 @@ namespace WSV001
                     " from reg0000  " +
                     "where compania_0000 = ? and  " +
                     "      fecha_mod_0000 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -991,8 +992,8 @@ namespace WSV001
                     " from reg0121  " +
                     "where compania_0121 = ? and  " +
                     "      fecha_mod_0121 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -1030,8 +1031,8 @@ namespace WSV001
                     "      proveedor_0121 = proveedor_4001 and  " +
                     "      compania_0121 = ? and  " +
                     "      fecha_mod_0121 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();
@@ -1110,8 +1111,8 @@ namespace WSV001
                     " from reg0013  " +
                     "where compania_0013 = ? and  " +
                     "      fecha_mod_0013 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                     "      modulo_0013 = 'PD'";
                 try
                 {
@@ -1161,8 +1162,8 @@ namespace WSV001
                     " from reg0604  " +
                     "where compania_0604 = ? and  " +
                     "      fecha_mod_0604 between " +
-                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
-                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                    "      '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
+                    "      '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 try
                 {
                     odata.Clear();

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Web.Services;
 
 namespace WSV001
@@ -42,7 +43,7 @@ namespace WSV001
                     MySQL = "select *  "
                             + "from reg3001i  "
                             + "where compania_3001i = ? and  "
-                            + "      fecha_mod_3001i between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                            + "      fecha_mod_3001i between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                     OleDbCommand command = connection.CreateCommand();
                     command.CommandText = MySQL;
                     // OLE DB binds "?" placeholders by position, not by name, so parameters must
@@ -171,8 +172,8 @@ namespace WSV001
                             +"      compania_3004 = ? and "
                             +"      compania_3001g = ? and "
                             +"      ggrupo_3001g  = ? and "
-                            +"      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") 
-                            + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " 
+                            +"      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) 
+                            + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " 
                             + "order by articulo_3004 ";
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
@@ -226,7 +227,7 @@ namespace WSV001
                 + "      tipo_record_3004a = tipo_record_3004 and "
                 + "      fecha_3004a = fecha_3004 and "
                 + "      compania_3004 = ? and "
-                + "      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                + "      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 // The same DataTable is filled again. Clear() removes the old rows, but the
                 // columns from the earlier query stay, and Fill adds the new columns alongside
                 // them.
@@ -261,7 +262,7 @@ namespace WSV001
                 MySQL = "select *  "
                 + "from reg3002e " 
                 + "where compania_3002e = ? and  "
-                + "      fecha_mod_3002e between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                + "      fecha_mod_3002e between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 // Like the note query, this reuses dt and command, so the rows and the three
                 // earlier parameters must be cleared before the new query runs.
                 try { dt.Clear(); }
@@ -337,7 +338,7 @@ namespace WSV001
                 MySQL = "select reg2003.* " 
                 +"from reg2003 " 
                 +"where compania_2003 = ? and  "
-                +"      fecha_mod_2003 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' ";
+                +"      fecha_mod_2003 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
@@ -438,7 +439,7 @@ namespace WSV001
                 MySQL = "select reg3001a.* "
                 +"from reg3001a "
                 +"where compania_3001a = ? and  "
-                +"      fecha_mod_3001a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' ";
+                +"      fecha_mod_3001a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using GEN_19N;                  //  Libreria General
 using Newtonsoft.Json;          //  Libreria para Manejo de Json
 
@@ -96,15 +97,14 @@ namespace WSV001
                 // the success return and an exception caught below.
                 using (OleDbConnection Conne = new OleDbConnection(MyConnectionString))         //  Abrir la conexion
                 {
-                    // "yyyy/MM/dd HH:mm:ss" keeps whole seconds only. The "/" in a custom format
-                    // is replaced by the current culture's date separator, so the literal sent to
-                    // the database depends on the thread culture. BETWEEN includes both ends of
+                    // "yyyy/MM/dd HH:mm:ss" keeps whole seconds only. The invariant culture keeps
+                    // its "/" and ":" whatever the thread culture. BETWEEN includes both ends of
                     // the range.
                     Conne.Open();                                                               //
                                                                                                 //
                     MySQL = "select reg3003 .* " + sFiltro +
-                            " and fecha_mod_3003 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") +
-                            "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and fecha_mod_3003 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) +
+                            "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             "  order by articulo_3003 ";                                        //  Unico por Registro
                                                                                                 //
                     OleDbCommand OleDbMiComando = Conne.CreateCommand();                        //  Crear el Comando
@@ -211,7 +211,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3001b " +
                             " where compania_3001b = '" + sCompania + "'" +
-                            " and  fecha_mod_3001b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3001b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  tramo_3001b in (select distinct tramo_3003 " + sFiltro + ") ";   //  Unico por Registro
                     // Any error raised by Clear is ignored, so a failed clear goes unnoticed here.
                     // Every table section repeats this sequence: clear, set the SQL, give a new
@@ -247,7 +247,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3001d " +
                             " where compania_3001d = '" + sCompania + "'" +
-                            " and  fecha_mod_3001d between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3001d between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  clasifica_3001d in (select distinct clasifica_3003 " + sFiltro + ") ";       //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -277,7 +277,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3001e " +
                             " where compania_3001e = '" + sCompania + "'" +
-                            " and  fecha_mod_3001e between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3001e between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  tipo_art_3001e in (select distinct tipo_3003 " + sFiltro + ") ";       //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -322,7 +322,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3001f " +
                             " where compania_3001f = '" + sCompania + "'" +
-                            " and  fecha_mod_3001f between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3001f between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  categoria_3001f in (select distinct categoria_3003 " + sFiltro + ") ";        //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -355,7 +355,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3001g aa " +
                             " where aa.compania_3001g = '" + sCompania + "'" +
-                            " and  aa.fecha_mod_3001g between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  aa.fecha_mod_3001g between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  aa.grupo_3001g in (select distinct grupo_3003 " + sFiltro + ") ";              //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -385,7 +385,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3001h " +
                             " where compania_3001h = '" + sCompania + "'" +
-                            " and  fecha_mod_3001h between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";     //  Unico por Registro
+                            " and  fecha_mod_3001h between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";     //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
                     DataAdapter = new OleDbDataAdapter();                                           //  Ejecutar los Datos
@@ -443,7 +443,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL = "select *  from reg3005b " +
                             " where compania_3005b = '" + sCompania + "'" +
-                            " and  fecha_mod_3005b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3005b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  exists ( select * from reg0188 " +
                             " where compania_0188 = compania_3005b" +
                             " and  almacen_0188 = almacen_3005b" +
@@ -479,7 +479,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL="select *  from reg3005c" +
                             "  where compania_3005c = '" + sCompania + "'" +
-                            " and  fecha_mod_3005c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3005c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  exists ( select * from reg0188 " +
                             " where compania_0188 = compania_3005c" +
                             " and  almacen_0188 = almacen_3005c" +
@@ -516,7 +516,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL="select *  from reg3007" +
                             "  where compania_3007 = '" + sCompania + "'" +
-                            " and  fecha_mod_3007 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3007 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  articulo_3007 in (select distinct articulo_3003 " + sFiltro + ") "; ;                         //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -570,7 +570,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL="select *  from reg3009" +
                             "  where compania_3009 = '" + sCompania + "'" +
-                            " and  fecha_mod_3009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            " and  fecha_mod_3009 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  articulo_3009 in (select distinct articulo_3003 " + sFiltro + ") ";                           //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -652,7 +652,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL="select *  from reg3009g" +
                             "  where compania_3009g = '" + sCompania + "'" +
-                            "and  fecha_mod_3009g between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            "and  fecha_mod_3009g between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  articulo_3009g in (select distinct articulo_3003 " + sFiltro + ") ";                          //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -694,7 +694,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL="select *  from reg3009h" +
                             "  where compania_3009h = '" + sCompania + "'" +
-                            "and  fecha_mod_3009h between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            "and  fecha_mod_3009h between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  categoria_3009h in (select distinct categoria_3003 " + sFiltro + ") ";                        //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL
@@ -733,7 +733,7 @@ namespace WSV001
                     // ---------------------------------------------------------------------------------------
                     MySQL="select *  from reg3009i" +
                             "  where compania_3009i = '" + sCompania + "'" +
-                            "and  fecha_mod_3009i between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                            "and  fecha_mod_3009i between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                             " and  articulo_3009i in (select distinct articulo_3003 " + sFiltro + ") ";                          //  Unico por Registro
                     try { DataTable.Clear(); } catch (Exception) { }                                //  X no dar perdida de memoria
                     OleDbMiComando.CommandText = MySQL;                                             //  Colocar el MySQL

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 
 
 
@@ -82,7 +83,7 @@ namespace WSV001
                              " from reg2005ze " +
                              " where compania_2005 = ? and " +
                              " vendedor_2005ze = ? )) and " +
-                             " fecha_mod_2005 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                             " fecha_mod_2005 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
 
             try
             {
@@ -183,7 +184,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2002a " +
                         " where compania_2002a = ? and " +
-                        " fecha_mod_2002a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2002a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " zona_2002a in (select distinct zona_2005 " + Resto_Q + ")";
 
                 // The same DataTable is reused for every query. Clear removes the previous rows,
@@ -232,7 +233,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2002b " +
                         " where compania_2002b = ? and " +
-                        " fecha_mod_2002b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2002b between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " tipo_2002b in (select distinct tipo_2005 " + Resto_Q + ")";
 
                 try
@@ -275,7 +276,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2002c " +
                         " where compania_2002c = ? and " +
-                        " fecha_mod_2002c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2002c between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " categoria_2002c in (select distinct categoria_2005 " + Resto_Q + ")";
 
                 try
@@ -315,7 +316,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2002d " +
                         " where compania_2002d = ? and " +
-                        " fecha_mod_2002d between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2002d between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " grupo_2002d in (select distinct grupo_2005 " + Resto_Q + ")";
 
                 try
@@ -354,7 +355,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2002f " +
                         " where compania_2002f = ? and " +
-                        " fecha_mod_2002f between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2002f between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " clasifica_2002f in (select distinct clasifica_2005 " + Resto_Q + ")";
 
                 try
@@ -392,7 +393,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2005p " +
                         " where compania_2005p = ? and " +
-                        " fecha_mod_2005p between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2005p between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " semana_2005p in (select distinct semana_2005 " + Resto_Q + ")";
 
                 try
@@ -446,7 +447,7 @@ namespace WSV001
                 MySQL = "select * " +
                         " from reg2005zc " +
                         " where compania_2005zc = ? and " +
-                        " fecha_mod_2005zc between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' and " +
+                        " fecha_mod_2005zc between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
                         " cliente_2005zc in (select distinct cliente_2005 " + Resto_Q + ")";
 
                 try
