@@ -368,6 +368,11 @@ namespace WSV001
             }
             catch (Exception mException)
             {
+                throw;
+            }
+            finally
+            {
+                myConnection.Close();
             }
             return false;
         }
@@ -500,6 +505,10 @@ namespace WSV001
                 lSalida = "@" + JsonConvert.SerializeObject(jAz) + "%";
                 return lSalida;
             }
+            finally
+            {
+                myConnection.Close();
+            }
         }
         /// <summary>
         /// Returns active prices (reg3009a) for articles whose price header changed within the date
@@ -617,6 +626,10 @@ namespace WSV001
                 lPrecioVenta_TMP.ERespuesta = Pasa_Respuesta_P("01", e.Message);
                 lSalida = "@" + JsonConvert.SerializeObject(lPrecioVenta_TMP) + "%";
                 return lSalida;
+            }
+            finally
+            {
+                myConnection.Close();
             }
         }
     }

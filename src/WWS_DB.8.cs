@@ -366,6 +366,10 @@ namespace WSV001
                 Ls_Retorna = "@" + JsonConvert.SerializeObject(LE_SecuenciaPaso) + "%";
                 return Ls_Retorna;
             }
+            finally
+            {
+                MyConnection.Close();
+            }
         }
     }
 }

@@ -1277,6 +1277,10 @@ namespace WSV001
                 wjson = "@" + JsonConvert.SerializeObject(wsalida) + "%";
                 return wjson;
             }
+            finally
+            {
+                connection.Close();
+            }
         }
     }
 }

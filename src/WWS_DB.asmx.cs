@@ -136,8 +136,6 @@ namespace WSV001
             )
         {
             DataTable dt = new DataTable("DT01");
-            // The connection here is not in a using block, unlike Lee_Vehiculos, so it is not
-            // disposed when the method returns.
             OleDbConnection connection = new OleDbConnection(MyConnectionString);
 
             E_Record_Art oT_Art = new E_Record_Art();
@@ -306,6 +304,10 @@ namespace WSV001
                 aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Art_e) + "%";
                 return aa_Datos;
             }
+            finally
+            {
+                connection.Close();
+            }
         }
         public string Lee_Vendedores(
             E_Base ii_EBase,
@@ -406,6 +408,10 @@ namespace WSV001
                 aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Vendedores_e) + "%";
                 return aa_Datos;
             }
+            finally
+            {
+                connection.Close();
+            }
         }
 
         /// <summary>
@@ -482,13 +488,14 @@ namespace WSV001
             }
             catch (System.Exception EE)
             {
-                // Unlike the other methods, the error answer is written on oT_Unidad_Art and not
-                // the _e object, so any units already added before the failure are sent back
-                // together with status 01.
-                oT_Unidad_Art.respuesta = "01";
-                oT_Unidad_Art.descr_respu = EE.Message;
-                aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Unidad_Art) + "%";
+                oT_Unidad_Art_e.respuesta = "01";
+                oT_Unidad_Art_e.descr_respu = EE.Message;
+                aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Unidad_Art_e) + "%";
                 return aa_Datos;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 

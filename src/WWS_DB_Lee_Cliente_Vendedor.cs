@@ -539,12 +539,14 @@ namespace WSV001
             }
             catch (Exception error)
             {
-                // The exception message is sent back to the caller inside ERespuesta. The
-                // connection opened above is not closed on this path or on the success path in
-                // this method.
+                // The exception message is sent back to the caller inside ERespuesta.
                 K2_E_Clientes.ERespuesta = Pasa_Respuesta_P("01", error.Message);
                 VStr = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(K2_E_Clientes) + "%";
                 return VStr;
+            }
+            finally
+            {
+                consulta.Close();
             }
 
 
