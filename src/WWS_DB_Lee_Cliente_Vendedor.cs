@@ -387,14 +387,13 @@ namespace WSV001
                     K_E_Clientes.Lreg2002f.Add(R2002f);
                 }
 
-                // reg2005p rows are matched on semana, not on customer. Any row whose semana_2005p
-                // equals a semana_2005 of a matched customer is returned, so other customers' rows
-                // may be included if they share that value.
+                // reg2005p rows of the matched customers that were themselves modified within
+                // the range.
                 MySQL = "select * " +
                         " from reg2005p " +
                         " where compania_2005p = ? and " +
                         " fecha_mod_2005p between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and " +
-                        " semana_2005p in (select distinct semana_2005 " + Resto_Q + ")";
+                        " cliente_2005p in (select distinct cliente_2005 " + Resto_Q + ")";
 
                 try
                 {

@@ -19,7 +19,8 @@ INSERT INTO reg2002b (compania_2002b, tipo_2002b, fecha_mod_2002b) VALUES ('CA01
 INSERT INTO reg2002c (compania_2002c, categoria_2002c, fecha_mod_2002c) VALUES ('CA01', 'A', @in), ('CA01', 'B', @in), ('CA01', 'C', @out);
 INSERT INTO reg2002d (compania_2002d, grupo_2002d, fecha_mod_2002d) VALUES ('CA01', 'A', @in), ('CA01', 'B', @in), ('CA01', 'C', @out);
 INSERT INTO reg2002f (compania_2002f, clasifica_2002f, fecha_mod_2002f) VALUES ('CA01', 'A', @in), ('CA01', 'B', @in), ('CA01', 'C', @out);
-INSERT INTO reg2005p (compania_2005p, cliente_2005p, n_linea_2005p, semana_2005p, fecha_mod_2005p) VALUES ('CA01', 'C1', 1, 'A', @in), ('CA01', 'C1', 2, 'A', @in), ('CA01', 'C1', 3, 'A', @out);
+-- C9 is no customer of '41'; its line 7 shares C1's week.
+INSERT INTO reg2005p (compania_2005p, cliente_2005p, n_linea_2005p, semana_2005p, fecha_mod_2005p) VALUES ('CA01', 'C1', 1, 'A', @in), ('CA01', 'C1', 2, 'A', @in), ('CA01', 'C1', 3, 'A', @out), ('CA01', 'C9', 7, 'A', @in);
 INSERT INTO reg2005zc (compania_2005zc, cliente_2005zc, n_linea_2005zc, fecha_mod_2005zc) VALUES ('CA01', 'C1', 1, @in), ('CA01', 'C1', 2, @in), ('CA01', 'C1', 3, @out);
 INSERT INTO reg2005zea (compania_2005zea, cliente_2005zea, vendedor_2005zea, n_linea_d_2005zea) VALUES ('CA01', 'C1', '41', 1), ('CA01', 'C1', '99', 2), ('CA01', 'C3', '41', 1);
 
