@@ -765,7 +765,8 @@ namespace WSV001
                     "where compania_1061 = compania_1061a and  " +
                     "      sec_rvm_1061 = sec_rvm_1061a and  " +
                     "      doc_rvm_1061 = doc_rvm_1061a and  " +
-                    "      compania_1061 = ?";
+                    "      compania_1061 = ? and  " +
+                    "      fecha_1061 between ? and ?";
                 try
                 {
                     odata.Clear();
@@ -777,6 +778,8 @@ namespace WSV001
                 MyCommand3.CommandText = MySQL;
                 MyCommand3.Parameters.Clear();
                 MyCommand3.Parameters.AddWithValue("@compania", wcompania);
+                MyCommand3.Parameters.AddWithValue("@fecha_ini", ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
+                MyCommand3.Parameters.AddWithValue("@fecha_fin", ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                 odataAdapter3 = new OleDbDataAdapter();
                 odataAdapter3.SelectCommand = MyCommand3;
                 odataAdapter3.Fill(odata);
