@@ -117,18 +117,9 @@ namespace WSV001
                     DataAdapter.Fill(DataTable);                                                //  Obtener el Dataset
                                                                                                 //
                     long ColCount = DataTable.Rows.Count;                                       //  Contar Numero de Reg.
-                    // When no item of the group changed in the range, the method returns at once
-                    // with code "02" and empty lists, and none of the related tables is read, even
-                    // if some of them changed in the range.
-                    if (ColCount <= 0)
-                    {
-                        aa.ERespuesta = Pasa_Respuesta_P("02", "No Tiene Articulo Modificado");
-                        // Every response is the JSON wrapped as "@" + json + "%". Callers depend
-                        // on these delimiters, so the early, success and error paths all add them
-                        // in the same way.
-                        ss = "@" + JsonConvert.SerializeObject(aa) + "%";
-                        return ss;
-                    }
+                    // When no item of the group changed in the range, the related tables are
+                    // still read, since some of them may have changed in the range.
+                    bool SinArticulo = ColCount <= 0;
 
                     // ---------------------------------------------------------------------------------------
                     //  reg3003
@@ -769,8 +760,21 @@ namespace WSV001
                         EArticulo.Lreg3009i.Add(Rc);
                     }
 
-                    // Code "00" is returned whenever the item query found rows, even if every
-                    // related list is empty.
+                    // Code "02" with empty lists is returned only when neither the items nor any
+                    // related table filtered on the range changed; the lists read whatever their
+                    // date do not count.
+                    if (SinArticulo && EArticulo.Lreg3001b.Count + EArticulo.Lreg3001d.Count + EArticulo.Lreg3001e.Count +
+                        EArticulo.Lreg3001f.Count + EArticulo.Lreg3001g.Count + EArticulo.Lreg3001h.Count + EArticulo.Lreg3005b.Count +
+                        EArticulo.Lreg3005c.Count + EArticulo.Lreg3007.Count + EArticulo.Lreg3009.Count + EArticulo.Lreg3009g.Count +
+                        EArticulo.Lreg3009h.Count + EArticulo.Lreg3009i.Count == 0)
+                    {
+                        aa.ERespuesta = Pasa_Respuesta_P("02", "No Tiene Articulo Modificado");
+                        // Every response is the JSON wrapped as "@" + json + "%". Callers depend
+                        // on these delimiters, so the empty, success and error paths all add them
+                        // in the same way.
+                        ss = "@" + JsonConvert.SerializeObject(aa) + "%";
+                        return ss;
+                    }
                     EArticulo.ERespuesta = Pasa_Respuesta_P("00", "OK");
                     ss = "@" + JsonConvert.SerializeObject(EArticulo) + "%";
                     return ss;

@@ -73,5 +73,21 @@ namespace WSV001.Tests
             Assert.StartsWith("02 ", Respuesta(j));
             Assert.DoesNotContain(j.Properties(), p => p.Value is JArray a && a.HasValues);
         }
+
+        /// <summary>
+        /// With no article changed in the window, the article reads' other changed rows still go out.
+        /// </summary>
+        [Fact]
+        public void ART_sends_the_changed_related_rows_when_no_article_changed()
+        {
+            Db.Seed("md_maestros.sql");
+            Db.Exec("UPDATE reg3003 SET fecha_mod_3003 = NOW() - INTERVAL 2 DAY WHERE compania_3003 = 'CA01'");
+            JObject j = Read("ART");
+            Assert.Equal("00 OK", Respuesta(j));
+            Assert.Empty(j["Lreg3003"]);
+            Assert.Equal("1,2 A1,A2 A1,A2", string.Join(",", j["Lreg3001h"].Select(r => (string)r["impuesto_3001h"]).OrderBy(v => v))
+                + " " + string.Join(",", j["Lreg3005b"].Select(r => (string)r["articulo_3005b"]).OrderBy(v => v))
+                + " " + string.Join(",", j["Lreg3009i"].Select(r => (string)r["articulo_3009i"]).OrderBy(v => v)));
+        }
     }
 }
