@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Web.Services;
 
 namespace WSV001
@@ -42,7 +43,7 @@ namespace WSV001
                     MySQL = "select *  "
                             + "from reg3001i  "
                             + "where compania_3001i = ? and  "
-                            + "      fecha_mod_3001i between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                            + "      fecha_mod_3001i between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                     OleDbCommand command = connection.CreateCommand();
                     command.CommandText = MySQL;
                     // OLE DB binds "?" placeholders by position, not by name, so parameters must
@@ -135,8 +136,6 @@ namespace WSV001
             )
         {
             DataTable dt = new DataTable("DT01");
-            // The connection here is not in a using block, unlike Lee_Vehiculos, so it is not
-            // disposed when the method returns.
             OleDbConnection connection = new OleDbConnection(MyConnectionString);
 
             E_Record_Art oT_Art = new E_Record_Art();
@@ -171,8 +170,8 @@ namespace WSV001
                             +"      compania_3004 = ? and "
                             +"      compania_3001g = ? and "
                             +"      ggrupo_3001g  = ? and "
-                            +"      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") 
-                            + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' " 
+                            +"      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) 
+                            + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' " 
                             + "order by articulo_3004 ";
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
@@ -226,7 +225,7 @@ namespace WSV001
                 + "      tipo_record_3004a = tipo_record_3004 and "
                 + "      fecha_3004a = fecha_3004 and "
                 + "      compania_3004 = ? and "
-                + "      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                + "      fecha_mod_3004 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 // The same DataTable is filled again. Clear() removes the old rows, but the
                 // columns from the earlier query stay, and Fill adds the new columns alongside
                 // them.
@@ -261,7 +260,7 @@ namespace WSV001
                 MySQL = "select *  "
                 + "from reg3002e " 
                 + "where compania_3002e = ? and  "
-                + "      fecha_mod_3002e between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                + "      fecha_mod_3002e between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 // Like the note query, this reuses dt and command, so the rows and the three
                 // earlier parameters must be cleared before the new query runs.
                 try { dt.Clear(); }
@@ -305,6 +304,10 @@ namespace WSV001
                 aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Art_e) + "%";
                 return aa_Datos;
             }
+            finally
+            {
+                connection.Close();
+            }
         }
         public string Lee_Vendedores(
             E_Base ii_EBase,
@@ -337,7 +340,7 @@ namespace WSV001
                 MySQL = "select reg2003.* " 
                 +"from reg2003 " 
                 +"where compania_2003 = ? and  "
-                +"      fecha_mod_2003 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' ";
+                +"      fecha_mod_2003 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
@@ -405,6 +408,10 @@ namespace WSV001
                 aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Vendedores_e) + "%";
                 return aa_Datos;
             }
+            finally
+            {
+                connection.Close();
+            }
         }
 
         /// <summary>
@@ -438,7 +445,7 @@ namespace WSV001
                 MySQL = "select reg3001a.* "
                 +"from reg3001a "
                 +"where compania_3001a = ? and  "
-                +"      fecha_mod_3001a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss") + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss") + "' ";
+                +"      fecha_mod_3001a between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "' ";
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
@@ -481,13 +488,14 @@ namespace WSV001
             }
             catch (System.Exception EE)
             {
-                // Unlike the other methods, the error answer is written on oT_Unidad_Art and not
-                // the _e object, so any units already added before the failure are sent back
-                // together with status 01.
-                oT_Unidad_Art.respuesta = "01";
-                oT_Unidad_Art.descr_respu = EE.Message;
-                aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Unidad_Art) + "%";
+                oT_Unidad_Art_e.respuesta = "01";
+                oT_Unidad_Art_e.descr_respu = EE.Message;
+                aa_Datos = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(oT_Unidad_Art_e) + "%";
                 return aa_Datos;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 
