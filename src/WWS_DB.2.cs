@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.OleDb;
 using System.Web;
 using Newtonsoft.Json;
@@ -58,13 +59,13 @@ namespace WSV001
                         // each row. The order of this array must match the column order of reg3023
                         // exactly, because the statement gives no column list and OLE DB binds "?"
                         // markers by position only. Dates are sent as text in the form yyyy/MM/dd
-                        // HH:mm:ss, for example 2024/01/05 14:30:00. Numbers come from ToString()
-                        // with no format, so their decimal separator follows the thread culture.
+                        // HH:mm:ss, for example 2024/01/05 14:30:00. Dates and decimals are written
+                        // with the invariant culture, so their separators do not follow the thread's.
                         MySQL = Prepara_Insert(myCommand, "reg3023", new object[] {
                         CA.compania_3023.Trim(),
                         CA.sec_sal_3023.Trim(),
                         CA.doc_sal_3023.Trim(),
-                        CA.fecha_3023.ToString("yyyy/MM/dd HH:mm:ss"),
+                        CA.fecha_3023.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                         CA.tipo_doc_3023.Trim(),
                         CA.cliente_3023.Trim(),
                         CA.vendedor_3023.Trim(),
@@ -72,7 +73,7 @@ namespace WSV001
                         CA.zona_3023.Trim(),
                         CA.empleado_3023.Trim(),
                         CA.moneda_3023.Trim(),
-                        CA.tasa_3023.ToString(),
+                        CA.tasa_3023.ToString(CultureInfo.InvariantCulture),
                         CA.auto_cxc_3023.Trim(),
                         CA.contado_3023.Trim(),
                         CA.che_npieza_3023.Trim(),
@@ -93,19 +94,19 @@ namespace WSV001
                         CA.sec_con_3023.Trim(),
                         CA.doc_con_3023.Trim(),
                         CA.dia_vence_3023.ToString(),
-                        CA.descuento_3023.ToString(),
-                        CA.impuesto_3023.ToString(),
-                        CA.valor_3023.ToString(),
-                        CA.abono_3023.ToString(),
-                        CA.valor_re_3023.ToString(),
-                        CA.valor_cxc_3023.ToString(),
-                        CA.cant_art_3023.ToString(),
+                        CA.descuento_3023.ToString(CultureInfo.InvariantCulture),
+                        CA.impuesto_3023.ToString(CultureInfo.InvariantCulture),
+                        CA.valor_3023.ToString(CultureInfo.InvariantCulture),
+                        CA.abono_3023.ToString(CultureInfo.InvariantCulture),
+                        CA.valor_re_3023.ToString(CultureInfo.InvariantCulture),
+                        CA.valor_cxc_3023.ToString(CultureInfo.InvariantCulture),
+                        CA.cant_art_3023.ToString(CultureInfo.InvariantCulture),
                         CA.com_fis_3023.Trim(),
                         CA.rnc_3023.Trim(),
                         CA.creado_por_3023.Trim(),
-                        CA.fecha_cre_3023.ToString("yyyy/MM/dd HH:mm:ss"),
+                        CA.fecha_cre_3023.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                         CA.modifi_por_3023.Trim(),
-                        CA.fecha_mod_3023.ToString("yyyy/MM/dd HH:mm:ss") });
+                        CA.fecha_mod_3023.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -191,20 +192,20 @@ namespace WSV001
                         CA.articulo_3023a.Trim(),
                         CA.almacen_3023a.Trim(),
                         CA.t_unidad_m_3023a.Trim(),
-                        CA.cant_art_3023a.ToString(),
-                        CA.precio_b_3023a.ToString(),
-                        CA.precio_vn_3023a.ToString(),
+                        CA.cant_art_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.precio_b_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.precio_vn_3023a.ToString(CultureInfo.InvariantCulture),
                         CA.t_unidad_l_3023a.Trim(),
-                        CA.cant_art_l_3023a.ToString(),
-                        CA.precio_bl_3023a.ToString(),
-                        CA.precio_vnl_3023a.ToString(),
-                        CA.impuesto_3023a.ToString(),
-                        CA.importe_3023a.ToString(),
+                        CA.cant_art_l_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.precio_bl_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.precio_vnl_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.impuesto_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.importe_3023a.ToString(CultureInfo.InvariantCulture),
                         CA.imp_inclu_precio_3023a.Trim(),
                         CA.espera_despacho_3023a.Trim(),
-                        CA.comision_3023a.ToString(),
-                        CA.punto_3023a.ToString(),
-                        CA.cargo_adi_3023a.ToString() });
+                        CA.comision_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.punto_3023a.ToString(CultureInfo.InvariantCulture),
+                        CA.cargo_adi_3023a.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -245,9 +246,9 @@ namespace WSV001
                         CA.n_linea_3023b.ToString(),
                         CA.impuesto_3023b.Trim(),
                         CA.moneda_3023b.Trim(),
-                        CA.tasa_3023b.ToString(),
+                        CA.tasa_3023b.ToString(CultureInfo.InvariantCulture),
                         CA.valor_por_3023b.Trim(),
-                        CA.valor_3023b.ToString() });
+                        CA.valor_3023b.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -285,8 +286,8 @@ namespace WSV001
                         CA.sec_sal_3023c.Trim(),
                         CA.doc_sal_3023c.Trim(),
                         CA.n_linea_3023c.ToString(),
-                        CA.descuento_p_3023c.ToString(),
-                        CA.descuento_v_3023c.ToString() });
+                        CA.descuento_p_3023c.ToString(CultureInfo.InvariantCulture),
+                        CA.descuento_v_3023c.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -400,7 +401,7 @@ namespace WSV001
                         CA.sec_sal_3023i.Trim(),
                         CA.doc_sal_3023i.Trim(),
                         CA.cliente_3023i.Trim(),
-                        CA.t_puntos_3023i.ToString() });
+                        CA.t_puntos_3023i.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -441,9 +442,9 @@ namespace WSV001
                         CA.n_linea_3023k.ToString(),
                         CA.tipo_doc_3023k.Trim(),
                         CA.doc_num_3023k.Trim(),
-                        CA.valor_3023k.ToString(),
+                        CA.valor_3023k.ToString(CultureInfo.InvariantCulture),
                         CA.descr_3023k.Trim(),
-                        CA.fecha_3023k.ToString("yyyy/MM/dd HH:mm:ss"),
+                        CA.fecha_3023k.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                         CA.auditada_3023k.Trim(),
                         CA.depositada_3023k.Trim() });
                         //----
@@ -486,7 +487,7 @@ namespace WSV001
                         CA.sec_ent_3024d.Trim(),
                         CA.doc_ent_3024d.Trim(),
                         CA.tipo_dev_3024d.Trim(),
-                        CA.valor_3024d.ToString() });
+                        CA.valor_3024d.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -528,7 +529,7 @@ namespace WSV001
                         CA.sec_ent_3024e.Trim(),
                         CA.doc_ent_3024e.Trim(),
                         CA.n_linea_e_3024e.ToString(),
-                        CA.cant_art_3024e.ToString() });
+                        CA.cant_art_3024e.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try
@@ -605,8 +606,8 @@ namespace WSV001
                         CA.sec_sal_3024g.Trim(),
                         CA.doc_sal_3024g.Trim(),
                         CA.n_linea_3024g.ToString(),
-                        CA.importe_dev_3024g.ToString(),
-                        CA.impuesto_dev_3024g.ToString() });
+                        CA.importe_dev_3024g.ToString(CultureInfo.InvariantCulture),
+                        CA.impuesto_dev_3024g.ToString(CultureInfo.InvariantCulture) });
                         //----
                         myCommand.CommandText = MySQL;
                         try

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Web;
 using Newtonsoft.Json;
 using System.Data.OleDb;
@@ -57,7 +58,7 @@ namespace WSV001
                         // step. The dates and numbers are written straight into the text; the
                         // dates use the yyyy/MM/dd HH:mm:ss layout. The creation-date column gets
                         // fecha_3203 a second time.
-                        MySQL = "insert reg3203 values (?,?,?,'" + En_Reg.fecha_3203.ToString("yyyy/MM/dd HH:mm:ss") + "',?,?,?,?,?,?,?," + En_Reg.tasa_3203 + ",?,?,?,?,?,?,?,?,?,?,?,?,?,?,?," + En_Reg.dia_vence_3203 + "," + En_Reg.descuento_3203 + "," + En_Reg.impuesto_3203 + "," + En_Reg.valor_3203 + "," + En_Reg.abono_3203 + "," + En_Reg.valor_re_3203 + "," + En_Reg.valor_cxc_3203 + "," + En_Reg.cant_art_3203 + ",?,'" + En_Reg.fecha_3203.ToString("yyyy/MM/dd HH:mm:ss") + "',?,'" + En_Reg.fecha_mod_3203.ToString("yyyy/MM/dd HH:mm:ss") + "')"; 
+                        MySQL = "insert reg3203 values (?,?,?,'" + En_Reg.fecha_3203.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?,?,?,?,?,?,?," + En_Reg.tasa_3203.ToString(CultureInfo.InvariantCulture) + ",?,?,?,?,?,?,?,?,?,?,?,?,?,?,?," + En_Reg.dia_vence_3203 + "," + En_Reg.descuento_3203.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.impuesto_3203.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.valor_3203.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.abono_3203.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.valor_re_3203.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.valor_cxc_3203.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.cant_art_3203.ToString(CultureInfo.InvariantCulture) + ",?,'" + En_Reg.fecha_3203.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?,'" + En_Reg.fecha_mod_3203.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "')"; 
                         // Every string is trimmed before binding, so a null property throws here
                         // and ends in the outer catch with code "01".
                         Carga_Parametros(En_Com, En_Reg.compania_3203.Trim(), En_Reg.sec_ped_3203.Trim(), En_Reg.doc_ped_3203.Trim(), En_Reg.tipo_doc_3203.Trim(), En_Reg.cliente_3203.Trim(), En_Reg.vendedor_3203.Trim(), En_Reg.municipio_3203.Trim(), En_Reg.zona_3203.Trim(), En_Reg.empleado_3203.Trim(), En_Reg.moneda_3203.Trim(), En_Reg.auto_cxc_3203.Trim(), En_Reg.contado_3203.Trim(), En_Reg.che_npieza_3203.Trim(), En_Reg.salida_3203.Trim(), En_Reg.para_despacho_3203.Trim(), En_Reg.statu_3203.Trim(), En_Reg.paga_al_ven_3203.Trim(), En_Reg.audito_3203.Trim(), En_Reg.traspaso_3203.Trim(), En_Reg.apli_impuesto_3203.Trim(), En_Reg.t_precio_3203.Trim(), En_Reg.espera_despacho_3203.Trim(), En_Reg.doc_ord_3203.Trim(), En_Reg.sec_cot_3203.Trim(), En_Reg.doc_cot_3203.Trim(), En_Reg.creado_por_3203.Trim(), En_Reg.modifi_por_3203.Trim());
@@ -113,7 +114,7 @@ namespace WSV001
                     // the order of the "?" marks.
                     foreach (E_reg3203a En_Reg in En_reg.Lreg3203a)
                     {
-                        MySQL = "insert reg3203a values (?,?,?," + En_Reg.n_linea_3203a + ",?,?,?," + En_Reg.cant_art_3203a + "," + En_Reg.precio_b_3203a + "," + En_Reg.precio_vn_3203a + ",?," + En_Reg.cant_art_l_3203a + "," + En_Reg.precio_bl_3203a + "," + En_Reg.precio_vnl_3203a + "," + En_Reg.impuesto_3203a + "," + En_Reg.importe_3203a + ",?,?," + En_Reg.cargo_adi_3203a + ")";
+                        MySQL = "insert reg3203a values (?,?,?," + En_Reg.n_linea_3203a + ",?,?,?," + En_Reg.cant_art_3203a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_b_3203a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_vn_3203a.ToString(CultureInfo.InvariantCulture) + ",?," + En_Reg.cant_art_l_3203a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_bl_3203a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_vnl_3203a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.impuesto_3203a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.importe_3203a.ToString(CultureInfo.InvariantCulture) + ",?,?," + En_Reg.cargo_adi_3203a.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3203a.Trim(), En_Reg.sec_ped_3203a.Trim(), En_Reg.doc_ped_3203a.Trim(), En_Reg.articulo_3203a.Trim(), En_Reg.almacen_3203a.Trim(), En_Reg.t_unidad_m_3203a.Trim(), En_Reg.t_unidad_l_3203a.Trim(), En_Reg.imp_inclu_precio_3203a.Trim(), En_Reg.espera_despacho_3203a.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -134,7 +135,7 @@ namespace WSV001
                     // code, currency and valor_por are bound.
                     foreach (E_reg3203b En_Reg in En_reg.Lreg3203b)
                     {
-                        MySQL = "insert reg3203b values (?,?,?," + En_Reg.n_linea_3203b + ",?,?," + En_Reg.tasa_3203b + ",?," + En_Reg.valor_3203b + ")";
+                        MySQL = "insert reg3203b values (?,?,?," + En_Reg.n_linea_3203b + ",?,?," + En_Reg.tasa_3203b.ToString(CultureInfo.InvariantCulture) + ",?," + En_Reg.valor_3203b.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3203b.Trim(), En_Reg.sec_ped_3203b.Trim(), En_Reg.doc_ped_3203b.Trim(), En_Reg.impuesto_3203b.Trim(), En_Reg.moneda_3203b.Trim(), En_Reg.valor_por_3203b.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -155,7 +156,7 @@ namespace WSV001
                     // discount figures are in the text.
                     foreach (E_reg3203c En_Reg in En_reg.Lreg3203c)
                     {
-                        MySQL = "insert reg3203c values (?,?,?," + En_Reg.n_linea_3203c + "," + En_Reg.descuento_p_3203c + "," + En_Reg.descuento_v_3203c + ")";
+                        MySQL = "insert reg3203c values (?,?,?," + En_Reg.n_linea_3203c + "," + En_Reg.descuento_p_3203c.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.descuento_v_3203c.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3203c.Trim(), En_Reg.sec_ped_3203c.Trim(), En_Reg.doc_ped_3203c.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -195,7 +196,7 @@ namespace WSV001
                     // HH:mm:ss layout as the header.
                     foreach (E_reg3203k En_Reg in En_reg.Lreg3203k)
                     {
-                        MySQL = "insert reg3203k values (?,?,?," + En_Reg.n_linea_3203k + ",?,?," + En_Reg.valor_3203k + ",?,'" + En_Reg.fecha_3203k.ToString("yyyy/MM/dd HH:mm:ss") + "',?,?)"; 
+                        MySQL = "insert reg3203k values (?,?,?," + En_Reg.n_linea_3203k + ",?,?," + En_Reg.valor_3203k.ToString(CultureInfo.InvariantCulture) + ",?,'" + En_Reg.fecha_3203k.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?,?)"; 
                         Carga_Parametros(En_Com, En_Reg.compania_3203k.Trim(), En_Reg.sec_ped_3203k.Trim(), En_Reg.doc_ped_3203k.Trim(), En_Reg.tipo_doc_3203k.Trim(), En_Reg.doc_num_3203k.Trim(), En_Reg.descr_3203k.Trim(), En_Reg.auditada_3203k.Trim(), En_Reg.depositada_3203k.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -214,7 +215,7 @@ namespace WSV001
                     } // foreach    
                     foreach (E_reg3203kc En_Reg in En_reg.Lreg3203kc)
                     {
-                        MySQL = "insert reg3203kc values (?,?,?," + En_Reg.n_linea_3203kc + ",?," + En_Reg.valor_comi_3203kc + ")";
+                        MySQL = "insert reg3203kc values (?,?,?," + En_Reg.n_linea_3203kc + ",?," + En_Reg.valor_comi_3203kc.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3203kc.Trim(), En_Reg.sec_ped_3203kc.Trim(), En_Reg.doc_ped_3203kc.Trim(), En_Reg.tipo_doc_3203kc.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -233,7 +234,7 @@ namespace WSV001
                     } // foreach    
                     foreach (E_reg3203p En_Reg in En_reg.Lreg3203p)
                     {
-                        MySQL = "insert reg3203p values (?,?,?," + En_Reg.n_linea_3203p + "," + En_Reg.cargo_adi_1_3203p + "," + En_Reg.cargo_adi_2_3203p + "," + En_Reg.cargo_adi_3_3203p + ")";
+                        MySQL = "insert reg3203p values (?,?,?," + En_Reg.n_linea_3203p + "," + En_Reg.cargo_adi_1_3203p.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.cargo_adi_2_3203p.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.cargo_adi_3_3203p.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3203p.Trim(), En_Reg.sec_ped_3203p.Trim(), En_Reg.doc_ped_3203p.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -367,7 +368,7 @@ namespace WSV001
                         // The quote header has two fewer bound strings than the order header,
                         // because it has no doc_ord, sec_cot or doc_cot fields. Its creation date
                         // comes from fecha_cre_3201 rather than from fecha_3201.
-                        MySQL = "insert reg3201 values (?,?,?,'" + En_Reg.fecha_3201.ToString("yyyy/MM/dd HH:mm:ss") + "',?,?,?,?,?,?,?," + En_Reg.tasa_3201 + ",?,?,?,?,?,?,?,?,?,?,?,?," + En_Reg.dia_vence_3201 + "," + En_Reg.descuento_3201 + "," + En_Reg.impuesto_3201 + "," + En_Reg.valor_3201 + "," + En_Reg.abono_3201 + "," + En_Reg.valor_re_3201 + "," + En_Reg.valor_cxc_3201 + "," + En_Reg.cant_art_3201 + ",?,'" + En_Reg.fecha_cre_3201.ToString("yyyy/MM/dd HH:mm:ss") + "',?,'" + En_Reg.fecha_mod_3201.ToString("yyyy/MM/dd HH:mm:ss") + "')"; 
+                        MySQL = "insert reg3201 values (?,?,?,'" + En_Reg.fecha_3201.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?,?,?,?,?,?,?," + En_Reg.tasa_3201.ToString(CultureInfo.InvariantCulture) + ",?,?,?,?,?,?,?,?,?,?,?,?," + En_Reg.dia_vence_3201 + "," + En_Reg.descuento_3201.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.impuesto_3201.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.valor_3201.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.abono_3201.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.valor_re_3201.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.valor_cxc_3201.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.cant_art_3201.ToString(CultureInfo.InvariantCulture) + ",?,'" + En_Reg.fecha_cre_3201.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?,'" + En_Reg.fecha_mod_3201.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "')"; 
                         Carga_Parametros(En_Com, En_Reg.compania_3201.Trim(), En_Reg.sec_cot_3201.Trim(), En_Reg.doc_cot_3201.Trim(), En_Reg.tipo_doc_3201.Trim(), En_Reg.cliente_3201.Trim(), En_Reg.vendedor_3201.Trim(), En_Reg.municipio_3201.Trim(), En_Reg.zona_3201.Trim(), En_Reg.empleado_3201.Trim(), En_Reg.moneda_3201.Trim(), En_Reg.auto_cxc_3201.Trim(), En_Reg.contado_3201.Trim(), En_Reg.che_npieza_3201.Trim(), En_Reg.salida_3201.Trim(), En_Reg.para_despacho_3201.Trim(), En_Reg.statu_3201.Trim(), En_Reg.paga_al_ven_3201.Trim(), En_Reg.audito_3201.Trim(), En_Reg.traspaso_3201.Trim(), En_Reg.apli_impuesto_3201.Trim(), En_Reg.t_precio_3201.Trim(), En_Reg.espera_despacho_3201.Trim(), En_Reg.creado_por_3201.Trim(), En_Reg.modifi_por_3201.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); Primera = true; }
@@ -396,7 +397,7 @@ namespace WSV001
                     {
                         // Quote article lines keep the same column layout as the order article
                         // lines in reg3203a.
-                        MySQL = "insert reg3201a values (?,?,?," + En_Reg.n_linea_3201a + ",?,?,?," + En_Reg.cant_art_3201a + "," + En_Reg.precio_b_3201a + "," + En_Reg.precio_vn_3201a + ",?," + En_Reg.cant_art_l_3201a + "," + En_Reg.precio_bl_3201a + "," + En_Reg.precio_vnl_3201a + "," + En_Reg.impuesto_3201a + "," + En_Reg.importe_3201a + ",?,?," + En_Reg.cargo_adi_3201a + ")";
+                        MySQL = "insert reg3201a values (?,?,?," + En_Reg.n_linea_3201a + ",?,?,?," + En_Reg.cant_art_3201a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_b_3201a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_vn_3201a.ToString(CultureInfo.InvariantCulture) + ",?," + En_Reg.cant_art_l_3201a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_bl_3201a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.precio_vnl_3201a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.impuesto_3201a.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.importe_3201a.ToString(CultureInfo.InvariantCulture) + ",?,?," + En_Reg.cargo_adi_3201a.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3201a.Trim(), En_Reg.sec_cot_3201a.Trim(), En_Reg.doc_cot_3201a.Trim(), En_Reg.articulo_3201a.Trim(), En_Reg.almacen_3201a.Trim(), En_Reg.t_unidad_m_3201a.Trim(), En_Reg.t_unidad_l_3201a.Trim(), En_Reg.imp_inclu_precio_3201a.Trim(), En_Reg.espera_despacho_3201a.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -417,7 +418,7 @@ namespace WSV001
                     // p, keyed by sec_cot and doc_cot.
                     foreach (E_reg3201b En_Reg in En_reg.Lreg3201b)
                     {
-                        MySQL = "insert reg3201b values (?,?,?," + En_Reg.n_linea_3201b + ",?,?," + En_Reg.tasa_3201b + ",?," + En_Reg.valor_3201b + ")";
+                        MySQL = "insert reg3201b values (?,?,?," + En_Reg.n_linea_3201b + ",?,?," + En_Reg.tasa_3201b.ToString(CultureInfo.InvariantCulture) + ",?," + En_Reg.valor_3201b.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3201b.Trim(), En_Reg.sec_cot_3201b.Trim(), En_Reg.doc_cot_3201b.Trim(), En_Reg.impuesto_3201b.Trim(), En_Reg.moneda_3201b.Trim(), En_Reg.valor_por_3201b.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -436,7 +437,7 @@ namespace WSV001
                     } // foreach  
                     foreach (E_reg3201c En_Reg in En_reg.Lreg3201c)
                     {
-                        MySQL = "insert reg3201c values (?,?,?," + En_Reg.n_linea_3201c + "," + En_Reg.descuento_p_3201c + "," + En_Reg.descuento_v_3201c + ")";
+                        MySQL = "insert reg3201c values (?,?,?," + En_Reg.n_linea_3201c + "," + En_Reg.descuento_p_3201c.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.descuento_v_3201c.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3201c.Trim(), En_Reg.sec_cot_3201c.Trim(), En_Reg.doc_cot_3201c.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -493,7 +494,7 @@ namespace WSV001
                     } // foreach  
                     foreach (E_reg3201p En_Reg in En_reg.Lreg3201p)
                     {
-                        MySQL = "insert reg3201p values (?,?,?," + En_Reg.n_linea_3201p + "," + En_Reg.cargo_adi_1_3201p + "," + En_Reg.cargo_adi_2_3201p + "," + En_Reg.cargo_adi_3_3201p + ")";
+                        MySQL = "insert reg3201p values (?,?,?," + En_Reg.n_linea_3201p + "," + En_Reg.cargo_adi_1_3201p.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.cargo_adi_2_3201p.ToString(CultureInfo.InvariantCulture) + "," + En_Reg.cargo_adi_3_3201p.ToString(CultureInfo.InvariantCulture) + ")";
                         Carga_Parametros(En_Com, En_Reg.compania_3201p.Trim(), En_Reg.sec_cot_3201p.Trim(), En_Reg.doc_cot_3201p.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }
@@ -568,7 +569,7 @@ namespace WSV001
                     {
                         // The creation date is the only value written into the text. The other
                         // five columns are bound by position.
-                        MySQL = "insert reg2005za values (?,?,?,?,?,'" + En_Reg.fecha_cre_2005za.ToString("yyyy/MM/dd HH:mm:ss") + "')";
+                        MySQL = "insert reg2005za values (?,?,?,?,?,'" + En_Reg.fecha_cre_2005za.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
                         // observacion_2005za goes through ToString rather than Trim, so its value
                         // is bound without trimming.
                         Carga_Parametros(En_Com, En_Reg.compania_2005za.Trim(), En_Reg.cliente_2005za.Trim(), En_Reg.comentario_2005za.Trim(), En_Reg.observacion_2005za.ToString(), En_Reg.creado_por_2005za.Trim());
@@ -591,7 +592,7 @@ namespace WSV001
                     // place of comentario.
                     foreach (E_reg2005zb En_Reg in En_reg.Lreg2005zb)
                     {
-                        MySQL = "insert reg2005zb values (?,?,?,?,?,'" + En_Reg.fecha_cre_2005zb.ToString("yyyy/MM/dd HH:mm:ss") + "')";
+                        MySQL = "insert reg2005zb values (?,?,?,?,?,'" + En_Reg.fecha_cre_2005zb.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "')";
                         Carga_Parametros(En_Com, En_Reg.compania_2005zb.Trim(), En_Reg.cliente_2005zb.Trim(), En_Reg.razon_2005zb.Trim(), En_Reg.observacion_2005zb.Trim(), En_Reg.creado_por_2005zb.Trim());
                         En_Com.CommandText = MySQL;
                         try { OK = En_Com.ExecuteNonQuery(); }

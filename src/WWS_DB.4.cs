@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.OleDb;
 using System.Web;
 using System.Web.Services;
@@ -123,9 +124,9 @@ namespace WSV001
                                  ", longitud_2005zc = '" + Escapa_Comillas(item.longitud_2005zc.Trim()) + "'" +
                                  ", altitud_2005zc = '" + Escapa_Comillas(item.altitud_2005zc.Trim()) + "'" +
                                  ", creado_por_2005zc = '" + Escapa_Comillas(item.creado_por_2005zc.Trim()) + "'" +
-                                 ", fecha_cre_2005zc = '" + item.fecha_cre_2005zc.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                                 ", fecha_cre_2005zc = '" + item.fecha_cre_2005zc.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                                  ", modifi_por_2005zc = '" + Escapa_Comillas(item.modifi_por_2005zc.Trim()) + "'" +
-                                 ", fecha_mod_2005zc = '" + item.fecha_mod_2005zc.ToString("yyyy/MM/dd HH:mm:ss") + "'" +
+                                 ", fecha_mod_2005zc = '" + item.fecha_mod_2005zc.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" +
                                  " where compania_2005zc = '" + Escapa_Comillas(item.compania_2005zc.Trim()) + "'"
                             + " and  cliente_2005zc = '" + Escapa_Comillas(item.cliente_2005zc.Trim()) + "'"
                             + " and  n_linea_2005zc = " + item.n_linea_2005zc.ToString();
@@ -198,14 +199,14 @@ namespace WSV001
                         MySQL = "insert reg0605 values ('" + Escapa_Comillas(item.compania_0605.Trim())
                         + "','" + Escapa_Comillas(item.sec_cob_0605.Trim())
                         + "','" + Escapa_Comillas(item.doc_cob_0605.Trim())
-                        + "','" + item.fecha_0605.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_0605.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "','" + Escapa_Comillas(item.audito_0605.ToString())
-                        + "'," + item.valor_0605.ToString()
+                        + "'," + item.valor_0605.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.vendedor_0605.ToString())
                         + "','" + Escapa_Comillas(item.creado_por_0605.Trim())
-                        + "','" + item.fecha_cre_0605.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_cre_0605.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "','" + Escapa_Comillas(item.modifi_por_0605.ToString())
-                        + "','" + item.fecha_mod_0605.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_mod_0605.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "')";
                         MyCommand.CommandText = MySQL;
                         try
@@ -243,9 +244,9 @@ namespace WSV001
                         + "'," + item.n_linea_0605a.ToString()
                         + ",'" + Escapa_Comillas(item.tipo_doc_0605a.ToString())
                         + "','" + Escapa_Comillas(item.doc_num_0605a.Trim())
-                        + "'," + item.valor_0605a.ToString()
+                        + "'," + item.valor_0605a.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.descr_0605a.ToString())
-                        + "','" + item.fecha_0605a.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_0605a.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "')";
                         MyCommand.CommandText = MySQL;
                         try
@@ -379,16 +380,16 @@ namespace WSV001
                         + "','" + Escapa_Comillas(item.tel_fami1_0603.Trim())
                         + "','" + Escapa_Comillas(item.tel_fami2_0603.Trim())
                         + "','" + Escapa_Comillas(item.compania_aseg_0603.Trim())
-                        + "'," + item.prima_0603.ToString()
-                        + "," + item.monto_aseg_0603.ToString()
-                        + "," + item.capital_0603.ToString()
-                        + "," + item.credito_sol_0603.ToString()
+                        + "'," + item.prima_0603.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.monto_aseg_0603.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.capital_0603.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.credito_sol_0603.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.nombre_sol_0603.Trim())
                         + "','" + Escapa_Comillas(item.posicion_0603.Trim())
                         + "','" + Escapa_Comillas(item.creado_por_0603.Trim())
-                        + "','" + item.fecha_cre_0603.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_cre_0603.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "','" + Escapa_Comillas(item.modifi_por_0603.Trim())
-                        + "','" + item.fecha_mod_0603.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_mod_0603.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "')";
                         MyCommand.CommandText = MySQL;
                         try
@@ -594,7 +595,7 @@ namespace WSV001
                         + "','" + Escapa_Comillas(item.cliente_2009.Trim())
                         + "','" + Escapa_Comillas(item.sec_cre_2009.Trim())
                         + "','" + Escapa_Comillas(item.doc_cre_2009.Trim())
-                        + "','" + item.fecha_2009.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_2009.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "','" + Escapa_Comillas(item.tipo_doc_2009.Trim())
                         + "','" + Escapa_Comillas(item.vendedor_2009.Trim())
                         + "','" + Escapa_Comillas(item.pais_2009.Trim())
@@ -612,22 +613,22 @@ namespace WSV001
                         + "','" + Escapa_Comillas(item.tipo_cre_2009.Trim())
                         + "','" + Escapa_Comillas(item.tiene_desc_2009.Trim())
                         + "','" + Escapa_Comillas(item.impreso_2009.Trim())
-                        + "'," + item.p_descu_2009.ToString()
-                        + "," + item.v_descu_2009.ToString()
-                        + "," + item.abono_2009.ToString()
-                        + "," + item.valor_2009.ToString()
+                        + "'," + item.p_descu_2009.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.v_descu_2009.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.abono_2009.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.valor_2009.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.moneda_2009.Trim())
-                        + "'," + item.tasa_2009.ToString()
+                        + "'," + item.tasa_2009.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.com_fis_2009.Trim())
-                        + "'," + item.valor_re_2009.ToString()
+                        + "'," + item.valor_re_2009.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.moneda_doc_2009.Trim())
-                        + "'," + item.tasa_doc_2009.ToString()
+                        + "'," + item.tasa_doc_2009.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.sec_cre_p_2009.Trim())
                         + "','" + Escapa_Comillas(item.doc_cre_p_2009.Trim())
                         + "','" + Escapa_Comillas(item.creado_por_2009.Trim())
-                        + "','" + item.fecha_cre_2009.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_cre_2009.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "','" + Escapa_Comillas(item.modifi_por_2009.Trim())
-                        + "','" + item.fecha_mod_2009.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_mod_2009.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "')";
                         MyCommand.CommandText = MySQL;
                         try
@@ -696,9 +697,9 @@ namespace WSV001
                         + "','" + Escapa_Comillas(item.sec_deb_2009a.Trim())
                         + "','" + Escapa_Comillas(item.doc_deb_2009a.Trim())
                         + "','" + Escapa_Comillas(item.descu_articulo_2009a.Trim())
-                        + "'," + item.abono_2009a.ToString()
-                        + "," + item.p_descu_2009a.ToString()
-                        + "," + item.v_descu_2009a.ToString()
+                        + "'," + item.abono_2009a.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.p_descu_2009a.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.v_descu_2009a.ToString(CultureInfo.InvariantCulture)
                         + ")";
                         MyCommand.CommandText = MySQL;
                         try
@@ -730,7 +731,7 @@ namespace WSV001
                         MySQL = "insert reg2009b values ('" + Escapa_Comillas(item.compania_2009b.Trim())
                         + "','" + Escapa_Comillas(item.sec_cre_2009b.Trim())
                         + "','" + Escapa_Comillas(item.doc_cre_2009b.Trim())
-                        + "'," + item.valor_2009b.ToString()
+                        + "'," + item.valor_2009b.ToString(CultureInfo.InvariantCulture)
                         + ")";
                         MyCommand.CommandText = MySQL;
                         try
@@ -765,8 +766,8 @@ namespace WSV001
                         + "','" + Escapa_Comillas(item.sec_sal_2009c.Trim())
                         + "','" + Escapa_Comillas(item.doc_sal_2009c.Trim())
                         + "'," + item.n_linea_2009c.ToString()
-                        + "," + item.p_descu_2009c.ToString()
-                        + "," + item.v_descu_2009c.ToString()
+                        + "," + item.p_descu_2009c.ToString(CultureInfo.InvariantCulture)
+                        + "," + item.v_descu_2009c.ToString(CultureInfo.InvariantCulture)
                         + ")";
                         MyCommand.CommandText = MySQL;
                         try
@@ -801,9 +802,9 @@ namespace WSV001
                         + "'," + item.n_linea_2009k.ToString()
                         + ",'" + Escapa_Comillas(item.tipo_doc_2009k.Trim())
                         + "','" + Escapa_Comillas(item.doc_num_2009k.Trim())
-                        + "'," + item.valor_2009k.ToString()
+                        + "'," + item.valor_2009k.ToString(CultureInfo.InvariantCulture)
                         + ",'" + Escapa_Comillas(item.descr_2009k.Trim())
-                        + "','" + item.fecha_2009k.ToString("yyyy/MM/dd HH:mm:ss")
+                        + "','" + item.fecha_2009k.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)
                         + "','" + Escapa_Comillas(item.auditada_2009k.Trim())
                         + "','" + Escapa_Comillas(item.depositada_2009k.Trim())
                         + "')";
@@ -839,7 +840,7 @@ namespace WSV001
                         + "','" + Escapa_Comillas(item.doc_cre_2009kc.Trim())
                         + "'," + item.n_linea_2009kc.ToString()
                         + ",'" + Escapa_Comillas(item.tipo_doc_2009kc.Trim())
-                        + "'," + item.valor_comi_2009kc.ToString()
+                        + "'," + item.valor_comi_2009kc.ToString(CultureInfo.InvariantCulture)
                         + ")";
                         MyCommand.CommandText = MySQL;
                         try

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.OleDb;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
@@ -90,7 +91,7 @@ namespace WSV001
                             Limpia_Sql(regX.obligatorio_0005), regX.numero_0005, Limpia_Sql(regX.formato_impre_0005), Limpia_Sql(regX.titulo_reporte_0005),
                             Limpia_Sql(regX.apli_cuadre_caja_0005), Limpia_Sql(regX.exije_forma_pago_0005), Limpia_Sql(regX.comando_0005), Limpia_Sql(regX.no_extrae_imp_precio_0005),
                             Limpia_Sql(regX.exije_rnc_o_cedula_0005), regX.num_copias_0005, Limpia_Sql(regX.almacen_adi_0005), Limpia_Sql(regX.puede_cambiar_prec_art_0005),
-                            Limpia_Sql(regX.creado_por_0005), regX.fecha_cre_0005.ToString("yyyy/MM/dd HH:mm:ss"), Limpia_Sql(regX.modifi_por_0005), regX.fecha_mod_0005.ToString("yyyy/MM/dd HH:mm:ss"));
+                            Limpia_Sql(regX.creado_por_0005), regX.fecha_cre_0005.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), Limpia_Sql(regX.modifi_por_0005), regX.fecha_mod_0005.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
                         cmd.CommandText = MySQL;
                         try
@@ -139,8 +140,8 @@ namespace WSV001
                             Limpia_Sql(regX.tipo_0013), Limpia_Sql(regX.grupo_0013), Limpia_Sql(regX.modulo_0013), Limpia_Sql(regX.moneda_0013),
                             Limpia_Sql(regX.statu_0013), Limpia_Sql(regX.d_o_c_0013), Limpia_Sql(regX.impuesto_0013), Limpia_Sql(regX.cuenta_cnt_0013),
                             Limpia_Sql(regX.d_o_c_cnt_0013), Limpia_Sql(regX.apli_cuadre_caja_0013), Limpia_Sql(regX.apli_comi_0013), Limpia_Sql(regX.apli_punto_0013),
-                            Limpia_Sql(regX.moneda_adi_0013), Limpia_Sql(regX.creado_por_0013), regX.fecha_cre_0013.ToString("yyyy/MM/dd HH:mm:ss"),
-                            Limpia_Sql(regX.modifi_por_0013), regX.fecha_mod_0013.ToString("yyyy/MM/dd HH:mm:ss"));
+                            Limpia_Sql(regX.moneda_adi_0013), Limpia_Sql(regX.creado_por_0013), regX.fecha_cre_0013.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
+                            Limpia_Sql(regX.modifi_por_0013), regX.fecha_mod_0013.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
                         cmd.CommandText = MySQL;
                         try
@@ -174,7 +175,7 @@ namespace WSV001
                         MySQL = "insert reg0004a values (?,?,?,?,?,?,?,?)";
                         Fija_Parametros(cmd,
                             Limpia_Sql(regX.compania_0004a), Limpia_Sql(regX.clasifica_0004a), Limpia_Sql(regX.descr_0004a), Limpia_Sql(regX.statu_0004a),
-                            Limpia_Sql(regX.creado_por_0004a), regX.fecha_cre_0004a.ToString("yyyy/MM/dd HH:mm:ss"), Limpia_Sql(regX.modifi_por_0004a), regX.fecha_mod_0004a.ToString("yyyy/MM/dd HH:mm:ss"));
+                            Limpia_Sql(regX.creado_por_0004a), regX.fecha_cre_0004a.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), Limpia_Sql(regX.modifi_por_0004a), regX.fecha_mod_0004a.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
                         cmd.CommandText = MySQL;
                         try
@@ -209,7 +210,7 @@ namespace WSV001
                         MySQL = "insert reg0004b values  (?,?,?,?,?,?,?,?)";
                         Fija_Parametros(cmd,
                             Limpia_Sql(regX.compania_0004b), Limpia_Sql(regX.tipo_0004b), Limpia_Sql(regX.descr_0004b), Limpia_Sql(regX.statu_0004b),
-                            Limpia_Sql(regX.creado_por_0004b), regX.fecha_cre_0004b.ToString("yyyy/MM/dd HH:mm:ss"), Limpia_Sql(regX.modifi_por_0004b), regX.fecha_mod_0004b.ToString("yyyy/MM/dd HH:mm:ss"));
+                            Limpia_Sql(regX.creado_por_0004b), regX.fecha_cre_0004b.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), Limpia_Sql(regX.modifi_por_0004b), regX.fecha_mod_0004b.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
 
                         cmd.CommandText = MySQL;
@@ -246,7 +247,7 @@ namespace WSV001
                         Fija_Parametros(cmd,
                             Limpia_Sql(regX.compania_0004c), Limpia_Sql(regX.grupo_0004c), Limpia_Sql(regX.descr_0004c), Limpia_Sql(regX.statu_0004c),
                             regX.por_comi_0004c, regX.valor_comi_0004c,
-                            Limpia_Sql(regX.creado_por_0004c), regX.fecha_cre_0004c.ToString("yyyy/MM/dd HH:mm:ss"), Limpia_Sql(regX.modifi_por_0004c), regX.fecha_mod_0004c.ToString("yyyy/MM/dd HH:mm:ss"));
+                            Limpia_Sql(regX.creado_por_0004c), regX.fecha_cre_0004c.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), Limpia_Sql(regX.modifi_por_0004c), regX.fecha_mod_0004c.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
 
                         cmd.CommandText = MySQL;
@@ -283,7 +284,7 @@ namespace WSV001
                         Fija_Parametros(cmd,
                             Limpia_Sql(regX.compania_3001c), Limpia_Sql(regX.almacen_3001c), Limpia_Sql(regX.descr_3001c), Limpia_Sql(regX.localizacion_3001c),
                             Limpia_Sql(regX.empleado_3001c), Limpia_Sql(regX.statu_3001c), Limpia_Sql(regX.tipo_3001c), Limpia_Sql(regX.grupo_3001c),
-                            Limpia_Sql(regX.creado_por_3001c), regX.fecha_cre_3001c.ToString("yyyy/MM/dd HH:mm:ss"), Limpia_Sql(regX.modifi_por_3001c), regX.fecha_mod_3001c.ToString("yyyy/MM/dd HH:mm:ss"));
+                            Limpia_Sql(regX.creado_por_3001c), regX.fecha_cre_3001c.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture), Limpia_Sql(regX.modifi_por_3001c), regX.fecha_mod_3001c.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
 
                         cmd.CommandText = MySQL;
@@ -375,7 +376,7 @@ namespace WSV001
                         Fija_Parametros(cmd,
                             Limpia_Sql(regX.compania_3017), Limpia_Sql(regX.sec_ent_3017), Limpia_Sql(regX.doc_ent_3017), regX.n_linea_3017,
                             Limpia_Sql(regX.articulo_3017), Limpia_Sql(regX.almacen_3017), Limpia_Sql(regX.t_unidad_3017),
-                            regX.cant_art_3017, regX.costo_real_m_3017, regX.fecha_v_3017.ToString("yyyy/MM/dd HH:mm:ss"));
+                            regX.cant_art_3017, regX.costo_real_m_3017, regX.fecha_v_3017.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
                         cmd.CommandText = MySQL;
                         try
@@ -406,7 +407,7 @@ namespace WSV001
                                 " and  n_linea_3017 = ?";
                             Fija_Parametros(cmd,
                                 Limpia_Sql(regX.articulo_3017), Limpia_Sql(regX.almacen_3017), Limpia_Sql(regX.t_unidad_3017),
-                                regX.cant_art_3017, regX.costo_real_m_3017, regX.fecha_v_3017.ToString("yyyy/MM/dd HH:mm:ss"),
+                                regX.cant_art_3017, regX.costo_real_m_3017, regX.fecha_v_3017.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                                 Limpia_Sql(regX.compania_3017), Limpia_Sql(regX.sec_ent_3017), Limpia_Sql(regX.doc_ent_3017), regX.n_linea_3017);
                             cmd.CommandText = MySQL;
                             MyR = cmd.ExecuteNonQuery();
@@ -493,7 +494,7 @@ namespace WSV001
                             Limpia_Sql(regX.cliente_2007),
                             Limpia_Sql(regX.sec_deb_2007),
                             Limpia_Sql(regX.doc_deb_2007),
-                            regX.fecha_2007.ToString("yyyy/MM/dd HH:mm:ss"),
+                            regX.fecha_2007.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                             Limpia_Sql(regX.tipo_doc_2007),
                             Limpia_Sql(regX.vendedor_2007),
                             Limpia_Sql(regX.pais_2007),
@@ -515,9 +516,9 @@ namespace WSV001
                             Limpia_Sql(regX.salida_2007),
                             Limpia_Sql(regX.unica_cambio_2007),
                             Limpia_Sql(regX.creado_por_2007),
-                            regX.fecha_cre_2007.ToString("yyyy/MM/dd HH:mm:ss"),
+                            regX.fecha_cre_2007.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture),
                             Limpia_Sql(regX.modifi_por_2007),
-                            regX.fecha_mod_2007.ToString("yyyy/MM/dd HH:mm:ss"));
+                            regX.fecha_mod_2007.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 
 
                         cmd.CommandText = MySQL;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Data.OleDb;
 using System.Linq;
@@ -179,7 +180,7 @@ namespace WSV001
             else
             {
                 MySQL = "update reg2003c set";
-                MySQL += " fecha_temp_2003c = '" + fecha_temp.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                MySQL += " fecha_temp_2003c = '" + fecha_temp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 MySQL += " where ";
                 MySQL += "compania_2003c = ? and  ";
                 MySQL += "vendedor_2003c = ?";
@@ -228,7 +229,7 @@ namespace WSV001
                                 // positional, so they must match the column order of reg2003d.
                                 MySQL = "insert reg2003d";
                                 MySQL += " values (?,?,'";
-                                MySQL += fecha_temp.ToString("yyyy/MM/dd HH:mm:ss") + "',?)";
+                                MySQL += fecha_temp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?)";
                                 Cmd.CommandText = MySQL;
                                 Cmd.Parameters.Clear();
                                 Cmd.Parameters.AddWithValue("@compania", (object)rr_EB.compania ?? "");

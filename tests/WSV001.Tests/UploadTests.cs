@@ -105,6 +105,30 @@ namespace WSV001.Tests
             Assert.Equal(0L, Db.Scalar("select count(*) from " + tabla + " where compania_" + tabla.Substring(3) + " = 'CA01'"));
         }
 
+        /// <summary>
+        /// Under a culture that writes a decimal comma the amounts still reach the database whole.
+        /// </summary>
+        [Theory]
+        [InlineData("PED", "select concat(tasa_3203, ' ', valor_3203, ' ', cant_art_l_3203a) from reg3203, reg3203a where sec_ped_3203 = 'P21' and sec_ped_3203a = sec_ped_3203", "1.50000000 12.25000000 0.50000000")]
+        [InlineData("DEV", "select valor_3013 from reg3013 where doc_ent_3013 = '2100002'", 12.25)]
+        [InlineData("FAC", "select valor_3023 from reg3023 where doc_sal_3023 = '2100001'", 118.5)]
+        [InlineData("FOR", "select credito_sol_0603 from reg0603 where rnc_0603 = '102'", 2500.5)]
+        public void Amounts_with_decimals_are_stored_whole_under_a_comma_decimal_culture(string tipo, string sql, object guardado)
+        {
+            Db.Seed("upl_seed.sql");
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+            try
+            {
+                Send(Body(tipo));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
+            Assert.Equal(guardado is double ? (object)Convert.ToDecimal(guardado) : guardado, Db.Scalar(sql));
+        }
+
         [Fact]
         public void UFED_moves_the_last_date_back_and_stamps_a_new_one_and_refuses_without_reg0601()
         {

@@ -50,3 +50,5 @@ DELETE FROM reg2005zc WHERE compania_2005zc = 'CA01';
 DELETE FROM reg0603 WHERE compania_0603 = 'CA01';
 DELETE FROM reg0603a WHERE compania_0603a = 'CA01';
 DELETE FROM reg0603x WHERE compania_0603x = 'CA01';
+DELETE FROM reg3203 WHERE compania_3203 = 'CA01' AND sec_ped_3203 = 'P21';
+DELETE FROM reg3203a WHERE compania_3203a = 'CA01' AND sec_ped_3203a = 'P21';
