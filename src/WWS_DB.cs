@@ -151,6 +151,7 @@ namespace WSV001
             try
             {
                 rr_EB = JsonConvert.DeserializeObject<E_Base>(ii_Entrada);
+                if (rr_EB == null) throw new JsonException();
             }
             catch (Exception jj)
             {

@@ -59,6 +59,14 @@ namespace WSV001.Tests
             Assert.Contains("\"respuesta\":\"30\"", new WSVP().EnviarDoc("@not json%"));
         }
 
+        [Theory]
+        [InlineData("@%")]
+        [InlineData("@null%")]
+        public void An_empty_or_null_body_answers_30(string frame)
+        {
+            Assert.Contains("\"respuesta\":\"30\"", new WSVP().EnviarDoc(frame));
+        }
+
         [Fact]
         public void The_session_date_comes_from_the_database_procedure()
         {
