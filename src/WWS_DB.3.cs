@@ -309,10 +309,11 @@ namespace WSV001
                     // Sincronizo Con SAP
                     if (Ins_OrdenVen_Sap(ii_EBase.vendedor))
                     Pasa_Respuesta_C("00", "OK", ref Respuesta);
+                    else
+                    Pasa_Respuesta_C("01", "No Pudo Sincronizar Pedido", ref Respuesta);
 
                     // The commit happens before the sync, so the order stays stored even when
-                    // Ins_OrdenVen_Sap returns false. In that case no "00" reply is built, and
-                    // Respuesta keeps the value it had, the empty string.
+                    // Ins_OrdenVen_Sap returns false. In that case the reply is "01".
                     return Respuesta;
 
                 }
@@ -517,10 +518,10 @@ namespace WSV001
                     // Sincronizo Con SAP
                     if (Ins_Coti_Sap(Vendedor))
                     Pasa_Respuesta_C("00", "OK", ref Respuesta);
+                    else
+                    Pasa_Respuesta_C("01", "No Pudo Sincronizar Cotizacion", ref Respuesta);
 
-
-                    // The reply is set to "00" "OK" here whatever Ins_Coti_Sap returned.
-                    Pasa_Respuesta_C("00", "OK", ref Respuesta);
+                    // The quote stays stored when Ins_Coti_Sap returns false; the reply is then "01".
                     return Respuesta;
                 }
                 catch (Exception Ex)

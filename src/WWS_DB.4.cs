@@ -278,7 +278,10 @@ namespace WSV001
                     #endregion
 
                     if (!Ins_Cuadre_Sap(ii_EBase.vendedor))
+                    {
+                        Pasa_Respuesta_C("01", "No Pudo Sincronizar Cuadre", ref Salida);
                         return Salida;
+                    }
                     Pasa_Respuesta_C("00", "OK", ref Salida);
                     return Salida;
                 }
@@ -872,6 +875,8 @@ namespace WSV001
                     bool lOk = Ins_ReciboIngreso_Sap(ii_EBase.vendedor);
                     if (lOk)
                         Pasa_Respuesta_C("00", "OK", ref Salida);
+                    else
+                        Pasa_Respuesta_C("01", "No Pudo Sincronizar Recibo", ref Salida);
                     return Salida;
                 }
                 catch (Exception E)

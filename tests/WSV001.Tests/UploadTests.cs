@@ -130,6 +130,16 @@ namespace WSV001.Tests
         }
 
         [Fact]
+        public void An_order_whose_sync_fails_stays_stored_and_answers_01_with_the_reason()
+        {
+            Db.Seed("upl_seed.sql");
+            string respuesta = Send(Body("PED"));
+            Assert.Contains("\"respuesta\":\"01\"", respuesta);
+            Assert.Contains("No Pudo Sincronizar Pedido", respuesta);
+            Assert.Equal(1L, Db.Scalar("select count(*) from reg3203 where sec_ped_3203 = 'P21'"));
+        }
+
+        [Fact]
         public void UFED_moves_the_last_date_back_and_stamps_a_new_one_and_refuses_without_reg0601()
         {
             Db.Seed("upl_seed.sql");
