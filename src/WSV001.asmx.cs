@@ -206,10 +206,10 @@ namespace WSV001
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 WWS_DB v_MyConeccion = new WWS_DB();
-                v_MyConeccion.Pasa_Respuesta_C("01", "No Entiende Esta Trama", ref ls_Mensaje);
+                v_MyConeccion.Pasa_Respuesta_C("01", ex.Message, ref ls_Mensaje);
 
                 return ls_Mensaje;
             }
