@@ -319,11 +319,10 @@ namespace WSV001
                     }
                     //---------------------------------
                     Tasa_Act = l_Dic_Tasa[LMoneda];
-                    // Factor converts a debit's currency to the company's local currency, using
-                    // the rate read for ii_Fecha. xTasa here still holds the rate of the last
-                    // currency read in the loop above, not the payment currency's. Example:
-                    // Tasa_Act 58.50 and xTasa 1 give Factor 58.50, so 100.00 becomes 5850.00.
-                    Factor = Tasa_Act / xTasa;
+                    // Factor converts a debit's currency to the payment currency, using the
+                    // rates read for ii_Fecha. Example: Tasa_Act 58.50 and a payment currency
+                    // rate of 1 give Factor 58.50, so 100.00 becomes 5850.00.
+                    Factor = Tasa_Act / l_Dic_Tasa[ii_Moneda.ToUpper()];
                     //-------------------------------------
                     // Info que sirve para luego
                     In_dias_vence = Int32.Parse(row["dia_vence_2007"].ToString());
@@ -533,6 +532,7 @@ namespace WSV001
             }
             catch (Exception err)
             {
+                rr_MyMsg = err.Message;
             }
             //-----------------------------------------------------
             return l_Dic_Com_Fis; ;
