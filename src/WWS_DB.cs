@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Data.OleDb;
 using System.Linq;
@@ -150,6 +151,7 @@ namespace WSV001
             try
             {
                 rr_EB = JsonConvert.DeserializeObject<E_Base>(ii_Entrada);
+                if (rr_EB == null) throw new JsonException();
             }
             catch (Exception jj)
             {
@@ -179,7 +181,7 @@ namespace WSV001
             else
             {
                 MySQL = "update reg2003c set";
-                MySQL += " fecha_temp_2003c = '" + fecha_temp.ToString("yyyy/MM/dd HH:mm:ss") + "'";
+                MySQL += " fecha_temp_2003c = '" + fecha_temp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                 MySQL += " where ";
                 MySQL += "compania_2003c = ? and  ";
                 MySQL += "vendedor_2003c = ?";
@@ -228,7 +230,7 @@ namespace WSV001
                                 // positional, so they must match the column order of reg2003d.
                                 MySQL = "insert reg2003d";
                                 MySQL += " values (?,?,'";
-                                MySQL += fecha_temp.ToString("yyyy/MM/dd HH:mm:ss") + "',?)";
+                                MySQL += fecha_temp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?)";
                                 Cmd.CommandText = MySQL;
                                 Cmd.Parameters.Clear();
                                 Cmd.Parameters.AddWithValue("@compania", (object)rr_EB.compania ?? "");
