@@ -110,10 +110,10 @@ namespace WSV001.Tests
         /// </summary>
         [Theory]
         [InlineData("PED", "select concat(tasa_3203, ' ', valor_3203, ' ', cant_art_l_3203a) from reg3203, reg3203a where sec_ped_3203 = 'P21' and sec_ped_3203a = sec_ped_3203", "1.50000000 12.25000000 0.50000000")]
-        [InlineData("DEV", "select valor_3013 from reg3013 where doc_ent_3013 = '2100002'", 12.25)]
-        [InlineData("FAC", "select valor_3023 from reg3023 where doc_sal_3023 = '2100001'", 118.5)]
-        [InlineData("FOR", "select credito_sol_0603 from reg0603 where rnc_0603 = '102'", 2500.5)]
-        public void Amounts_with_decimals_are_stored_whole_under_a_comma_decimal_culture(string tipo, string sql, object guardado)
+        [InlineData("DEV", "select concat(valor_3013) from reg3013 where doc_ent_3013 = '2100002'", "12.25000000")]
+        [InlineData("FAC", "select concat(valor_3023) from reg3023 where doc_sal_3023 = '2100001'", "118.50000000")]
+        [InlineData("FOR", "select concat(credito_sol_0603) from reg0603 where rnc_0603 = '102'", "2500.50000000")]
+        public void Amounts_with_decimals_are_stored_whole_under_a_comma_decimal_culture(string tipo, string sql, string guardado)
         {
             Db.Seed("upl_seed.sql");
             var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -126,7 +126,7 @@ namespace WSV001.Tests
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
             }
-            Assert.Equal(guardado is double ? (object)Convert.ToDecimal(guardado) : guardado, Db.Scalar(sql));
+            Assert.Equal(guardado, Db.Scalar(sql));
         }
 
         [Fact]
