@@ -1,18 +1,9 @@
 using System;
 using System.Collections.Generic;
-
-
-using System;
-using System.Collections.Generic;
 using System.Web;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
-
-
-using System.Collections.Generic;
-
-
 
 public class ty_EHora_L
 {
