@@ -208,8 +208,8 @@ namespace WSV001
                         {
                             Cmd.CommandText = MySQL;
                             Cmd.Parameters.Clear();
-                            Cmd.Parameters.AddWithValue("@compania", (object)rr_EB.compania ?? "");
-                            Cmd.Parameters.AddWithValue("@vendedor", (object)rr_EB.vendedor ?? "");
+                            Cmd.Parameters.AddWithValue("@compania", rr_EB.compania ?? "");
+                            Cmd.Parameters.AddWithValue("@vendedor", rr_EB.vendedor ?? "");
 
                             MyReg = Cmd.ExecuteNonQuery();
 
@@ -233,9 +233,9 @@ namespace WSV001
                                 MySQL += fecha_temp.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "',?)";
                                 Cmd.CommandText = MySQL;
                                 Cmd.Parameters.Clear();
-                                Cmd.Parameters.AddWithValue("@compania", (object)rr_EB.compania ?? "");
-                                Cmd.Parameters.AddWithValue("@vendedor", (object)rr_EB.vendedor ?? "");
-                                Cmd.Parameters.AddWithValue("@trama", (object)ii_trama ?? "");
+                                Cmd.Parameters.AddWithValue("@compania", rr_EB.compania ?? "");
+                                Cmd.Parameters.AddWithValue("@vendedor", rr_EB.vendedor ?? "");
+                                Cmd.Parameters.AddWithValue("@trama", ii_trama ?? "");
 
                                 MyReg = Cmd.ExecuteNonQuery();
 
@@ -265,8 +265,8 @@ namespace WSV001
                             MySQL += "vendedor_2003c = ?";
                             Cmd.CommandText = MySQL;
                             Cmd.Parameters.Clear();
-                            Cmd.Parameters.AddWithValue("@compania", (object)rr_EB.compania ?? "");
-                            Cmd.Parameters.AddWithValue("@vendedor", (object)rr_EB.vendedor ?? "");
+                            Cmd.Parameters.AddWithValue("@compania", rr_EB.compania ?? "");
+                            Cmd.Parameters.AddWithValue("@vendedor", rr_EB.vendedor ?? "");
 
                             DA01.SelectCommand = Cmd;
                             DA01.Fill(DT01);
@@ -408,7 +408,7 @@ namespace WSV001
 
                     OleDbCommand Cmd = Cdb.CreateCommand();
                     Cmd.CommandText = jj_SQL;
-                    Cmd.Parameters.AddWithValue("@compania", (object)MyCompania ?? "");
+                    Cmd.Parameters.AddWithValue("@compania", MyCompania ?? "");
                     Cmd.Parameters.AddWithValue("@o_sistema", ii_o_sistema);
 
                     OleDbDataAdapter DA01 = new OleDbDataAdapter();
@@ -469,7 +469,7 @@ namespace WSV001
                     try
                     {
                         Cmd.CommandText = jj_SQL;
-                        Cmd.Parameters.AddWithValue("@compania", (object)MyCompania ?? "");
+                        Cmd.Parameters.AddWithValue("@compania", MyCompania ?? "");
                         Cmd.Parameters.AddWithValue("@o_sistema", ii_o_sistema);
                         long MyReg = Cmd.ExecuteNonQuery();
 
@@ -551,8 +551,8 @@ namespace WSV001
 
                     Cmd.CommandText = MySQL;
                     Cmd.Parameters.Clear();
-                    Cmd.Parameters.AddWithValue("@compania", (object)ii_EBase.compania ?? "");
-                    Cmd.Parameters.AddWithValue("@vendedor", (object)ii_EBase.vendedor ?? "");
+                    Cmd.Parameters.AddWithValue("@compania", ii_EBase.compania ?? "");
+                    Cmd.Parameters.AddWithValue("@vendedor", ii_EBase.vendedor ?? "");
 
                     OleDbDataAdapter DA01 = new OleDbDataAdapter();
                     DA01.SelectCommand = Cmd;
@@ -596,9 +596,9 @@ namespace WSV001
                     {
                         Cmd.CommandText = MySQL;
                         Cmd.Parameters.Clear();
-                        Cmd.Parameters.AddWithValue("@serial", (object)ii_EBase.s_data ?? "");
-                        Cmd.Parameters.AddWithValue("@compania", (object)ii_EBase.compania ?? "");
-                        Cmd.Parameters.AddWithValue("@vendedor", (object)ii_EBase.vendedor ?? "");
+                        Cmd.Parameters.AddWithValue("@serial", ii_EBase.s_data ?? "");
+                        Cmd.Parameters.AddWithValue("@compania", ii_EBase.compania ?? "");
+                        Cmd.Parameters.AddWithValue("@vendedor", ii_EBase.vendedor ?? "");
                         long MyRl = Cmd.ExecuteNonQuery();
 
                         if (MyRl <= 0)
