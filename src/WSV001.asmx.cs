@@ -130,8 +130,7 @@ namespace WSV001
                             case "PC":
                                 // PC uses a fresh server date taken at this moment rather than
                                 // aa_Fecha_Temp, which the handshake may have changed.
-                                DateTime v_Date = v_Coneccion_A_EmpressaDB.Lee_Fecha_Servidor();
-                                ls_Retorno = v_Coneccion_A_EmpressaDB.Lee_PC(v_Registro_EncabezadoMensaje, li_Comando, v_Date);
+                                ls_Retorno = v_Coneccion_A_EmpressaDB.Lee_PC(v_Registro_EncabezadoMensaje, li_Comando, v_Coneccion_A_EmpressaDB.Lee_Fecha_Servidor());
                                 break;
                             case "LED":
                                 ls_Retorno = v_Coneccion_A_EmpressaDB.Lee_FechaEntDoc(v_Registro_EncabezadoMensaje, li_Comando);

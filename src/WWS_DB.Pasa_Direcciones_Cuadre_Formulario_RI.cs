@@ -872,8 +872,7 @@ namespace WSV001
                     }
                     lTrans.Commit();
                     #endregion
-                    bool lOk = Ins_ReciboIngreso_Sap(ii_EBase.vendedor);
-                    if (lOk)
+                    if (Ins_ReciboIngreso_Sap(ii_EBase.vendedor))
                         Pasa_Respuesta_C("00", "OK", ref Salida);
                     else
                         Pasa_Respuesta_C("01", "No Pudo Sincronizar Recibo", ref Salida);

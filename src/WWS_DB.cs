@@ -421,9 +421,7 @@ namespace WSV001
 
                     int r = 0;
 
-                    System.DateTime X00_UltFec = (DateTime)DT01.Rows[r]["fecha_ult_0403"];
-
-                    return X00_UltFec;
+                    return (DateTime)DT01.Rows[r]["fecha_ult_0403"];
                 }
             }
             catch (Exception jj)
