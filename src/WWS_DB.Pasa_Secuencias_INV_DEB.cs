@@ -42,7 +42,7 @@ namespace WSV001
 
             string MyXx = ii_Entrada;
             string MyX = "";
-            string MyY = "";
+            string MyRp = "";
             DateTime MyF;
 
             E_Secuencia Secuencias = new E_Secuencia();
@@ -55,8 +55,8 @@ namespace WSV001
             }
             catch (Exception Ex)
             {
-                Pasa_Respuesta_C("30", "No Pudo Interpretar Trama De Secuencia", ref MyY);
-                return MyY;
+                Pasa_Respuesta_C("30", "No Pudo Interpretar Trama De Secuencia", ref MyRp);
+                return MyRp;
             }
             bool oGOOD = false;
 
@@ -127,8 +127,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                                      // Registro Secuencia Datos
 
@@ -165,8 +165,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                         // Registro Secuencia Referencias Monetarias
 
@@ -199,8 +199,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                                     // Registro Tabla I
 
@@ -235,8 +235,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                                     // Registro Tabla II
 
@@ -272,8 +272,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                                     // Registro Tabla III
 
@@ -309,24 +309,24 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                                     // Registro Tabla IV
 
                     // Reached only when every row was inserted or skipped as a duplicate. Empty
                     // lists still commit and answer "OK".
                     dbTransaction.Commit();
-                    Pasa_Respuesta_C("00", "OK", ref MyY);
-                    return MyY;
+                    Pasa_Respuesta_C("00", "OK", ref MyRp);
+                    return MyRp;
                 }
                 catch (Exception Ex)
                 {
                     // This catch covers connection failures, null data and errors thrown outside
                     // the per-row handler. No explicit rollback happens here, and disposing the
                     // connection discards the open transaction.
-                    Pasa_Respuesta_C("01", Ex.Message, ref MyY);
-                    return MyY;
+                    Pasa_Respuesta_C("01", Ex.Message, ref MyRp);
+                    return MyRp;
                 }
             }
         }
@@ -341,7 +341,7 @@ namespace WSV001
             long MyR;
             string MyXx = ii_Entrada;
             string MyX = "";
-            string MyY = "";
+            string MyRp = "";
             DateTime MyF;
 
             E_Inventario rINV = new E_Inventario();
@@ -352,8 +352,8 @@ namespace WSV001
             }
             catch (Exception Ex)
             {
-                Pasa_Respuesta_C("30", "No Pudo Interpretar Trama De Inventario", ref MyY);
-                return MyY;
+                Pasa_Respuesta_C("30", "No Pudo Interpretar Trama De Inventario", ref MyRp);
+                return MyRp;
             }
             bool oGOOD = false;
 
@@ -427,21 +427,21 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
 
                     }                                      // Registro Inventario
 
                     dbTransaction.Commit();
-                    Pasa_Respuesta_C("00", "OK", ref MyY);
-                    return MyY;
+                    Pasa_Respuesta_C("00", "OK", ref MyRp);
+                    return MyRp;
 
                 }
                 catch (Exception ex)
                 {
-                    Pasa_Respuesta_C("01", ex.Message, ref MyY);
-                    return MyY;
+                    Pasa_Respuesta_C("01", ex.Message, ref MyRp);
+                    return MyRp;
                 }
 
             }
@@ -457,7 +457,7 @@ namespace WSV001
             long MyR;
             string MyXx = ii_Entrada;
             string MyX = "";
-            string MyY = "";
+            string MyRp = "";
             DateTime MyF;
 
             E_Deb debitos = new E_Deb();
@@ -468,8 +468,8 @@ namespace WSV001
             }
             catch (Exception Ex)
             {
-                Pasa_Respuesta_C("30", "No Pudo Interpretar Trama De Debito", ref MyY);
-                return MyY;
+                Pasa_Respuesta_C("30", "No Pudo Interpretar Trama De Debito", ref MyRp);
+                return MyRp;
             }
             bool oGOOD = false;
 
@@ -545,8 +545,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }                                      // Registro Cabecera de Debitos
 
@@ -587,8 +587,8 @@ namespace WSV001
                             catch (Exception)
                             {
                             }
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }
 
@@ -651,8 +651,8 @@ namespace WSV001
                             // This return is reached either after the rollback above or directly
                             // when abono_2008 is not positive. In both cases nothing from this
                             // batch is committed.
-                            Pasa_Respuesta_C("01", MyPal1, ref MyY);
-                            return MyY;
+                            Pasa_Respuesta_C("01", MyPal1, ref MyRp);
+                            return MyRp;
                         }
                     }
 
@@ -660,13 +660,13 @@ namespace WSV001
                     // The commit covers headers, details and payments together, so either the
                     // whole debit batch is stored or none of it is.
                     dbTransaction.Commit();
-                    Pasa_Respuesta_C("00", "OK", ref MyY);
-                    return MyY;
+                    Pasa_Respuesta_C("00", "OK", ref MyRp);
+                    return MyRp;
                 }
                 catch (Exception ex)
                 {
-                    Pasa_Respuesta_C("01", ex.Message, ref MyY);
-                    return MyY;
+                    Pasa_Respuesta_C("01", ex.Message, ref MyRp);
+                    return MyRp;
                 }
             }
         }
