@@ -539,7 +539,7 @@ namespace WSV001
                     foreach (E_reg3211x L in E_Entrega.Lreg3211x)
                     {
                         MySQL = @"insert into reg3211x (compania_3211x,  sec_em_3211x,  doc_em_3211x,  firma_3211x)  values ('" + Escapa(L.compania_3211x) + @"','" + Escapa(L.sec_em_3211x) + @"','" + Escapa(L.doc_em_3211x) + @"',?)";
-                        if (lb_First) { lb_First = false; OleDbParameter photoParameter = new OleDbParameter("@Imagen", OleDbType.LongVarBinary, L.firma_3211x.Length); photoParameter.Value = L.firma_3211x; cmd.Parameters.Add(photoParameter); }
+                        if (lb_First) { lb_First = false; OleDbParameter signatureParameter = new OleDbParameter("@Imagen", OleDbType.LongVarBinary, L.firma_3211x.Length); signatureParameter.Value = L.firma_3211x; cmd.Parameters.Add(signatureParameter); }
                         else { cmd.Parameters["@Imagen"].Value = L.firma_3211x; cmd.Parameters["@Imagen"].Size = L.firma_3211x.Length; }
                         cmd.CommandText = MySQL;
                         try
