@@ -731,28 +731,28 @@ namespace WSV001
                     {
                         // Each row becomes one dispatch header. No ORDER BY is given, so the order
                         // is whatever the database returns.
-                        E_reg3207 FilaEncb3013 = new E_reg3207();
+                        E_reg3207 FilaEncb3207 = new E_reg3207();
 
-                        FilaEncb3013.compania_3207 = MyDataTable.Rows[i]["compania_3207"].ToString().Trim();
-                        FilaEncb3013.sec_des_3207 = MyDataTable.Rows[i]["sec_des_3207"].ToString().Trim();
-                        FilaEncb3013.doc_des_3207 = MyDataTable.Rows[i]["doc_des_3207"].ToString().Trim();
+                        FilaEncb3207.compania_3207 = MyDataTable.Rows[i]["compania_3207"].ToString().Trim();
+                        FilaEncb3207.sec_des_3207 = MyDataTable.Rows[i]["sec_des_3207"].ToString().Trim();
+                        FilaEncb3207.doc_des_3207 = MyDataTable.Rows[i]["doc_des_3207"].ToString().Trim();
                         // These are direct casts, as in Lee_DEV. A DBNull date or quantity turns
                         // the whole reply into "01".
-                        FilaEncb3013.fecha_3207 = (DateTime)MyDataTable.Rows[i]["fecha_3207"];
-                        FilaEncb3013.tipo_doc_3207 = MyDataTable.Rows[i]["tipo_doc_3207"].ToString().Trim();
-                        FilaEncb3013.vehiculo_3207 = MyDataTable.Rows[i]["vehiculo_3207"].ToString().Trim();
-                        FilaEncb3013.chofer_3207 = MyDataTable.Rows[i]["chofer_3207"].ToString().Trim();
-                        FilaEncb3013.empleado_3207 = MyDataTable.Rows[i]["empleado_3207"].ToString().Trim();
-                        FilaEncb3013.statu_3207 = MyDataTable.Rows[i]["statu_3207"].ToString().Trim();
-                        FilaEncb3013.sec_sal_3207 = MyDataTable.Rows[i]["sec_sal_3207"].ToString().Trim();
-                        FilaEncb3013.doc_sal_3207 = MyDataTable.Rows[i]["doc_sal_3207"].ToString().Trim();
-                        FilaEncb3013.cant_art_3207 = (decimal)MyDataTable.Rows[i]["cant_art_3207"];
-                        FilaEncb3013.creado_por_3207 = MyDataTable.Rows[i]["creado_por_3207"].ToString().Trim();
-                        FilaEncb3013.fecha_cre_3207 = (DateTime)MyDataTable.Rows[i]["fecha_cre_3207"];
-                        FilaEncb3013.modifi_por_3207 = MyDataTable.Rows[i]["modifi_por_3207"].ToString().Trim();
-                        FilaEncb3013.fecha_mod_3207 = (DateTime)MyDataTable.Rows[i]["fecha_mod_3207"];
+                        FilaEncb3207.fecha_3207 = (DateTime)MyDataTable.Rows[i]["fecha_3207"];
+                        FilaEncb3207.tipo_doc_3207 = MyDataTable.Rows[i]["tipo_doc_3207"].ToString().Trim();
+                        FilaEncb3207.vehiculo_3207 = MyDataTable.Rows[i]["vehiculo_3207"].ToString().Trim();
+                        FilaEncb3207.chofer_3207 = MyDataTable.Rows[i]["chofer_3207"].ToString().Trim();
+                        FilaEncb3207.empleado_3207 = MyDataTable.Rows[i]["empleado_3207"].ToString().Trim();
+                        FilaEncb3207.statu_3207 = MyDataTable.Rows[i]["statu_3207"].ToString().Trim();
+                        FilaEncb3207.sec_sal_3207 = MyDataTable.Rows[i]["sec_sal_3207"].ToString().Trim();
+                        FilaEncb3207.doc_sal_3207 = MyDataTable.Rows[i]["doc_sal_3207"].ToString().Trim();
+                        FilaEncb3207.cant_art_3207 = (decimal)MyDataTable.Rows[i]["cant_art_3207"];
+                        FilaEncb3207.creado_por_3207 = MyDataTable.Rows[i]["creado_por_3207"].ToString().Trim();
+                        FilaEncb3207.fecha_cre_3207 = (DateTime)MyDataTable.Rows[i]["fecha_cre_3207"];
+                        FilaEncb3207.modifi_por_3207 = MyDataTable.Rows[i]["modifi_por_3207"].ToString().Trim();
+                        FilaEncb3207.fecha_mod_3207 = (DateTime)MyDataTable.Rows[i]["fecha_mod_3207"];
 
-                        TDespacho.Lreg3207.Add(FilaEncb3013);
+                        TDespacho.Lreg3207.Add(FilaEncb3207);
                     }
 
                     // -- Elimino el Datatable
@@ -788,22 +788,22 @@ namespace WSV001
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
                     {
-                        E_reg3207a FilaEncb3013a = new E_reg3207a();
+                        E_reg3207a FilaEncb3207a = new E_reg3207a();
 
-                        FilaEncb3013a.compania_3207a = MyDataTable.Rows[i]["compania_3207a"].ToString().Trim();
-                        FilaEncb3013a.sec_des_3207a = MyDataTable.Rows[i]["sec_des_3207a"].ToString().Trim();
-                        FilaEncb3013a.doc_des_3207a = MyDataTable.Rows[i]["doc_des_3207a"].ToString().Trim();
+                        FilaEncb3207a.compania_3207a = MyDataTable.Rows[i]["compania_3207a"].ToString().Trim();
+                        FilaEncb3207a.sec_des_3207a = MyDataTable.Rows[i]["sec_des_3207a"].ToString().Trim();
+                        FilaEncb3207a.doc_des_3207a = MyDataTable.Rows[i]["doc_des_3207a"].ToString().Trim();
                         // The line number must come back as a 32-bit integer for this unboxing
                         // cast.
-                        FilaEncb3013a.n_linea_3207a = (Int32)MyDataTable.Rows[i]["n_linea_3207a"];
-                        FilaEncb3013a.articulo_3207a = MyDataTable.Rows[i]["articulo_3207a"].ToString().Trim();
-                        FilaEncb3013a.almacen_3207a = MyDataTable.Rows[i]["almacen_3207a"].ToString().Trim();
-                        FilaEncb3013a.cant_art_l_3207a = (decimal)MyDataTable.Rows[i]["cant_art_l_3207a"];
-                        FilaEncb3013a.entrega_mercancia_3207a = MyDataTable.Rows[i]["entrega_mercancia_3207a"].ToString().Trim();
+                        FilaEncb3207a.n_linea_3207a = (Int32)MyDataTable.Rows[i]["n_linea_3207a"];
+                        FilaEncb3207a.articulo_3207a = MyDataTable.Rows[i]["articulo_3207a"].ToString().Trim();
+                        FilaEncb3207a.almacen_3207a = MyDataTable.Rows[i]["almacen_3207a"].ToString().Trim();
+                        FilaEncb3207a.cant_art_l_3207a = (decimal)MyDataTable.Rows[i]["cant_art_l_3207a"];
+                        FilaEncb3207a.entrega_mercancia_3207a = MyDataTable.Rows[i]["entrega_mercancia_3207a"].ToString().Trim();
 
                         // Lines are kept in a flat list, separate from the headers. The client
                         // links them by compania, sec_des and doc_des.
-                        TDespacho.Lreg3207a.Add(FilaEncb3013a);
+                        TDespacho.Lreg3207a.Add(FilaEncb3207a);
                     }
 
 
