@@ -140,10 +140,10 @@ namespace WSV001
 
                 // The same command and adapter are reused for every query below. Each query
                 // replaces CommandText and clears Parameters before it adds its own values.
-                OleDbDataAdapter MyCommand = new OleDbDataAdapter();
-                MyCommand.SelectCommand = MyConsulta;
+                OleDbDataAdapter MyAdapter = new OleDbDataAdapter();
+                MyAdapter.SelectCommand = MyConsulta;
                 //-------------------------
-                MyCommand.Fill(MyDataTable);
+                MyAdapter.Fill(MyDataTable);
 
                 // With no headers the detail queries are skipped entirely and "02" is returned.
                 // The detail queries could return nothing anyway, since they require a matching
@@ -258,9 +258,9 @@ namespace WSV001
 
                     // This reassigns the same command object. It has no effect beyond keeping the
                     // adapter pointed at the updated text.
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     // TotalJson is reused as the row count of the current query only. Clear above
                     // ensures it does not include the header rows.
@@ -329,9 +329,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
@@ -373,9 +373,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
@@ -423,9 +423,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
@@ -470,9 +470,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     // Only reg3014d rows whose own header passed the filter are read. That
                     // includes rows of the header that point to exits of other customers.
@@ -515,9 +515,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
@@ -564,9 +564,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
@@ -606,9 +606,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
@@ -708,10 +708,10 @@ namespace WSV001
                 MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                 MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                OleDbDataAdapter MyCommand = new OleDbDataAdapter();
-                MyCommand.SelectCommand = MyConsulta;
+                OleDbDataAdapter MyAdapter = new OleDbDataAdapter();
+                MyAdapter.SelectCommand = MyConsulta;
                 //-------------------------
-                MyCommand.Fill(MyDataTable);
+                MyAdapter.Fill(MyDataTable);
 
                 long TotalJson = MyDataTable.Rows.Count;
                 // With no active dispatches for this driver, "02" is returned and the line query
@@ -781,9 +781,9 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     TotalJson = MyDataTable.Rows.Count;
                     for (int i = 0; i < TotalJson; i++)
