@@ -148,8 +148,8 @@ namespace WSV001
                 // With no headers the detail queries are skipped entirely and "02" is returned.
                 // The detail queries could return nothing anyway, since they require a matching
                 // header.
-                long TotalJson = MyDataTable.Rows.Count;
-                if (TotalJson <= 0)
+                long TotalFilas = MyDataTable.Rows.Count;
+                if (TotalFilas <= 0)
                 {
                     TDevolPerdidas.respuesta = "02";
                     TDevolPerdidas.descr_respu = "No Tiene Devoluciones Este Vendedor";
@@ -162,7 +162,7 @@ namespace WSV001
                 {
                     // Each row becomes one header entry, in the order the database returns it. No
                     // ORDER BY is given, so the order is not fixed.
-                    for (int i = 0; i < TotalJson; i++)
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013 FilaEncb3013 = new E_reg3013();
 
@@ -262,10 +262,10 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    // TotalJson is reused as the row count of the current query only. Clear above
+                    // TotalFilas is reused as the row count of the current query only. Clear above
                     // ensures it does not include the header rows.
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013a FilaEncb3013a = new E_reg3013a();
 
@@ -333,8 +333,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013h FilaEncb3013h = new E_reg3013h();
 
@@ -377,8 +377,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013j FilaEncb3013j = new E_reg3013j();
 
@@ -427,8 +427,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014c FilaEncb3014c = new E_reg3014c();
 
@@ -476,8 +476,8 @@ namespace WSV001
 
                     // Only reg3014d rows whose own header passed the filter are read. That
                     // includes rows of the header that point to exits of other customers.
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014d FilaEncb3014d = new E_reg3014d();
 
@@ -519,8 +519,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014e FilaEncb3014e = new E_reg3014e();
 
@@ -568,8 +568,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014f FilaEncb3014f = new E_reg3014f();
 
@@ -610,8 +610,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014g FilaEncb3014g = new E_reg3014g();
 
@@ -713,10 +713,10 @@ namespace WSV001
                 //-------------------------
                 MyAdapter.Fill(MyDataTable);
 
-                long TotalJson = MyDataTable.Rows.Count;
+                long TotalFilas = MyDataTable.Rows.Count;
                 // With no active dispatches for this driver, "02" is returned and the line query
                 // does not run.
-                if (TotalJson <= 0)
+                if (TotalFilas <= 0)
                 {
                     TDespachoPerdidaServ.respuesta = "02";
                     TDespachoPerdidaServ.descr_respu = "No Tiene Despacho Este Vendedor";
@@ -727,7 +727,7 @@ namespace WSV001
                 }
                 else
                 {
-                    for (int i = 0; i < TotalJson; i++)
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         // Each row becomes one dispatch header. No ORDER BY is given, so the order
                         // is whatever the database returns.
@@ -785,8 +785,8 @@ namespace WSV001
                     //-------------------------
                     MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3207a FilaEncb3207a = new E_reg3207a();
 
