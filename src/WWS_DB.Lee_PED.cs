@@ -18,32 +18,32 @@ namespace WSV001
 
             OleDbConnection conexion = new OleDbConnection(MyConnectionString);
 
-            // reg1029 collects the orders and all their child rows and is sent only on success.
-            E_Pedido reg1029 = new E_Pedido();
-            reg1029.Lreg3203 = new List<E_reg3203>();
-            reg1029.Lreg3203h = new List<E_reg3203h>();
-            reg1029.Lreg3203a = new List<E_reg3203a>();
-            reg1029.Lreg3203b = new List<E_reg3203b>();
-            reg1029.Lreg3203c = new List<E_reg3203c>();
-            reg1029.Lreg3203g = new List<E_reg3203g>();
-            reg1029.Lreg3203k = new List<E_reg3203k>();
-            reg1029.Lreg3203kc = new List<E_reg3203kc>();
-            reg1029.Lreg3203p = new List<E_reg3203p>();
-            reg1029.Lreg3204x = new List<E_reg3204x>();
+            // regPedido collects the orders and all their child rows and is sent only on success.
+            E_Pedido regPedido = new E_Pedido();
+            regPedido.Lreg3203 = new List<E_reg3203>();
+            regPedido.Lreg3203h = new List<E_reg3203h>();
+            regPedido.Lreg3203a = new List<E_reg3203a>();
+            regPedido.Lreg3203b = new List<E_reg3203b>();
+            regPedido.Lreg3203c = new List<E_reg3203c>();
+            regPedido.Lreg3203g = new List<E_reg3203g>();
+            regPedido.Lreg3203k = new List<E_reg3203k>();
+            regPedido.Lreg3203kc = new List<E_reg3203kc>();
+            regPedido.Lreg3203p = new List<E_reg3203p>();
+            regPedido.Lreg3204x = new List<E_reg3204x>();
 
-            // reg1029_2 stays empty and carries the "01" and "02" answers, so a failure partway
+            // regPedidoVacio stays empty and carries the "01" and "02" answers, so a failure partway
             // through never returns half-filled lists.
-            E_Pedido reg1029_2 = new E_Pedido();
-            reg1029_2.Lreg3203 = new List<E_reg3203>();
-            reg1029_2.Lreg3203h = new List<E_reg3203h>();
-            reg1029_2.Lreg3203a = new List<E_reg3203a>();
-            reg1029_2.Lreg3203b = new List<E_reg3203b>();
-            reg1029_2.Lreg3203c = new List<E_reg3203c>();
-            reg1029_2.Lreg3203g = new List<E_reg3203g>();
-            reg1029_2.Lreg3203k = new List<E_reg3203k>();
-            reg1029_2.Lreg3203kc = new List<E_reg3203kc>();
-            reg1029_2.Lreg3203p = new List<E_reg3203p>();
-            reg1029_2.Lreg3204x = new List<E_reg3204x>();
+            E_Pedido regPedidoVacio = new E_Pedido();
+            regPedidoVacio.Lreg3203 = new List<E_reg3203>();
+            regPedidoVacio.Lreg3203h = new List<E_reg3203h>();
+            regPedidoVacio.Lreg3203a = new List<E_reg3203a>();
+            regPedidoVacio.Lreg3203b = new List<E_reg3203b>();
+            regPedidoVacio.Lreg3203c = new List<E_reg3203c>();
+            regPedidoVacio.Lreg3203g = new List<E_reg3203g>();
+            regPedidoVacio.Lreg3203k = new List<E_reg3203k>();
+            regPedidoVacio.Lreg3203kc = new List<E_reg3203kc>();
+            regPedidoVacio.Lreg3203p = new List<E_reg3203p>();
+            regPedidoVacio.Lreg3204x = new List<E_reg3204x>();
 
             string ll_Pedido = ii_Entrada.ToString().Trim();
             string ls_Respu = "";
@@ -157,12 +157,12 @@ namespace WSV001
                 long nRegistro = registros.Rows.Count;
     
                 // With no matching order, none of the child tables is queried and the empty
-                // reg1029_2 is returned with "02".
+                // regPedidoVacio is returned with "02".
                 if (nRegistro <= 0)//NO EXISTEN REGISTROS A PROCESAR
                 {
-                    reg1029_2.respuesta = "02";
-                    reg1029_2.descr_respu = "No Tiene Facturas Para este Vendedor";
-                    ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(reg1029_2) + "%";
+                    regPedidoVacio.respuesta = "02";
+                    regPedidoVacio.descr_respu = "No Tiene Facturas Para este Vendedor";
+                    ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(regPedidoVacio) + "%";
                     return ls_Respu;
                 }            
 
@@ -212,7 +212,7 @@ namespace WSV001
                     regCursor1.fecha_cre_3203 = (DateTime)registros.Rows[nRow]["fecha_cre_3203"];
                     regCursor1.modifi_por_3203 = registros.Rows[nRow]["modifi_por_3203"].ToString().Trim();
                     regCursor1.fecha_mod_3203 = (DateTime)registros.Rows[nRow]["fecha_mod_3203"];
-                    reg1029.Lreg3203.Add(regCursor1);
+                    regPedido.Lreg3203.Add(regCursor1);
                 }
 
                 // Any error raised while clearing is discarded so that it cannot abort the
@@ -265,7 +265,7 @@ namespace WSV001
                     regCursor1.n_linea_3203h = (int)registros.Rows[nRow]["n_linea_3203h"];
                     regCursor1.comenta_3203h = registros.Rows[nRow]["comenta_3203h"].ToString().Trim();
 
-                    reg1029.Lreg3203h.Add(regCursor1);
+                    regPedido.Lreg3203h.Add(regCursor1);
                 }
 
                 try
@@ -326,7 +326,7 @@ namespace WSV001
                     regCursor1.espera_despacho_3203a = registros.Rows[nRow]["espera_despacho_3203a"].ToString().Trim();
                     regCursor1.cargo_adi_3203a = (decimal)registros.Rows[nRow]["cargo_adi_3203a"];
 
-                    reg1029.Lreg3203a.Add(regCursor1);
+                    regPedido.Lreg3203a.Add(regCursor1);
                 }
 
                 try
@@ -375,7 +375,7 @@ namespace WSV001
                     regCursor1.valor_por_3203b = registros.Rows[nRow]["valor_por_3203b"].ToString().Trim();
                     regCursor1.valor_3203b = (decimal)registros.Rows[nRow]["valor_3203b"];
 
-                    reg1029.Lreg3203b.Add(regCursor1);
+                    regPedido.Lreg3203b.Add(regCursor1);
                 }
 
                 try
@@ -419,7 +419,7 @@ namespace WSV001
                     regCursor1.descuento_p_3203c = (decimal)registros.Rows[nRow]["descuento_p_3203c"];
                     regCursor1.descuento_v_3203c = (decimal)registros.Rows[nRow]["descuento_v_3203c"];
 
-                    reg1029.Lreg3203c.Add(regCursor1);
+                    regPedido.Lreg3203c.Add(regCursor1);
                 }
 
                 try
@@ -462,7 +462,7 @@ namespace WSV001
                     regCursor1.n_linea_3203g = (int)registros.Rows[nRow]["n_linea_3203g"];
                     regCursor1.descr_3203g = registros.Rows[nRow]["descr_3203g"].ToString().Trim();
 
-                    reg1029.Lreg3203g.Add(regCursor1);
+                    regPedido.Lreg3203g.Add(regCursor1);
                 }
 
                 try
@@ -511,7 +511,7 @@ namespace WSV001
                     regCursor1.auditada_3203k = registros.Rows[nRow]["auditada_3203k"].ToString().Trim();
                     regCursor1.depositada_3203k = registros.Rows[nRow]["depositada_3203k"].ToString().Trim();
 
-                    reg1029.Lreg3203k.Add(regCursor1);
+                    regPedido.Lreg3203k.Add(regCursor1);
                 }
 
                 try
@@ -555,7 +555,7 @@ namespace WSV001
                     regCursor1.tipo_doc_3203kc = registros.Rows[nRow]["tipo_doc_3203kc"].ToString().Trim();
                     regCursor1.valor_comi_3203kc = (decimal)registros.Rows[nRow]["valor_comi_3203kc"];
 
-                    reg1029.Lreg3203kc.Add(regCursor1);
+                    regPedido.Lreg3203kc.Add(regCursor1);
                 }
 
                 try
@@ -600,7 +600,7 @@ namespace WSV001
                     regCursor1.cargo_adi_2_3203p = (decimal)registros.Rows[nRow]["cargo_adi_2_3203p"];
                     regCursor1.cargo_adi_3_3203p = (decimal)registros.Rows[nRow]["cargo_adi_3_3203p"];
 
-                    reg1029.Lreg3203p.Add(regCursor1);
+                    regPedido.Lreg3203p.Add(regCursor1);
                 }
 
                 try
@@ -644,16 +644,16 @@ namespace WSV001
                     // a base64 string. A null column throws here and ends with "01".
                     regCursor1.firma_3204x = (byte[])registros.Rows[nRow]["firma_3204x"];
 
-                    reg1029.Lreg3204x.Add(regCursor1);
+                    regPedido.Lreg3204x.Add(regCursor1);
                 }
 
                 //FIN REGISTROS FOTOS FIRMAS
 
-                reg1029.respuesta = "00";
-                reg1029.descr_respu = "OK";
+                regPedido.respuesta = "00";
+                regPedido.descr_respu = "OK";
                 // Lists that found no rows are still present in the JSON as empty arrays, because
                 // every list was created up front.
-                ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(reg1029) + "%";
+                ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(regPedido) + "%";
 
                 return ls_Respu;
             }
@@ -661,9 +661,9 @@ namespace WSV001
             {
                 // Only ex.Message goes back to the caller; the stack trace and inner exceptions
                 // are dropped.
-                reg1029_2.respuesta = "01";
-                reg1029_2.descr_respu = ex.Message;
-                ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(reg1029_2) + "%";
+                regPedidoVacio.respuesta = "01";
+                regPedidoVacio.descr_respu = ex.Message;
+                ls_Respu = "@" + Newtonsoft.Json.JsonConvert.SerializeObject(regPedidoVacio) + "%";
                 return ls_Respu;
             }
             finally
