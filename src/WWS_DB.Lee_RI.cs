@@ -19,20 +19,20 @@ namespace WSV001
             // Definimos Listas Y Estructuras
             //-------------------------------
 
-            //   Registro Maequ  Contenedor Para La Response
-            E_RI RegMaequ = new E_RI();
+            //   Registro RI  Contenedor Para La Response
+            E_RI RegRI = new E_RI();
             // Every list is created before any query runs, so the JSON always has empty arrays
             // rather than nulls for tables with no rows.
-            RegMaequ.Lreg2009 = new List<E_reg2009>();
-            RegMaequ.Lreg2009h = new List<E_reg2009h>();
-            RegMaequ.Lreg2009a = new List<E_reg2009a>();
-            RegMaequ.Lreg2009b = new List<E_reg2009b>();
-            RegMaequ.Lreg2009c = new List<E_reg2009c>();
-            RegMaequ.Lreg2009k = new List<E_reg2009k>();
-            RegMaequ.Lreg2009kc = new List<E_reg2009kc>();
-            RegMaequ.Lreg0602 = new List<E_reg0602>();
+            RegRI.Lreg2009 = new List<E_reg2009>();
+            RegRI.Lreg2009h = new List<E_reg2009h>();
+            RegRI.Lreg2009a = new List<E_reg2009a>();
+            RegRI.Lreg2009b = new List<E_reg2009b>();
+            RegRI.Lreg2009c = new List<E_reg2009c>();
+            RegRI.Lreg2009k = new List<E_reg2009k>();
+            RegRI.Lreg2009kc = new List<E_reg2009kc>();
+            RegRI.Lreg0602 = new List<E_reg0602>();
 
-            // Contenedor de Resultado si no hay registro en Maequ
+            // Contenedor de Resultado si no hay registro en reg2009
             E_RI RESPUESTA_EN_0 = new E_RI();
             // This second container carries only a status and empty lists. It is used when there
             // are no documents and when an exception is caught.
@@ -206,7 +206,7 @@ namespace WSV001
                     _reg2009.fecha_mod_2009 = (System.DateTime)MyDataTable.Rows[i]["fecha_mod_2009"];
                     // Insertamos El Registro en la Lista
 
-                    RegMaequ.Lreg2009.Add(_reg2009);
+                    RegRI.Lreg2009.Add(_reg2009);
                 }
                 // Limpiamos  DataTable
                 try
@@ -254,7 +254,7 @@ namespace WSV001
                     _reg2009h.n_linea_2009h = (int)MyDataTable.Rows[i]["n_linea_2009h"];
                     _reg2009h.concepto_2009h = MyDataTable.Rows[i]["concepto_2009h"].ToString().Trim();
 
-                    RegMaequ.Lreg2009h.Add(_reg2009h);
+                    RegRI.Lreg2009h.Add(_reg2009h);
 
 
                 }
@@ -300,7 +300,7 @@ namespace WSV001
                     _reg2009a.p_descu_2009a = (decimal)MyDataTable.Rows[i]["p_descu_2009a"];
                     _reg2009a.v_descu_2009a = (decimal)MyDataTable.Rows[i]["v_descu_2009a"];
 
-                    RegMaequ.Lreg2009a.Add(_reg2009a);
+                    RegRI.Lreg2009a.Add(_reg2009a);
                 }
                 // Limpiamos  DataTable
                 try
@@ -340,7 +340,7 @@ namespace WSV001
                     _reg2009b.doc_cre_2009b = MyDataTable.Rows[i]["doc_cre_2009b"].ToString().Trim();
                     _reg2009b.valor_2009b = (decimal)MyDataTable.Rows[i]["valor_2009b"];
 
-                    RegMaequ.Lreg2009b.Add(_reg2009b);
+                    RegRI.Lreg2009b.Add(_reg2009b);
                 }
 
                 // Limpiamos  DataTable
@@ -386,7 +386,7 @@ namespace WSV001
                     _reg2009c.p_descu_2009c = (decimal)MyDataTable.Rows[i]["p_descu_2009c"];
                     _reg2009c.v_descu_2009c = (decimal)MyDataTable.Rows[i]["v_descu_2009c"];
 
-                    RegMaequ.Lreg2009c.Add(_reg2009c);
+                    RegRI.Lreg2009c.Add(_reg2009c);
 
                 }
 
@@ -434,7 +434,7 @@ namespace WSV001
                     _reg2009k.fecha_2009k = (System.DateTime)MyDataTable.Rows[i]["fecha_2009k"];
                     _reg2009k.auditada_2009k = MyDataTable.Rows[i]["auditada_2009k"].ToString().Trim();
                     _reg2009k.depositada_2009k = MyDataTable.Rows[i]["depositada_2009k"].ToString().Trim();
-                    RegMaequ.Lreg2009k.Add(_reg2009k);
+                    RegRI.Lreg2009k.Add(_reg2009k);
 
                 }
                 // Limpiamos  DataTable
@@ -477,7 +477,7 @@ namespace WSV001
                     _reg2009kc.tipo_doc_2009kc = MyDataTable.Rows[i]["tipo_doc_2009kc"].ToString().Trim();
                     _reg2009kc.valor_comi_2009kc = (decimal)MyDataTable.Rows[i]["valor_comi_2009kc"];
 
-                    RegMaequ.Lreg2009kc.Add(_reg2009kc);
+                    RegRI.Lreg2009kc.Add(_reg2009kc);
 
                 }
 
@@ -524,19 +524,19 @@ namespace WSV001
                     _reg0602.modifi_por_0602 = MyDataTable.Rows[i]["modifi_por_0602"].ToString().Trim();
                     _reg0602.fecha_mod_0602 = (System.DateTime)MyDataTable.Rows[i]["fecha_mod_0602"];
 
-                    RegMaequ.Lreg0602.Add(_reg0602);
+                    RegRI.Lreg0602.Add(_reg0602);
                 }
                 // Code 00 with "OK" is written after all eight lists have been filled.
-                RegMaequ.respuesta = "00";
-                RegMaequ.descr_respu = "OK";
+                RegRI.respuesta = "00";
+                RegRI.descr_respu = "OK";
                 // This uses the same "@" + JSON + "%" framing as the other outcomes.
-                SALIDA = "@" + JsonConvert.SerializeObject(RegMaequ) + "%";
+                SALIDA = "@" + JsonConvert.SerializeObject(RegRI) + "%";
                 return SALIDA;
             }
             catch (Exception e)
             {
                 // Code 01 carries e.Message as the description. Any lists already filled in
-                // RegMaequ are discarded, and only the empty container is serialized.
+                // RegRI are discarded, and only the empty container is serialized.
                 RESPUESTA_EN_0.respuesta = "01";
                 RESPUESTA_EN_0.descr_respu = e.Message;
                 SALIDA = "@" + JsonConvert.SerializeObject(RESPUESTA_EN_0) + "%";
