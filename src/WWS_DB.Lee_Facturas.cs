@@ -72,7 +72,7 @@ namespace WSV001
             //VARIABLE PARA VALIDAR ENTRADA
             string LIn_Entrada = ii_Entrada.ToString().Trim();
             // Holds the serialized answer that is returned. Each return path overwrites it.
-            string LEntrada = "";
+            string LRespuesta = "";
             //VARIABLE PARA EL QUERY A MANDAR A EJECUTAR
             string Qx   = "";
 
@@ -171,8 +171,8 @@ namespace WSV001
 
                         // The same "@" ... "%" wrapping as the success and error paths. Callers
                         // rely on it being identical.
-                        LEntrada = "@" + JsonConvert.SerializeObject( Le ) + "%";
-                        return LEntrada; 
+                        LRespuesta = "@" + JsonConvert.SerializeObject( Le ) + "%";
+                        return LRespuesta; 
                     } 
 
                     // Each header row becomes one E_reg3023. Text columns go through
@@ -865,8 +865,8 @@ namespace WSV001
 
                 // Serializes Ls with all header and detail lists in one JSON document inside the
                 // "@" ... "%" envelope.
-                LEntrada = "@" + JsonConvert.SerializeObject( Ls ) + "%";
-                return LEntrada;
+                LRespuesta = "@" + JsonConvert.SerializeObject( Ls ) + "%";
+                return LRespuesta;
 
             }
             catch (Exception ex)
@@ -876,8 +876,8 @@ namespace WSV001
                     Le.respuesta  = "01";
                     Le.descr_respu = ex.Message;
 
-                LEntrada = "@" + JsonConvert.SerializeObject( Le ) + "%";
-                return LEntrada;
+                LRespuesta = "@" + JsonConvert.SerializeObject( Le ) + "%";
+                return LRespuesta;
             }
             finally
             {
