@@ -37,8 +37,8 @@ public partial class WWS_DB
 
         ls_json_rr = ii_Entrada.ToString().Trim();
         string ls_return = "";
-        string like1;
-        string wall;
+        string ls_where_cierre;
+        string ls_where;
 
         wsalida_3015 = "FRNS";
 
@@ -52,7 +52,7 @@ public partial class WWS_DB
             // Dates are written into the SQL text as 'yyyy/MM/dd HH:mm:ss'; for example, 5 March
             // 2024 at 14:07:09 becomes '2024/03/05 14:07:09'. Only the company and seller values
             // go in as parameters.
-            wall = " compania_2007 = ? and " +
+            ls_where = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
                    " sec_deb_2007 = '" + wsalida_3015 + "' and " +
                   " fecha_mod_2007 between '" + "2020-01-01 00:00:00" + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and " +
@@ -65,7 +65,7 @@ public partial class WWS_DB
         }
         else
         {
-            wall = " compania_2007 = ? and " +
+            ls_where = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
                    " fecha_mod_2007 between '" + ii_Fecha_Ini.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and " +
                    " (cliente_2007 in (select cliente_2005 " +
@@ -77,10 +77,10 @@ public partial class WWS_DB
         }
 
 
-        // like1 is wall plus one closing parenthesis, which closes the "exists (select ..." opened
-        // by the reg2007h and reg2008 queries. wall alone is used for the plain reg2007 select,
-        // where no extra parenthesis is open.
-        like1 = wall + ")";
+        // ls_where_cierre is ls_where plus one closing parenthesis, which closes the "exists (select ..."
+        // opened by the reg2007h and reg2008 queries. ls_where alone is used for the plain reg2007
+        // select, where no extra parenthesis is open.
+        ls_where_cierre = ls_where + ")";
 
         try
         {
@@ -92,7 +92,7 @@ public partial class WWS_DB
 
             MySQL = "select * " +
                     " from reg2007 " +
-                    " where " + wall;
+                    " where " + ls_where;
 
             command.CommandText = MySQL;
             command.Parameters.Clear();
@@ -106,7 +106,7 @@ public partial class WWS_DB
 
             // OleDb binds '?' markers by position, so parameters must be added in the order the
             // markers appear in the SQL; here that is the five added by Agrega_Param_Deb, matching
-            // the five markers in wall.
+            // the five markers in ls_where.
             adapterr.Fill(ldt_a);
 
             long nrr = ldt_a.Rows.Count;
@@ -181,12 +181,12 @@ public partial class WWS_DB
                                 " where compania_2007 = compania_2007h and " +
                                 "       sec_deb_2007 = sec_deb_2007h and " +
                                 "       doc_deb_2007 = doc_deb_2007h and " +
-                                 like1 ;
+                                 ls_where_cierre ;
 
 
             command.CommandText = MySQL;
             command.Parameters.Clear();
-            // This query has one extra '?' (compania_2007h) ahead of the five in like1, so it is
+            // This query has one extra '?' (compania_2007h) ahead of the five in ls_where_cierre, so it is
             // added first and Agrega_Param_Deb follows; swapping the order would shift every value
             // onto the wrong marker.
             command.Parameters.AddWithValue("@compania_2007h", ii_EBase.compania ?? "");
@@ -232,13 +232,13 @@ public partial class WWS_DB
                                 " where compania_2007 = compania_2008 and " +
                                 "       sec_deb_2007 = sec_deb_2008 and " +
                                 "       doc_deb_2007 = doc_deb_2008 and " +
-                                 like1;
+                                 ls_where_cierre;
 
 
             command.CommandText = MySQL;
             command.Parameters.Clear();
             // Same positional rule as the reg2007h query: the reg2008 company marker comes first,
-            // then the five markers of like1.
+            // then the five markers of ls_where_cierre.
             command.Parameters.AddWithValue("@compania_2008", ii_EBase.compania ?? "");
             Agrega_Param_Deb(command, ii_EBase);
 
@@ -291,9 +291,9 @@ public partial class WWS_DB
     }
 
     /// <summary>
-    /// Adds the five positional values for the markers in wall, in this order: charge company,
+    /// Adds the five positional values for the markers in ls_where, in this order: charge company,
     /// client-list company, client-list seller, secondary-list company, secondary-list seller. If
-    /// wall changes, this order must change with it.
+    /// ls_where changes, this order must change with it.
     /// </summary>
     private void Agrega_Param_Deb(OleDbCommand command, E_Base ii_EBase)
     {
