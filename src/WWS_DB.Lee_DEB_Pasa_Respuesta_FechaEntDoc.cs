@@ -33,19 +33,19 @@ public partial class WWS_DB
         jry_E_Deb_1.Lreg2008 = new List<E_reg2008>();
 
         String ls_json_rr;
-        string wsalida_3015;
+        string wsec_deb_2007;
 
         ls_json_rr = ii_Entrada.ToString().Trim();
         string ls_return = "";
         string ls_where_cierre;
         string ls_where;
 
-        wsalida_3015 = "FRNS";
+        wsec_deb_2007 = "FRNS";
 
 
 
         // For company CA01 the lower bound of fecha_mod_2007 is fixed and ii_Fecha_Ini is ignored,
-        // and rows must also match sec_deb_2007 against wsalida_3015. Other companies use the
+        // and rows must also match sec_deb_2007 against wsec_deb_2007. Other companies use the
         // caller's start and end dates.
         if( ii_EBase.compania == "CA01" )
         {
@@ -54,7 +54,7 @@ public partial class WWS_DB
             // go in as parameters.
             ls_where = " compania_2007 = ? and " +
                    " salida_2007 = '' and " +
-                   " sec_deb_2007 = '" + wsalida_3015 + "' and " +
+                   " sec_deb_2007 = '" + wsec_deb_2007 + "' and " +
                   " fecha_mod_2007 between '" + "2020-01-01 00:00:00" + "' and '" + ii_Fecha_Fin.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' and " +
                    " (cliente_2007 in (select cliente_2005 " +
                                       " from reg2005 " +
