@@ -140,16 +140,16 @@ namespace WSV001
 
                 // The same command and adapter are reused for every query below. Each query
                 // replaces CommandText and clears Parameters before it adds its own values.
-                OleDbDataAdapter MyCommand = new OleDbDataAdapter();
-                MyCommand.SelectCommand = MyConsulta;
+                OleDbDataAdapter MyAdapter = new OleDbDataAdapter();
+                MyAdapter.SelectCommand = MyConsulta;
                 //-------------------------
-                MyCommand.Fill(MyDataTable);
+                MyAdapter.Fill(MyDataTable);
 
                 // With no headers the detail queries are skipped entirely and "02" is returned.
                 // The detail queries could return nothing anyway, since they require a matching
                 // header.
-                long TotalJson = MyDataTable.Rows.Count;
-                if (TotalJson <= 0)
+                long TotalFilas = MyDataTable.Rows.Count;
+                if (TotalFilas <= 0)
                 {
                     TDevolPerdidas.respuesta = "02";
                     TDevolPerdidas.descr_respu = "No Tiene Devoluciones Este Vendedor";
@@ -162,7 +162,7 @@ namespace WSV001
                 {
                     // Each row becomes one header entry, in the order the database returns it. No
                     // ORDER BY is given, so the order is not fixed.
-                    for (int i = 0; i < TotalJson; i++)
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013 FilaEncb3013 = new E_reg3013();
 
@@ -258,14 +258,14 @@ namespace WSV001
 
                     // This reassigns the same command object. It has no effect beyond keeping the
                     // adapter pointed at the updated text.
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    // TotalJson is reused as the row count of the current query only. Clear above
+                    // TotalFilas is reused as the row count of the current query only. Clear above
                     // ensures it does not include the header rows.
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013a FilaEncb3013a = new E_reg3013a();
 
@@ -329,12 +329,12 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013h FilaEncb3013h = new E_reg3013h();
 
@@ -373,12 +373,12 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3013j FilaEncb3013j = new E_reg3013j();
 
@@ -423,12 +423,12 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014c FilaEncb3014c = new E_reg3014c();
 
@@ -470,14 +470,14 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
                     // Only reg3014d rows whose own header passed the filter are read. That
                     // includes rows of the header that point to exits of other customers.
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014d FilaEncb3014d = new E_reg3014d();
 
@@ -515,12 +515,12 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014e FilaEncb3014e = new E_reg3014e();
 
@@ -564,12 +564,12 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014f FilaEncb3014f = new E_reg3014f();
 
@@ -606,12 +606,12 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         E_reg3014g FilaEncb3014g = new E_reg3014g();
 
@@ -708,15 +708,15 @@ namespace WSV001
                 MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                 MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                OleDbDataAdapter MyCommand = new OleDbDataAdapter();
-                MyCommand.SelectCommand = MyConsulta;
+                OleDbDataAdapter MyAdapter = new OleDbDataAdapter();
+                MyAdapter.SelectCommand = MyConsulta;
                 //-------------------------
-                MyCommand.Fill(MyDataTable);
+                MyAdapter.Fill(MyDataTable);
 
-                long TotalJson = MyDataTable.Rows.Count;
+                long TotalFilas = MyDataTable.Rows.Count;
                 // With no active dispatches for this driver, "02" is returned and the line query
                 // does not run.
-                if (TotalJson <= 0)
+                if (TotalFilas <= 0)
                 {
                     TDespachoPerdidaServ.respuesta = "02";
                     TDespachoPerdidaServ.descr_respu = "No Tiene Despacho Este Vendedor";
@@ -727,32 +727,32 @@ namespace WSV001
                 }
                 else
                 {
-                    for (int i = 0; i < TotalJson; i++)
+                    for (int i = 0; i < TotalFilas; i++)
                     {
                         // Each row becomes one dispatch header. No ORDER BY is given, so the order
                         // is whatever the database returns.
-                        E_reg3207 FilaEncb3013 = new E_reg3207();
+                        E_reg3207 FilaEncb3207 = new E_reg3207();
 
-                        FilaEncb3013.compania_3207 = MyDataTable.Rows[i]["compania_3207"].ToString().Trim();
-                        FilaEncb3013.sec_des_3207 = MyDataTable.Rows[i]["sec_des_3207"].ToString().Trim();
-                        FilaEncb3013.doc_des_3207 = MyDataTable.Rows[i]["doc_des_3207"].ToString().Trim();
+                        FilaEncb3207.compania_3207 = MyDataTable.Rows[i]["compania_3207"].ToString().Trim();
+                        FilaEncb3207.sec_des_3207 = MyDataTable.Rows[i]["sec_des_3207"].ToString().Trim();
+                        FilaEncb3207.doc_des_3207 = MyDataTable.Rows[i]["doc_des_3207"].ToString().Trim();
                         // These are direct casts, as in Lee_DEV. A DBNull date or quantity turns
                         // the whole reply into "01".
-                        FilaEncb3013.fecha_3207 = (DateTime)MyDataTable.Rows[i]["fecha_3207"];
-                        FilaEncb3013.tipo_doc_3207 = MyDataTable.Rows[i]["tipo_doc_3207"].ToString().Trim();
-                        FilaEncb3013.vehiculo_3207 = MyDataTable.Rows[i]["vehiculo_3207"].ToString().Trim();
-                        FilaEncb3013.chofer_3207 = MyDataTable.Rows[i]["chofer_3207"].ToString().Trim();
-                        FilaEncb3013.empleado_3207 = MyDataTable.Rows[i]["empleado_3207"].ToString().Trim();
-                        FilaEncb3013.statu_3207 = MyDataTable.Rows[i]["statu_3207"].ToString().Trim();
-                        FilaEncb3013.sec_sal_3207 = MyDataTable.Rows[i]["sec_sal_3207"].ToString().Trim();
-                        FilaEncb3013.doc_sal_3207 = MyDataTable.Rows[i]["doc_sal_3207"].ToString().Trim();
-                        FilaEncb3013.cant_art_3207 = (decimal)MyDataTable.Rows[i]["cant_art_3207"];
-                        FilaEncb3013.creado_por_3207 = MyDataTable.Rows[i]["creado_por_3207"].ToString().Trim();
-                        FilaEncb3013.fecha_cre_3207 = (DateTime)MyDataTable.Rows[i]["fecha_cre_3207"];
-                        FilaEncb3013.modifi_por_3207 = MyDataTable.Rows[i]["modifi_por_3207"].ToString().Trim();
-                        FilaEncb3013.fecha_mod_3207 = (DateTime)MyDataTable.Rows[i]["fecha_mod_3207"];
+                        FilaEncb3207.fecha_3207 = (DateTime)MyDataTable.Rows[i]["fecha_3207"];
+                        FilaEncb3207.tipo_doc_3207 = MyDataTable.Rows[i]["tipo_doc_3207"].ToString().Trim();
+                        FilaEncb3207.vehiculo_3207 = MyDataTable.Rows[i]["vehiculo_3207"].ToString().Trim();
+                        FilaEncb3207.chofer_3207 = MyDataTable.Rows[i]["chofer_3207"].ToString().Trim();
+                        FilaEncb3207.empleado_3207 = MyDataTable.Rows[i]["empleado_3207"].ToString().Trim();
+                        FilaEncb3207.statu_3207 = MyDataTable.Rows[i]["statu_3207"].ToString().Trim();
+                        FilaEncb3207.sec_sal_3207 = MyDataTable.Rows[i]["sec_sal_3207"].ToString().Trim();
+                        FilaEncb3207.doc_sal_3207 = MyDataTable.Rows[i]["doc_sal_3207"].ToString().Trim();
+                        FilaEncb3207.cant_art_3207 = (decimal)MyDataTable.Rows[i]["cant_art_3207"];
+                        FilaEncb3207.creado_por_3207 = MyDataTable.Rows[i]["creado_por_3207"].ToString().Trim();
+                        FilaEncb3207.fecha_cre_3207 = (DateTime)MyDataTable.Rows[i]["fecha_cre_3207"];
+                        FilaEncb3207.modifi_por_3207 = MyDataTable.Rows[i]["modifi_por_3207"].ToString().Trim();
+                        FilaEncb3207.fecha_mod_3207 = (DateTime)MyDataTable.Rows[i]["fecha_mod_3207"];
 
-                        TDespacho.Lreg3207.Add(FilaEncb3013);
+                        TDespacho.Lreg3207.Add(FilaEncb3207);
                     }
 
                     // -- Elimino el Datatable
@@ -781,29 +781,29 @@ namespace WSV001
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
                     MyConsulta.Parameters.AddWithValue("?", ii_EBase.vendedor ?? "");
 
-                    MyCommand.SelectCommand = MyConsulta;
+                    MyAdapter.SelectCommand = MyConsulta;
                     //-------------------------
-                    MyCommand.Fill(MyDataTable);
+                    MyAdapter.Fill(MyDataTable);
 
-                    TotalJson = MyDataTable.Rows.Count;
-                    for (int i = 0; i < TotalJson; i++)
+                    TotalFilas = MyDataTable.Rows.Count;
+                    for (int i = 0; i < TotalFilas; i++)
                     {
-                        E_reg3207a FilaEncb3013a = new E_reg3207a();
+                        E_reg3207a FilaEncb3207a = new E_reg3207a();
 
-                        FilaEncb3013a.compania_3207a = MyDataTable.Rows[i]["compania_3207a"].ToString().Trim();
-                        FilaEncb3013a.sec_des_3207a = MyDataTable.Rows[i]["sec_des_3207a"].ToString().Trim();
-                        FilaEncb3013a.doc_des_3207a = MyDataTable.Rows[i]["doc_des_3207a"].ToString().Trim();
+                        FilaEncb3207a.compania_3207a = MyDataTable.Rows[i]["compania_3207a"].ToString().Trim();
+                        FilaEncb3207a.sec_des_3207a = MyDataTable.Rows[i]["sec_des_3207a"].ToString().Trim();
+                        FilaEncb3207a.doc_des_3207a = MyDataTable.Rows[i]["doc_des_3207a"].ToString().Trim();
                         // The line number must come back as a 32-bit integer for this unboxing
                         // cast.
-                        FilaEncb3013a.n_linea_3207a = (Int32)MyDataTable.Rows[i]["n_linea_3207a"];
-                        FilaEncb3013a.articulo_3207a = MyDataTable.Rows[i]["articulo_3207a"].ToString().Trim();
-                        FilaEncb3013a.almacen_3207a = MyDataTable.Rows[i]["almacen_3207a"].ToString().Trim();
-                        FilaEncb3013a.cant_art_l_3207a = (decimal)MyDataTable.Rows[i]["cant_art_l_3207a"];
-                        FilaEncb3013a.entrega_mercancia_3207a = MyDataTable.Rows[i]["entrega_mercancia_3207a"].ToString().Trim();
+                        FilaEncb3207a.n_linea_3207a = (Int32)MyDataTable.Rows[i]["n_linea_3207a"];
+                        FilaEncb3207a.articulo_3207a = MyDataTable.Rows[i]["articulo_3207a"].ToString().Trim();
+                        FilaEncb3207a.almacen_3207a = MyDataTable.Rows[i]["almacen_3207a"].ToString().Trim();
+                        FilaEncb3207a.cant_art_l_3207a = (decimal)MyDataTable.Rows[i]["cant_art_l_3207a"];
+                        FilaEncb3207a.entrega_mercancia_3207a = MyDataTable.Rows[i]["entrega_mercancia_3207a"].ToString().Trim();
 
                         // Lines are kept in a flat list, separate from the headers. The client
                         // links them by compania, sec_des and doc_des.
-                        TDespacho.Lreg3207a.Add(FilaEncb3013a);
+                        TDespacho.Lreg3207a.Add(FilaEncb3207a);
                     }
 
 
