@@ -26,7 +26,7 @@ namespace WSV001
         public string tel_neg_0603 = "";                                                                //Char[20]  Telefono del negocio
         public string actividad_0603 = "";                                                              //Char[100] Actividad del negogio
         /// <summary>
-        /// Time established, stored as an Int32 with no unit given. It defaults to 0.
+        /// Time established, stored as an Int32. It defaults to 0.
         /// </summary>
         public Int32 tiempo_est_0603 = 0;                                                               //Int32     Tiempo establecio
         /// <summary>
@@ -92,10 +92,6 @@ namespace WSV001
         public string tel_fami1_0603 = "";                                                              //Char[20]  Telefono 1
         public string tel_fami2_0603 = "";                                                              //Char[20]  Telefono 2
         public string compania_aseg_0603 = "";                                                          //Char[100] Compañia aseguradora 
-        /// <summary>
-        /// The premium, insured amount, capital and credit requested are decimals with no stated
-        /// precision.
-        /// </summary>
         public decimal prima_0603 = 0;                                                                  //decimal   Prima
         public decimal monto_aseg_0603 = 0;                                                             //decimal   Monto asegurado
         public decimal capital_0603 = 0;                                                                //decimal   Capital a contar

@@ -14,10 +14,6 @@ namespace WSV001
         public string compania_2008 = "";                                                               //Char[19]     Compania
         public string sec_deb_2008 = "";                                                                //Char[19]     Consecutivo
         public string doc_deb_2008 = "";                                                                //Char[11]     Numero de documento
-        /// <summary>
-        /// The comment gives no precision for this decimal, unlike the header's abono field, which
-        /// is declared as (18,8).
-        /// </summary>
         public decimal abono_2008 = 0;                                                                  //decimal      Abono
     }
 }

@@ -42,7 +42,7 @@ namespace WSV001
         public string cometario_1_3001i = "";                               //Char[100]    Comentario 1
         public string cometario_2_3001i = "";                               //Char[100]    Comentario 2
         /// <summary>
-        /// The capacity bounds come as min/max pairs with no stated precision. Nothing in this
+        /// The capacity bounds come as min/max pairs. Nothing in this
         /// record requires the minimum to be less than or equal to the maximum.
         /// </summary>
         public decimal peso_min_3001i = 0;                                  //decimal      Peso minimo de la capacidad

@@ -83,13 +83,7 @@ namespace WSV001
         /// "M" means manual and "A" means automatic.
         /// </summary>
         public string m_cr_ent_auto_3013 = "";                                                              //Char[1]       Automatico/Manual Calculo Costo Real x Ent.	"M"=Manual - "A"=Automatico
-        /// <summary>
-        /// Both listed options read "P", so "P" is the only code given.
-        /// </summary>
         public string m_cr_ent_manu_3013 = "";                                                              //Char[1]       Metodo Manual Calculo Costo Real x Ent.     "P"=Promedio - "P"=Promedio
-        /// <summary>
-        /// No codes are listed for this field.
-        /// </summary>
         public string m_cs_ent_manu_3013 = "";                                                              //Char[1]       Metodo Manual Calculo Costo Sugerido x Ent. 
         /// <summary>
         /// Defaults to 1900-01-01, as do the creation and modification dates.

@@ -58,8 +58,7 @@ namespace WSV001
         public decimal costo_sug_l_3013a = 0;                                                               //decimal(18,8)       Costo sugerido articulo en la unidad de valor
         public decimal costo_sug_vnl_3013a = 0;                                                             //decimal(18,8)       Costo promedio neto en la unida de valor
         /// <summary>
-        /// Conversion factor from the item's unit to the value unit. The comment does not say
-        /// whether it multiplies or divides.
+        /// Conversion factor from the item's unit to the value unit.
         /// </summary>
         public decimal factor_real_3013a = 0;                                                               //decimal(18,8)       Factor real de la unidad articulo a la unidad de valor
         /// <summary>

@@ -40,8 +40,7 @@ namespace WSV001
         public string imp_inclu_precio_3201a = "";                                                      //Char[1]       El impuesto esta incluido en el precio
         public string espera_despacho_3201a = "";                                                       //Char[1]       Espera que el articulo despache para calificarlo
         /// <summary>
-        /// Declared as decimal(18,8), while the three charges in E_reg3201p carry no stated
-        /// precision.
+        /// Declared as decimal(18,8).
         /// </summary>
         public decimal cargo_adi_3201a = 0;                                                             //decimal(18,8) Cargo Adicional
     }

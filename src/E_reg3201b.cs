@@ -22,9 +22,6 @@ namespace WSV001
         /// value field is read two ways.
         /// </summary>
         public string valor_por_3201b = "";                                                             //Char[1]  Valor por: valor "$", porciento "%"
-        /// <summary>
-        /// The comment gives no precision for this decimal.
-        /// </summary>
         public decimal valor_3201b = 0;                                                                 //decimal  Valor
     }
 }

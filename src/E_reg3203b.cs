@@ -22,9 +22,6 @@ namespace WSV001
         /// according to this flag.
         /// </summary>
         public string valor_por_3203b = "";                                                             //Char[1]       Valor por: valor "$", porciento "%"
-        /// <summary>
-        /// The comment gives no precision for this decimal.
-        /// </summary>
         public decimal valor_3203b = 0;                                                                 //decimal       Valor
     }
 }

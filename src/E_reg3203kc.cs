@@ -12,9 +12,6 @@ namespace WSV001
         public string doc_ped_3203kc = "";                                                              //Char[11] Numero de documento
         public Int32 n_linea_3203kc = 0;                                                                //Int32    Numero de linea
         public string tipo_doc_3203kc = "";                                                             //Char[3]  Tipo documento
-        /// <summary>
-        /// The comment gives no precision for this decimal.
-        /// </summary>
         public decimal valor_comi_3203kc = 0;                                                           //decimal  Valor de la comision en cheque
     }
 }
