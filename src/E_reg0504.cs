@@ -4,8 +4,7 @@ using System.Web;
 namespace WSV001
 {
 	/// <summary>
-	/// A user's answer to a message; realizacion and repuesta take short yes/no or Ok/No codes
-	/// according to their own comments.
+	/// A user's answer to a message; realizacion takes a Si/No code and repuesta an Ok/No code.
 	/// </summary>
 	public class E_reg0504
 	{

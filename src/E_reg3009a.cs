@@ -37,7 +37,7 @@ namespace WSV001
         public string opera_s_3009a = "";
         public string statu_3009a = "";
         /// <summary>
-        /// String flag; per its name it marks whether the price has ranges.
+        /// String flag that marks whether the price has ranges.
         /// </summary>
         public string tiene_rango_3009a = "";
         public decimal por_punto_3009a = 0;

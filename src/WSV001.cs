@@ -409,8 +409,8 @@ namespace WSV001
     }
 
     /// <summary>
-    /// Both comment headers in this class say "Para recibir". The two lists are null when they are
-    /// not sent, just as in the other envelopes.
+    /// Customer visit envelope. The two lists are null when they are not sent, just as in the other
+    /// envelopes.
     /// </summary>
     public class E_Visita_Cliente
     {
@@ -508,9 +508,8 @@ namespace WSV001
     {
 
         /// <summary>
-        /// Values other than 0 and 1 fit in a byte, but the comment only gives meaning to 1
-        /// (insert) and 0 (update). Because the default is 0, a header built without setting isIns
-        /// is sent as an update.
+        /// 1 means insert and 0 means update. Because the default is 0, a header built without
+        /// setting isIns is sent as an update.
         /// </summary>
         public byte isIns = 0; //si es 1 es insercion, si es 0 es actualizacion
 
@@ -627,8 +626,8 @@ namespace WSV001
     public class E_Ins_DevolucionHead_SAP
     {
         /// <summary>
-        /// Same isIns convention as the other headers, though it is not commented here. The default
-        /// 0 means update.
+        /// Same isIns convention as the other headers: 1 means insert, and the default 0 means
+        /// update.
         /// </summary>
         public byte isIns = 0;
         public int DocEntry = 0;
