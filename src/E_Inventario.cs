@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace WSV001
 {
     /// <summary>
-    /// Stock exchange envelope. The request fields travel together with the result in respuesta and
+    /// Stock envelope. The request fields travel together with the result in respuesta and
     /// descr_respu.
     /// </summary>
     public class E_Inventario
