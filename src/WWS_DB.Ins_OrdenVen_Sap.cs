@@ -25,9 +25,9 @@ namespace WSV001
             E_OrdenVentas_SAP ObjReceive = new E_OrdenVentas_SAP();
             //---------------------------
             bool OKTransaction = false;
-            // Company, IVA, Usuario, CantidadIntentos and Status are fixed values written into
+            // ObjType, IVA, Usuario, CantidadIntentos and Status are fixed values written into
             // every DB_RUN record.
-            string Company = "17";
+            string ObjType = "17";
             string IVA = "0";
             int CantidadIntentos = 0;
             string Usuario = "CALVETIA";
@@ -35,7 +35,7 @@ namespace WSV001
             DBNull MensajeRespuesta = DBNull.Value;
             int Status = 0;
             string RemSAP_ERROR = "";
-            string RowError = "";
+            string Sucursal = "";
             //---------------------------
             tmp_path_L = MyPATH_LOG + DateTime.Today.ToString("ddMMyy");
             //---------------
@@ -217,16 +217,14 @@ namespace WSV001
                                         ELOVS.U_Tipo_NCF = Tabla01.Rows[Con_A]["altitud_2005"].ToString().Trim();
                                         ELOVS.U_TIPO_FACTURA = "";
 
-                                        // RowError holds the branch name here and is used only as
-                                        // the switch key below.
-                                        RowError = Tabla01.Rows[Con_A]["sucursal_0113a"].ToString().Trim();
+                                        Sucursal = Tabla01.Rows[Con_A]["sucursal_0113a"].ToString().Trim();
                                         ELOVS.Address = Tabla01.Rows[Con_A]["direc_2005p"].ToString().Trim();// campo nuevo
                                         // Maps the salesperson's branch name to the target company
                                         // database. An unknown branch, "N/A", or an empty name
                                         // from a missing reg0113a row falls to the default,
                                         // "Stgo". The header and the DB_RUN record both use this
                                         // value.
-                                        switch (RowError)
+                                        switch (Sucursal)
                                         {
                                             case "N/A":
                                                 ELOVS.companyDB = "Stgo";
@@ -289,11 +287,11 @@ namespace WSV001
                                         com2.Parameters.AddWithValue("?", ELOVS.Address);
                                         com2.Parameters.AddWithValue("?", ELOVS.DocEntry);
                                         com2.Parameters.AddWithValue("?", ELOVS.DocNum);
-                                        com2.Parameters.AddWithValue("?", Company);
+                                        com2.Parameters.AddWithValue("?", ObjType);
                                         com2.Parameters.AddWithValue("?", ELOVS.companyDB);
                                         com2.Parameters.AddWithValue("?", IVA);
                                         // The sync record starts with zero attempts and status 0.
-                                        // Company, IVA, the user and the attempt time are set once
+                                        // ObjType, IVA, the user and the attempt time are set once
                                         // per call, so every order in the batch gets the same
                                         // values.
                                         com2.Parameters.AddWithValue("?", CantidadIntentos);
