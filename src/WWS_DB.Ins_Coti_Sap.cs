@@ -19,11 +19,11 @@ namespace WSV001
             Eh_Cotizacion_SAP Head_Coti_Sap = new Eh_Cotizacion_SAP();
             bool actualiza = false;
             string Category = "23";
-            string Database_Name = "0";
-            int Serial_SAP = 0;
+            string IVA = "0";
+            int CantidadIntentos = 0;
             string USER = "CALVETIA";
             DateTime tmp_fecha = DateTime.Now;
-            DBNull TmpDBNull1 = DBNull.Value;
+            DBNull MensajeRespuesta = DBNull.Value;
             int not_seen_yet = 0;
             string resp_adic = "";
             string Location = "";
@@ -123,14 +123,14 @@ namespace WSV001
                                         ad_s.Fill(DT00);
                                         //Busca el numero de registros
                                         long Rows_h_s = DT00.Rows.Count;
-                                        int llave_status = 0;
+                                        int Serial_SAP = 0;
                                         try
                                         {
                                             // The cast needs the sequence to return an int. If the
                                             // read or the cast fails, the error is logged and 0 is
                                             // used as DocEntry, so the quote is still inserted,
                                             // under key 0.
-                                            llave_status = (int)DT00.Rows[0]["Serial_SAP"];
+                                            Serial_SAP = (int)DT00.Rows[0]["Serial_SAP"];
                                         }
                                         catch (Exception ex)
                                         {
@@ -138,11 +138,11 @@ namespace WSV001
                                             // entries from different salespeople can be told apart
                                             // in the shared daily file.
                                             GrabaFile(tmp_path_L, ex.Message.ToString() + "vendedor:" + Vendedor);
-                                            llave_status = 0;
+                                            Serial_SAP = 0;
                                         }
                                         E_Ins_Cotiza_SAP Item_Cot_Head = new E_Ins_Cotiza_SAP();
                                         Head_Coti_Sap.LCotiza_Sap_Head[i_l] = Item_Cot_Head;
-                                        Item_Cot_Head.DocEntry = llave_status;
+                                        Item_Cot_Head.DocEntry = Serial_SAP;
                                         string id_docto = DT01.Rows[i_l]["compania_3201"].ToString().Trim();
                                         string id_sec_cot = DT01.Rows[i_l]["sec_cot_3201"].ToString().Trim();
                                         string id_doc_cot = DT01.Rows[i_l]["doc_cot_3201"].ToString().Trim();
@@ -242,14 +242,14 @@ namespace WSV001
                                         myCommand_L.Parameters.AddWithValue("@Run_DocNum", Item_Cot_Head.DocNum);
                                         myCommand_L.Parameters.AddWithValue("@Category", Category);
                                         myCommand_L.Parameters.AddWithValue("@Run_companyDB", Item_Cot_Head.companyDB);
-                                        myCommand_L.Parameters.AddWithValue("@Database_Name", Database_Name);
-                                        myCommand_L.Parameters.AddWithValue("@Serial_SAP", Serial_SAP);
+                                        myCommand_L.Parameters.AddWithValue("@IVA", IVA);
+                                        myCommand_L.Parameters.AddWithValue("@CantidadIntentos", CantidadIntentos);
                                         myCommand_L.Parameters.AddWithValue("@USER", USER);
                                         // The run timestamp is taken once, at method start, so
                                         // every DB_RUN row of this call carries the same time.
                                         myCommand_L.Parameters.AddWithValue("@tmp_fecha", tmp_fecha.ToString("yyyy/MM/dd HH:mm:ss"));
                                         // This sends the text form of DBNull, not a database null.
-                                        myCommand_L.Parameters.AddWithValue("@TmpDBNull1", TmpDBNull1.ToString());
+                                        myCommand_L.Parameters.AddWithValue("@MensajeRespuesta", MensajeRespuesta.ToString());
                                         myCommand_L.Parameters.AddWithValue("@not_seen_yet", not_seen_yet);
                                         myCommand_L.Parameters.AddWithValue("@resp_adic", resp_adic);
                                         myCommand_L.Parameters.AddWithValue("@Vendedor", Vendedor);
@@ -303,7 +303,7 @@ namespace WSV001
                                                 E_Ins_CotizaDetalle_SAP Item_Cot_Det = new E_Ins_CotizaDetalle_SAP();
                                                 Head_Coti_Sap.LCotiza_Sap_Detalle[j_l] = Item_Cot_Det;
 
-                                                Item_Cot_Det.DocEntry = llave_status;
+                                                Item_Cot_Det.DocEntry = Serial_SAP;
                                                 // The cast requires n_linea_3201a to be read as an
                                                 // int.
                                                 Item_Cot_Det.LineNum = (int)DT02.Rows[j_l]["n_linea_3201a"];
