@@ -48,13 +48,13 @@ namespace WSV001
                     " left join reg0113a on vendedor_3013 = usuario_0113a" + 
                     " where audito_3013 != 'X' and vendedor_3013 = ?";
 
-            string V = "SELECT ";
-            V += " compania_3013,sec_ent_3013,doc_ent_3013,fecha_3013,cliente_3013,vendedor_3013, descuento_3013,impuesto_3013,valor_3013,cant_art_3013,";
-            V += " compania_3013a,sec_ent_3013a, doc_ent_3013a,n_linea_3013a, articulo_3013a, almacen_3013a,cant_art_l_3013a,";
-            V += " t_unidad_l_3013a, precio_bl_3013a,importe_3013a, isnull(descuento_p_3013c, 0) as descuento_p_3013c, isnull(comenta_3013h, '') as comenta_3013h, isnull(nombre_2005, '') as nombre_2005, altitud_2005, isnull(descr_3003, '') as descr_3003, isnull(impuesto_3013b, '') as impuesto_3013b";
+            string MySQL_Det = "SELECT ";
+            MySQL_Det += " compania_3013,sec_ent_3013,doc_ent_3013,fecha_3013,cliente_3013,vendedor_3013, descuento_3013,impuesto_3013,valor_3013,cant_art_3013,";
+            MySQL_Det += " compania_3013a,sec_ent_3013a, doc_ent_3013a,n_linea_3013a, articulo_3013a, almacen_3013a,cant_art_l_3013a,";
+            MySQL_Det += " t_unidad_l_3013a, precio_bl_3013a,importe_3013a, isnull(descuento_p_3013c, 0) as descuento_p_3013c, isnull(comenta_3013h, '') as comenta_3013h, isnull(nombre_2005, '') as nombre_2005, altitud_2005, isnull(descr_3003, '') as descr_3003, isnull(impuesto_3013b, '') as impuesto_3013b";
             // Joins the return header to its lines (reg3013a) and to the per-line tax code
             // (reg3013b). The outer join lets a line without a tax row still appear.
-            V += " from reg3013" +
+            MySQL_Det += " from reg3013" +
                     " left join reg3013c on doc_ent_3013 = doc_ent_3013c" +
                     " left join reg3013h on doc_ent_3013 = doc_ent_3013h and n_linea_3013h = 1" +
                     " left join reg2005 on cliente_3013 = cliente_2005," +
@@ -322,11 +322,11 @@ namespace WSV001
                                         dt_Detalle = new DataTable();
                                         da = new OleDbDataAdapter();
 
-                                        // The extra markers follow the vendor marker already in V.
+                                        // The extra markers follow the vendor marker already in MySQL_Det.
                                         // The parameters below must be added in the same order:
                                         // vendor, company, sequence, document. Together these
                                         // narrow the lines to the one return being processed.
-                                        MySQL = V + " and compania_3013 = ?" +
+                                        MySQL = MySQL_Det + " and compania_3013 = ?" +
                                                 " and sec_ent_3013 = ?" +
                                                 " and doc_ent_3013 = ?";
 
