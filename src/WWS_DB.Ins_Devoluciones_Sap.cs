@@ -170,7 +170,7 @@ namespace WSV001
                                         InsHead.DocDueDate = (DateTime)dt.Rows[i]["fecha_3013"];
 
                                         InsHead.CardCode = dt.Rows[i]["cliente_3013"].ToString().Trim();
-                                        InsHead.CardName = (String)dt.Rows[i]["nombre_2005"].ToString().Trim();
+                                        InsHead.CardName = dt.Rows[i]["nombre_2005"].ToString().Trim();
                                         InsHead.NumAtCard = "";
                                         // Parse throws if the rep has no numeric return series.
                                         // That exception is caught by the outer handler, which
@@ -360,7 +360,7 @@ namespace WSV001
                                                 InsDeta.ItemCode = dt_Detalle.Rows[h]["articulo_3013a"].ToString().Trim();
                                                 // Empty when the item has no catalogue description,
                                                 // because of the isnull default in the query.
-                                                InsDeta.Dscription = (String)dt_Detalle.Rows[h]["descr_3003"].ToString().Trim();
+                                                InsDeta.Dscription = dt_Detalle.Rows[h]["descr_3003"].ToString().Trim();
                                                 InsDeta.Quantity = (Decimal)dt_Detalle.Rows[h]["cant_art_l_3013a"];
                                                 InsDeta.Price = (Decimal)dt_Detalle.Rows[h]["precio_bl_3013a"];
                                                 // The line discount is the document-level percentage
