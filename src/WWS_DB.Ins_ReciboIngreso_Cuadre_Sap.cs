@@ -50,7 +50,7 @@ namespace WSV001
 
             string sql;
             string sql_Det;
-            string sql_2010c;
+            string sql_2009k;
 
             OleDbCommand cmd2 = new OleDbCommand();
             OleDbCommand cmd1 = new OleDbCommand();
@@ -82,7 +82,7 @@ namespace WSV001
                         sec_deb_2009a, doc_deb_2009a, abono_2009a
                         from reg2009a  reg2009a ";
             // Query REC2009k inicial
-            sql_2010c = @" select sec_cre_2009k, doc_cre_2009k, n_linea_2009k, 
+            sql_2009k = @" select sec_cre_2009k, doc_cre_2009k, n_linea_2009k, 
                         tipo_doc_2009k, valor_2009k, descr_2009k, doc_num_2009k
                         from reg2009k ";
 
@@ -133,7 +133,7 @@ namespace WSV001
                                         lreciboingreso_sap.LReciboIngreso_Sap_Head[HeadIN] = DatosEncaIngreso;
 
                                         // Query Detalle REC2009a  
-                                        string Header_Head_Enc = DT_Enc.Rows[HeadIN]["compania_2009"].ToString().Trim();
+                                        string compania_2009 = DT_Enc.Rows[HeadIN]["compania_2009"].ToString().Trim();
                                         string Header_Sec_Cre = DT_Enc.Rows[HeadIN]["sec_cre_2009"].ToString().Trim();
                                         string doc_cre_2009 = DT_Enc.Rows[HeadIN]["doc_cre_2009"].ToString().Trim();
                                         string NumSerieRec =  DT_Enc.Rows[HeadIN]["serie_rec_0113a"].ToString().Trim();
@@ -195,7 +195,7 @@ namespace WSV001
                                         // would still be bound as the first "?".
                                         command2.CommandText = query;
                                         command2.Parameters.Clear();
-                                        command2.Parameters.AddWithValue("@compania", Header_Head_Enc);
+                                        command2.Parameters.AddWithValue("@compania", compania_2009);
                                         command2.Parameters.AddWithValue("@sec_cre", Header_Sec_Cre);
                                         command2.Parameters.AddWithValue("@doc_cre", doc_cre_2009);
                                         DA_Query1.SelectCommand = command2;
@@ -276,25 +276,25 @@ namespace WSV001
                                         /******* Consulta REC2009k - RCT2 SAP *******/
                                         DT_Det = new System.Data.DataTable();
                                         DA_Query2 = new OleDbDataAdapter();
-                                        query = sql_2010c + @" where compania_2009K = ?" +
+                                        query = sql_2009k + @" where compania_2009K = ?" +
                                             @" and sec_cre_2009K = ?" +
                                             @" and doc_cre_2009K = ?";
                                         command2.CommandText = query;
                                         command2.Parameters.Clear();
-                                        command2.Parameters.AddWithValue("@compania", Header_Head_Enc);
+                                        command2.Parameters.AddWithValue("@compania", compania_2009);
                                         command2.Parameters.AddWithValue("@sec_cre", Header_Sec_Cre);
                                         command2.Parameters.AddWithValue("@doc_cre", doc_cre_2009);
                                         DA_Query2.SelectCommand = command2;
                                         DA_Query2.Fill(DT_Det);
-                                        Int64 row_in_2010c = DT_Det.Rows.Count;
+                                        Int64 row_in_2009k = DT_Det.Rows.Count;
 
 
                                         // HEAD DETAIL INN
                                         // Obtener datos de tabla REC2009k
                                         try
                                         {
-                                            DatosEncaIngreso.LRecIngreso_Sap_Det = new E_Ins_RecInDet_SAP[row_in_2010c];
-                                            for (var HeadDetailIN1 = 0; HeadDetailIN1 < row_in_2010c; HeadDetailIN1++)
+                                            DatosEncaIngreso.LRecIngreso_Sap_Det = new E_Ins_RecInDet_SAP[row_in_2009k];
+                                            for (var HeadDetailIN1 = 0; HeadDetailIN1 < row_in_2009k; HeadDetailIN1++)
                                             {
                                                 E_Ins_RecInDet_SAP DatosDET = new E_Ins_RecInDet_SAP();
                                                 DatosEncaIngreso.LRecIngreso_Sap_Det[HeadDetailIN1] = DatosDET;
@@ -631,7 +631,7 @@ namespace WSV001
                                         DatosEncaIngreso_Sap.DiffAmount = 0;
 
                                         // Parms for query
-                                        string Header_Head_Enc_Cu = DT_Det_Cu.Rows[HeadIN]["compania_0605"].ToString().Trim();
+                                        string compania_0605 = DT_Det_Cu.Rows[HeadIN]["compania_0605"].ToString().Trim();
                                         string sec_cob_0605 = DT_Det_Cu.Rows[HeadIN]["sec_cob_0605"].ToString().Trim();
                                         string doc_cob_0605 = DT_Det_Cu.Rows[HeadIN]["doc_cob_0605"].ToString().Trim();
                                         string NumSerieRec = DT_Det_Cu.Rows[HeadIN]["serie_rec_0113a"].ToString().Trim();
@@ -684,7 +684,7 @@ namespace WSV001
                                         command1.CommandText = MySQL;
                                         command1.Parameters.Clear();
                                         command1.Parameters.AddWithValue("@vendedor", Vendedor);
-                                        command1.Parameters.AddWithValue("@compania", Header_Head_Enc_Cu);
+                                        command1.Parameters.AddWithValue("@compania", compania_0605);
                                         command1.Parameters.AddWithValue("@sec_cob", sec_cob_0605);
                                         command1.Parameters.AddWithValue("@doc_cob", doc_cob_0605);
                                         DA_Query.SelectCommand = command1;
@@ -732,13 +732,13 @@ namespace WSV001
                                                 lrign_sap.DocEntry = SyncSAP_Next;
 
                                                 /* REG0605A - Obtiene Tipo de pago  [TEF, CK, DEP, TAR, OP]*/
-                                                string Var_T4 = DT_Payment.Rows[HeadDetailRef]["tipo_doc_0605a"].ToString().Trim();
+                                                string tipo_doc_0605a = DT_Payment.Rows[HeadDetailRef]["tipo_doc_0605a"].ToString().Trim();
                                                 lrign_sap.DocNum = DT_Payment.Rows[HeadDetailRef]["doc_cob_0605a"].ToString().Trim();
                                                 string VoucherNum2Rec = "";
                                                 // An unlisted payment type keeps the sums and bank
                                                 // left over from the previous line of the same
                                                 // header.
-                                                switch (Var_T4)
+                                                switch (tipo_doc_0605a)
                                                 {
                                                     case "TEF":
                                                         lrign_sap.CashSum = (decimal)DT_Payment.Rows[HeadDetailRef]["valor_0605a"];
