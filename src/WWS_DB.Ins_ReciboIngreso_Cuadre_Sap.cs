@@ -26,7 +26,7 @@ namespace WSV001
             string ObjTypeRec = "24";
             string ReciboAReversar = "0";
             int SyncSAP = 0;
-            string SerieREC = "CALVETIA";
+            string Usuario = "CALVETIA";
             var fecha_detransaccion = DateTime.Now;
             var NULL = DBNull.Value;
             int Reversado = 0;
@@ -444,7 +444,7 @@ namespace WSV001
                                         command.Parameters.AddWithValue("@RunCompanyDB", DatosEncaIngreso.companyDB ?? "");
                                         command.Parameters.AddWithValue("@ReciboAReversar", ReciboAReversar);
                                         command.Parameters.AddWithValue("@SyncSAP", SyncSAP);
-                                        command.Parameters.AddWithValue("@SerieREC", SerieREC);
+                                        command.Parameters.AddWithValue("@Usuario", Usuario);
                                         command.Parameters.AddWithValue("@Fecha", fecha_detransaccion.ToString("yyyy/MM/dd HH:mm:ss"));
                                         // DBNull.Value.ToString() is an empty string, so this
                                         // binds an empty string rather than a database NULL.
@@ -534,7 +534,7 @@ namespace WSV001
             string ObjTypeRec = "-24";
             string ReciboAReversar = "0";
             int SyncSAP = 0;
-            string SerieREC = "CALVETIA";
+            string Usuario = "CALVETIA";
             var fecha_detransaccion = DateTime.Now;
             var NULL = DBNull.Value;
             int Reversado = 0;
@@ -832,7 +832,7 @@ namespace WSV001
                                                 command.Parameters.AddWithValue("@RunCompanyDB", lrign_sap.companyDB ?? "");
                                                 command.Parameters.AddWithValue("@ReciboAReversar", ReciboAReversar);
                                                 command.Parameters.AddWithValue("@SyncSAP", SyncSAP);
-                                                command.Parameters.AddWithValue("@SerieREC", SerieREC);
+                                                command.Parameters.AddWithValue("@Usuario", Usuario);
                                                 command.Parameters.AddWithValue("@Fecha", fecha_detransaccion.ToString("yyyy/MM/dd HH:mm:ss"));
                                                 command.Parameters.AddWithValue("@Null", NULL.ToString());
                                                 command.Parameters.AddWithValue("@Reversado", Reversado);
