@@ -179,12 +179,12 @@ namespace WSV001
                 ii_SLinea = System.DateTime.Now.ToString("HHmmss") + " " + ii_SLinea;
                 // FileMode.Append creates the file if it is missing but not its folder; if the
                 // folder does not exist, the write fails silently.
-                using (System.IO.FileStream a3absLogynum = new System.IO.FileStream(ii_Nombre, System.IO.FileMode.Append))
+                using (System.IO.FileStream jj_Archivo = new System.IO.FileStream(ii_Nombre, System.IO.FileMode.Append))
                 {
                     // ASCII encoding turns any non-ASCII characters in the message into '?'.
-                    using (System.IO.StreamWriter a3codlog = new System.IO.StreamWriter(a3absLogynum, System.Text.Encoding.ASCII))
+                    using (System.IO.StreamWriter jj_Escritor = new System.IO.StreamWriter(jj_Archivo, System.Text.Encoding.ASCII))
                     {
-                        a3codlog.WriteLine(ii_SLinea);
+                        jj_Escritor.WriteLine(ii_SLinea);
                     }
                 }
                 return true;
