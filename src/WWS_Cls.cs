@@ -224,7 +224,7 @@ namespace WSV001
             a_Enviar.Lreg2012q = new List<E_reg2012q>();
             a_Enviar.Lreg2012r = new List<E_reg2012r>();
             //********************************
-            object tmp_Compania = (object)ii_EBase.compania ?? "";
+            object tmp_Compania = ii_EBase.compania ?? "";
             // Shared filter text: it restricts rows to countries 'US' and 'RD', and it is reused
             // as a subquery for provinces and municipalities. Each use adds one more company
             // placeholder.
