@@ -217,17 +217,17 @@ namespace WSV001
                             Agrega_Parametro(cmd, "@doc_sal_3207x", hDoc.doc_em_3207x);
                             // The image is bound as LongVarBinary with its size set to the byte
                             // length of this signature.
-                            OleDbParameter Telefono = new OleDbParameter("@Imagen", OleDbType.LongVarBinary, hDoc.firma_3207x.Length);
-                            Telefono.Value = hDoc.firma_3207x;
-                            cmd.Parameters.Add(Telefono);
+                            OleDbParameter Imagen = new OleDbParameter("@Imagen", OleDbType.LongVarBinary, hDoc.firma_3207x.Length);
+                            Imagen.Value = hDoc.firma_3207x;
+                            cmd.Parameters.Add(Imagen);
                         }
                         else
                         {
                             // These assignments map null to "" as Agrega_Parametro does for the
                             // first row, so every row is bound the same way.
-                            cmd.Parameters["@compania_3207x"].Value = (object)hDoc.compania_3207x ?? "";
-                            cmd.Parameters["@sec_sal_3207x"].Value = (object)hDoc.sec_em_3207x ?? "";
-                            cmd.Parameters["@doc_sal_3207x"].Value = (object)hDoc.doc_em_3207x ?? "";
+                            cmd.Parameters["@compania_3207x"].Value = hDoc.compania_3207x ?? "";
+                            cmd.Parameters["@sec_sal_3207x"].Value = hDoc.sec_em_3207x ?? "";
+                            cmd.Parameters["@doc_sal_3207x"].Value = hDoc.doc_em_3207x ?? "";
                             cmd.Parameters["@Imagen"].Value = hDoc.firma_3207x;
                             // Size is reset for each image. Otherwise a later, longer signature
                             // would be bound with the first image's length.
@@ -394,11 +394,11 @@ namespace WSV001
             lResp_reg3017.Lreg3019 = new List<E_reg3019>();
             lResp_reg3017.Lreg3019a = new List<E_reg3019a>();
 
-            E_Inventario jAz = new E_Inventario();
-            jAz.Lreg3017 = new List<E_reg3017>();
-            jAz.Lreg0188 = new List<E_reg0188>();
-            jAz.Lreg3019 = new List<E_reg3019>();
-            jAz.Lreg3019a = new List<E_reg3019a>();
+            E_Inventario lInventario_TMP = new E_Inventario();
+            lInventario_TMP.Lreg3017 = new List<E_reg3017>();
+            lInventario_TMP.Lreg0188 = new List<E_reg0188>();
+            lInventario_TMP.Lreg3019 = new List<E_reg3019>();
+            lInventario_TMP.Lreg3019a = new List<E_reg3019a>();
             string lEntrada = ii_Entrada.ToString().Trim();
 
 
@@ -427,11 +427,11 @@ namespace WSV001
                 {
                     lResp_reg3017 = new E_Inventario();
                     lResp_reg3017.Lreg3017 = new List<E_reg3017>();
-                    // With no stock the reply is "02". It uses jAz, whose lists are empty but not
+                    // With no stock the reply is "02". It uses lInventario_TMP, whose lists are empty but not
                     // null, so the JSON shows empty arrays and the reg0188 query never runs.
-                    jAz.respuesta = "02";
-                    jAz.descr_respu = "No Puede Buscar INV 3017";
-                    lSalida = "@" + JsonConvert.SerializeObject(jAz) + "%";
+                    lInventario_TMP.respuesta = "02";
+                    lInventario_TMP.descr_respu = "No Puede Buscar INV 3017";
+                    lSalida = "@" + JsonConvert.SerializeObject(lInventario_TMP) + "%";
                     return lSalida;
                 }
 
@@ -500,9 +500,9 @@ namespace WSV001
             }
             catch (Exception e)
             {
-                jAz.respuesta = "01";
-                jAz.descr_respu = e.Message;
-                lSalida = "@" + JsonConvert.SerializeObject(jAz) + "%";
+                lInventario_TMP.respuesta = "01";
+                lInventario_TMP.descr_respu = e.Message;
+                lSalida = "@" + JsonConvert.SerializeObject(lInventario_TMP) + "%";
                 return lSalida;
             }
             finally
