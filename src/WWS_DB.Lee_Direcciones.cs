@@ -40,8 +40,7 @@ namespace WSV001
             Werror.Lreg2005zc = new List<E_reg2005zc>();
             Werror.Lreg2005p = new List<E_reg2005p>();
             Werror.Lreg2005zea = new List<E_reg2005zea>();
-            string Vnothing = ii_Entrada.ToString().Trim();
-            string Z2005;
+            string Wentrada = ii_Entrada.ToString().Trim();
             // Concatenating with "" turns a null company or salesperson into an empty string
             // instead of a null parameter value.
             string Wcompania = "" + ii_EBase.compania;
@@ -195,15 +194,15 @@ namespace WSV001
                 Wsalida.ERespuesta = Pasa_Respuesta_P("00", "OK");
                 // The JSON is framed by "@" at the start and "%" at the end, and callers receive
                 // that wrapped string rather than bare JSON.
-                Z2005 = "@" + JsonConvert.SerializeObject(Wsalida) + "%";
-                return Z2005;
+                Xsalida = "@" + JsonConvert.SerializeObject(Wsalida) + "%";
+                return Xsalida;
             }
 
             catch (Exception error)
             {
                 Werror.ERespuesta = Pasa_Respuesta_P("01", error.Message);
-                Z2005 = "@" + JsonConvert.SerializeObject(Werror) + "%";
-                return Z2005;
+                Xsalida = "@" + JsonConvert.SerializeObject(Werror) + "%";
+                return Xsalida;
             }
             finally
             {
