@@ -50,10 +50,10 @@ namespace WSV001
                     // be added in the order the placeholders appear. A null company is sent as an
                     // empty string and so matches no company rather than failing.
                     command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
-                    OleDbDataAdapter cmd = new OleDbDataAdapter();
-                    cmd.SelectCommand = command;
+                    OleDbDataAdapter da = new OleDbDataAdapter();
+                    da.SelectCommand = command;
 
-                    cmd.Fill(dt);
+                    da.Fill(dt);
 
                     long aa_nRows = dt.Rows.Count;
 
@@ -182,10 +182,10 @@ namespace WSV001
                 // aa_ggrupo_3001g is not set in this method; its value when the query runs decides
                 // which articles show up.
                 command.Parameters.AddWithValue("?", aa_ggrupo_3001g ?? "");
-                OleDbDataAdapter cmd = new OleDbDataAdapter();
-                cmd.SelectCommand = command;
+                OleDbDataAdapter da = new OleDbDataAdapter();
+                da.SelectCommand = command;
 
-                cmd.Fill(dt);
+                da.Fill(dt);
 
                 long aa_nRows = dt.Rows.Count;
 
@@ -236,10 +236,10 @@ namespace WSV001
                 // so the old ones must be removed first or the positional binding will not match.
                 command.Parameters.Clear();
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
-                cmd = new OleDbDataAdapter();
-                cmd.SelectCommand = command;
+                da = new OleDbDataAdapter();
+                da.SelectCommand = command;
 
-                cmd.Fill(dt);
+                da.Fill(dt);
 
                 aa_nRows = dt.Rows.Count;
 
@@ -268,10 +268,10 @@ namespace WSV001
                 command.CommandText = MySQL;
                 command.Parameters.Clear();
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
-                cmd = new OleDbDataAdapter();
-                cmd.SelectCommand = command;
+                da = new OleDbDataAdapter();
+                da.SelectCommand = command;
 
-                cmd.Fill(dt);
+                da.Fill(dt);
 
                 aa_nRows = dt.Rows.Count;
 
@@ -344,10 +344,10 @@ namespace WSV001
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
-                OleDbDataAdapter cmd = new OleDbDataAdapter();
-                cmd.SelectCommand = command;
+                OleDbDataAdapter da = new OleDbDataAdapter();
+                da.SelectCommand = command;
 
-                cmd.Fill(dt);
+                da.Fill(dt);
 
                 long aa_nRows = dt.Rows.Count;
 
@@ -449,10 +449,10 @@ namespace WSV001
                 OleDbCommand command = connection.CreateCommand();
                 command.CommandText = MySQL;
                 command.Parameters.AddWithValue("?", ii_EBase.compania ?? "");
-                OleDbDataAdapter cmd = new OleDbDataAdapter();
-                cmd.SelectCommand = command;
+                OleDbDataAdapter da = new OleDbDataAdapter();
+                da.SelectCommand = command;
 
-                cmd.Fill(dt);
+                da.Fill(dt);
 
                 long aa_nRows = dt.Rows.Count;
 
