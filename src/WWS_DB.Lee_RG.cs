@@ -87,8 +87,8 @@ namespace WSV001
             //---------------------
             string wprueba = ii_Entrada.ToString().Trim();
             string wjson = "";
-            object wcompania = (object)ii_EBase.compania ?? "";
-            object wusuario = (object)ii_EBase.usuario ?? "";
+            object wcompania = ii_EBase.compania ?? "";
+            object wusuario = ii_EBase.usuario ?? "";
 
             //*******************************
             string wqueryw1 = "";
@@ -1209,7 +1209,7 @@ namespace WSV001
                 }
                 MyCommand3.CommandText = MySQL;
                 MyCommand3.Parameters.Clear();
-                MyCommand3.Parameters.AddWithValue("@compania", (object)MyCompania ?? "");
+                MyCommand3.Parameters.AddWithValue("@compania", MyCompania ?? "");
                 odataAdapter3 = new OleDbDataAdapter();
                 odataAdapter3.SelectCommand = MyCommand3;
                 odataAdapter3.Fill(odata);
@@ -1243,7 +1243,7 @@ namespace WSV001
                 }
                 MyCommand3.CommandText = MySQL;
                 MyCommand3.Parameters.Clear();
-                MyCommand3.Parameters.AddWithValue("@compania", (object)MyCompania ?? "");
+                MyCommand3.Parameters.AddWithValue("@compania", MyCompania ?? "");
                 odataAdapter3 = new OleDbDataAdapter();
                 odataAdapter3.SelectCommand = MyCommand3;
                 odataAdapter3.Fill(odata);
