@@ -19,38 +19,38 @@ namespace WSV001
             DataTable odata = new DataTable("DT01");
             OleDbConnection connection = new OleDbConnection(MyConnectionString);
             //***************************************
-            E_RG wpruebas = new E_RG();
-            wpruebas.Lreg0105 = new List<E_reg0105>();
-            wpruebas.Lreg0107 = new List<E_reg0107>();
-            wpruebas.Lreg0109 = new List<E_reg0109>();
-            wpruebas.Lreg0131 = new List<E_reg0131>();
-            wpruebas.Lreg0131a = new List<E_reg0131a>();
-            wpruebas.Lreg0133 = new List<E_reg0133>();
-            wpruebas.Lreg0133a = new List<E_reg0133a>();
-            wpruebas.Lreg0033 = new List<E_reg0033>();
-            wpruebas.Lreg0175 = new List<E_reg0175>();
-            wpruebas.Lreg3097 = new List<E_reg3097>();
-            wpruebas.Lreg3097a = new List<E_reg3097a>();
-            wpruebas.Lreg0501 = new List<E_reg0501>();
-            wpruebas.Lreg0501a = new List<E_reg0501a>();
-            wpruebas.Lreg0502 = new List<E_reg0502>();
-            wpruebas.Lreg0503 = new List<E_reg0503>();
-            wpruebas.Lreg0503 = new List<E_reg0503>();
-            wpruebas.Lreg0503a = new List<E_reg0503a>();
-            wpruebas.Lreg0503b = new List<E_reg0503b>();
-            wpruebas.Lreg0504 = new List<E_reg0504>();
-            wpruebas.Lreg1061 = new List<E_reg1061>();
-            wpruebas.Lreg1061a = new List<E_reg1061a>();
-            wpruebas.Lreg0023 = new List<E_reg0023>();
-            wpruebas.Lreg0025 = new List<E_reg0025>();
-            wpruebas.Lreg0026 = new List<E_reg0026>();
-            wpruebas.Lreg0000 = new List<E_reg0000>();
-            wpruebas.Lreg0121 = new List<E_reg0121>();
-            wpruebas.Lreg4001 = new List<E_reg4001>();
-            wpruebas.Lreg0013_FP = new List<E_reg0013>();
-            wpruebas.Lreg0604 = new List<E_reg0604>();
-            wpruebas.Lreg2020p = new List<E_reg2020p>();
-            wpruebas.Lreg0606 = new List<E_reg0606>();
+            E_RG wresultado = new E_RG();
+            wresultado.Lreg0105 = new List<E_reg0105>();
+            wresultado.Lreg0107 = new List<E_reg0107>();
+            wresultado.Lreg0109 = new List<E_reg0109>();
+            wresultado.Lreg0131 = new List<E_reg0131>();
+            wresultado.Lreg0131a = new List<E_reg0131a>();
+            wresultado.Lreg0133 = new List<E_reg0133>();
+            wresultado.Lreg0133a = new List<E_reg0133a>();
+            wresultado.Lreg0033 = new List<E_reg0033>();
+            wresultado.Lreg0175 = new List<E_reg0175>();
+            wresultado.Lreg3097 = new List<E_reg3097>();
+            wresultado.Lreg3097a = new List<E_reg3097a>();
+            wresultado.Lreg0501 = new List<E_reg0501>();
+            wresultado.Lreg0501a = new List<E_reg0501a>();
+            wresultado.Lreg0502 = new List<E_reg0502>();
+            wresultado.Lreg0503 = new List<E_reg0503>();
+            wresultado.Lreg0503 = new List<E_reg0503>();
+            wresultado.Lreg0503a = new List<E_reg0503a>();
+            wresultado.Lreg0503b = new List<E_reg0503b>();
+            wresultado.Lreg0504 = new List<E_reg0504>();
+            wresultado.Lreg1061 = new List<E_reg1061>();
+            wresultado.Lreg1061a = new List<E_reg1061a>();
+            wresultado.Lreg0023 = new List<E_reg0023>();
+            wresultado.Lreg0025 = new List<E_reg0025>();
+            wresultado.Lreg0026 = new List<E_reg0026>();
+            wresultado.Lreg0000 = new List<E_reg0000>();
+            wresultado.Lreg0121 = new List<E_reg0121>();
+            wresultado.Lreg4001 = new List<E_reg4001>();
+            wresultado.Lreg0013_FP = new List<E_reg0013>();
+            wresultado.Lreg0604 = new List<E_reg0604>();
+            wresultado.Lreg2020p = new List<E_reg2020p>();
+            wresultado.Lreg0606 = new List<E_reg0606>();
             //---------------------
             E_RG wsalida = new E_RG();
             wsalida.Lreg0105 = new List<E_reg0105>();
@@ -85,7 +85,7 @@ namespace WSV001
             wsalida.Lreg2020p = new List<E_reg2020p>();
             wsalida.Lreg0606 = new List<E_reg0606>();
             //---------------------
-            string wprueba = ii_Entrada.ToString().Trim();
+            string wentrada = ii_Entrada.ToString().Trim();
             string wjson = "";
             object wcompania = ii_EBase.compania ?? "";
             object wusuario = ii_EBase.usuario ?? "";
@@ -152,7 +152,7 @@ namespace WSV001
                     wdatos.fecha_cre_0105 = (DateTime)odata.Rows[i]["fecha_cre_0105"];
                     wdatos.modifi_por_0105 = odata.Rows[i]["modifi_por_0105"].ToString().Trim();
                     wdatos.fecha_mod_0105 = (DateTime)odata.Rows[i]["fecha_mod_0105"];
-                    wpruebas.Lreg0105.Add(wdatos);
+                    wresultado.Lreg0105.Add(wdatos);
                 }
                 //-----0107
                 MySQL = "select * " +
@@ -189,7 +189,7 @@ namespace WSV001
                     wdatos.fecha_cre_0107 = (DateTime)odata.Rows[i]["fecha_cre_0107"];
                     wdatos.modifi_por_0107 = odata.Rows[i]["modifi_por_0107"].ToString().Trim();
                     wdatos.fecha_mod_0107 = (DateTime)odata.Rows[i]["fecha_mod_0107"];
-                    wpruebas.Lreg0107.Add(wdatos);
+                    wresultado.Lreg0107.Add(wdatos);
                 }
 
                 //-----0109
@@ -227,7 +227,7 @@ namespace WSV001
                     wdatos.fecha_cre_0109 = (DateTime)odata.Rows[i]["fecha_cre_0109"];
                     wdatos.modifi_por_0109 = odata.Rows[i]["modifi_por_0109"].ToString().Trim();
                     wdatos.fecha_mod_0109 = (DateTime)odata.Rows[i]["fecha_mod_0109"];
-                    wpruebas.Lreg0109.Add(wdatos);
+                    wresultado.Lreg0109.Add(wdatos);
                 }
 
 
@@ -271,7 +271,7 @@ namespace WSV001
                     wdatos.fecha_cre_0131 = (DateTime)odata.Rows[i]["fecha_cre_0131"];
                     wdatos.modifi_por_0131 = odata.Rows[i]["modifi_por_0131"].ToString().Trim();
                     wdatos.fecha_mod_0131 = (DateTime)odata.Rows[i]["fecha_mod_0131"];
-                    wpruebas.Lreg0131.Add(wdatos);
+                    wresultado.Lreg0131.Add(wdatos);
                 }
                 //---------0131a
                 MySQL = "select reg0131a.* " +
@@ -303,7 +303,7 @@ namespace WSV001
                     wdatos.compania_0131a = odata.Rows[i]["compania_0131a"].ToString().Trim();
                     wdatos.com_fis_0131a = odata.Rows[i]["com_fis_0131a"].ToString().Trim();
                     wdatos.secuencia_0131a = odata.Rows[i]["secuencia_0131a"].ToString().Trim();
-                    wpruebas.Lreg0131a.Add(wdatos);
+                    wresultado.Lreg0131a.Add(wdatos);
                 }
 
 
@@ -342,7 +342,7 @@ namespace WSV001
                     wdatos.fecha_cre_0133 = (DateTime)odata.Rows[i]["fecha_cre_0133"];
                     wdatos.modifi_por_0133 = odata.Rows[i]["modifi_por_0133"].ToString().Trim();
                     wdatos.fecha_mod_0133 = (DateTime)odata.Rows[i]["fecha_mod_0133"];
-                    wpruebas.Lreg0133.Add(wdatos);
+                    wresultado.Lreg0133.Add(wdatos);
                 }
                 //---------0133a
                 MySQL = "select reg0133a.* " +
@@ -379,7 +379,7 @@ namespace WSV001
                     wdatos.fecha_fin_0133a = (DateTime)odata.Rows[i]["fecha_fin_0133a"];
                     wdatos.numero_min_0133a = (decimal)odata.Rows[i]["numero_min_0133a"];
                     wdatos.numero_max_0133a = (decimal)odata.Rows[i]["numero_max_0133a"];
-                    wpruebas.Lreg0133a.Add(wdatos);
+                    wresultado.Lreg0133a.Add(wdatos);
                 }
                 //---0033
                 MySQL = "select * " +
@@ -417,7 +417,7 @@ namespace WSV001
                     wdatos.fecha_cre_0033 = (DateTime)odata.Rows[i]["fecha_cre_0033"];
                     wdatos.modifi_por_0033 = odata.Rows[i]["modifi_por_0033"].ToString().Trim();
                     wdatos.fecha_mod_0033 = (DateTime)odata.Rows[i]["fecha_mod_0033"];
-                    wpruebas.Lreg0033.Add(wdatos);
+                    wresultado.Lreg0033.Add(wdatos);
                 }
                 //---0175
                 MySQL = "select * " +
@@ -456,7 +456,7 @@ namespace WSV001
                     wdatos.fecha_cre_0175 = (DateTime)odata.Rows[i]["fecha_cre_0175"];
                     wdatos.modifi_por_0175 = odata.Rows[i]["modifi_por_0175"].ToString().Trim();
                     wdatos.fecha_mod_0175 = (DateTime)odata.Rows[i]["fecha_mod_0175"];
-                    wpruebas.Lreg0175.Add(wdatos);
+                    wresultado.Lreg0175.Add(wdatos);
                 }
 
                 //---3097
@@ -492,7 +492,7 @@ namespace WSV001
                     wdatos.fecha_cre_3097 = (DateTime)odata.Rows[i]["fecha_cre_3097"];
                     wdatos.modifi_por_3097 = odata.Rows[i]["modifi_por_3097"].ToString().Trim();
                     wdatos.fecha_mod_3097 = (DateTime)odata.Rows[i]["fecha_mod_3097"];
-                    wpruebas.Lreg3097.Add(wdatos);
+                    wresultado.Lreg3097.Add(wdatos);
                 }
                 //---------3097a
                 MySQL = "select reg3097a.* " +
@@ -528,7 +528,7 @@ namespace WSV001
                     wdatos.valor_ini_3097a = (decimal)odata.Rows[i]["valor_ini_3097a"];
                     wdatos.valor_fin_3097a = (decimal)odata.Rows[i]["valor_fin_3097a"];
                     wdatos.numero_3097a = (int)odata.Rows[i]["numero_3097a"];
-                    wpruebas.Lreg3097a.Add(wdatos);
+                    wresultado.Lreg3097a.Add(wdatos);
                 }
                 //---0501
                 MySQL = "select * " +
@@ -564,7 +564,7 @@ namespace WSV001
                     wdatos.fecha_cre_0501 = (DateTime)odata.Rows[i]["fecha_cre_0501"];
                     wdatos.modifi_por_0501 = odata.Rows[i]["modifi_por_0501"].ToString().Trim();
                     wdatos.fecha_mod_0501 = (DateTime)odata.Rows[i]["fecha_mod_0501"];
-                    wpruebas.Lreg0501.Add(wdatos);
+                    wresultado.Lreg0501.Add(wdatos);
                 }
                 //---0502
                 MySQL = "select * " +
@@ -599,7 +599,7 @@ namespace WSV001
                     wdatos.fecha_cre_0502 = (DateTime)odata.Rows[i]["fecha_cre_0502"];
                     wdatos.modifi_por_0502 = odata.Rows[i]["modifi_por_0502"].ToString().Trim();
                     wdatos.fecha_mod_0502 = (DateTime)odata.Rows[i]["fecha_mod_0502"];
-                    wpruebas.Lreg0502.Add(wdatos);
+                    wresultado.Lreg0502.Add(wdatos);
                 }
 
                 //---0501a
@@ -634,7 +634,7 @@ namespace WSV001
                     wdatos.modifi_por_0501a = odata.Rows[i]["modifi_por_0501a"].ToString().Trim();
                     wdatos.fecha_mod_0501a = (DateTime)odata.Rows[i]["fecha_mod_0501a"];
                     //---
-                    wpruebas.Lreg0501a.Add(wdatos);
+                    wresultado.Lreg0501a.Add(wdatos);
                 }
 
 
@@ -673,7 +673,7 @@ namespace WSV001
                     wdatos.fecha_cre_0503 = (DateTime)odata.Rows[i]["fecha_cre_0503"];
                     wdatos.modifi_por_0503 = odata.Rows[i]["modifi_por_0503"].ToString().Trim();
                     wdatos.fecha_mod_0503 = (DateTime)odata.Rows[i]["fecha_mod_0503"];
-                    wpruebas.Lreg0503.Add(wdatos);
+                    wresultado.Lreg0503.Add(wdatos);
                 }
                 //---0503a
                 MySQL = "select * " +
@@ -706,7 +706,7 @@ namespace WSV001
                     wdatos.tipo_msg_0503a = odata.Rows[i]["tipo_msg_0503a"].ToString().Trim();
                     wdatos.descr_0503a = odata.Rows[i]["descr_0503a"].ToString().Trim();
                     //---
-                    wpruebas.Lreg0503a.Add(wdatos);
+                    wresultado.Lreg0503a.Add(wdatos);
                 }
                 //---1061
                 MySQL = "select * " +
@@ -757,7 +757,7 @@ namespace WSV001
                     wdatos.fecha_cre_1061 = (DateTime)odata.Rows[i]["fecha_cre_1061"];
                     wdatos.modifi_por_1061 = odata.Rows[i]["modifi_por_1061"].ToString().Trim();
                     wdatos.fecha_mod_1061 = (DateTime)odata.Rows[i]["fecha_mod_1061"];
-                    wpruebas.Lreg1061.Add(wdatos);
+                    wresultado.Lreg1061.Add(wdatos);
                 }
                 //---1061a
                 MySQL = "select reg1061a.* " +
@@ -794,7 +794,7 @@ namespace WSV001
                     wdatos.doc_deb_1061a = odata.Rows[i]["doc_deb_1061a"].ToString().Trim();
                     wdatos.dif_tasa_1061a = (decimal)odata.Rows[i]["dif_tasa_1061a"];
                     wdatos.valor_1061a = (decimal)odata.Rows[i]["valor_1061a"];
-                    wpruebas.Lreg1061a.Add(wdatos);
+                    wresultado.Lreg1061a.Add(wdatos);
                 }
                 //---0023
                 MySQL = "select * " +
@@ -833,7 +833,7 @@ namespace WSV001
                     wdatos.fecha_cre_0023 = (DateTime)odata.Rows[i]["fecha_cre_0023"];
                     wdatos.modifi_por_0023 = odata.Rows[i]["modifi_por_0023"].ToString().Trim();
                     wdatos.fecha_mod_0023 = (DateTime)odata.Rows[i]["fecha_mod_0023"];
-                    wpruebas.Lreg0023.Add(wdatos);
+                    wresultado.Lreg0023.Add(wdatos);
                 }
                 //---0025
                 MySQL = "select * " +
@@ -870,7 +870,7 @@ namespace WSV001
                     wdatos.fecha_cre_0025 = (DateTime)odata.Rows[i]["fecha_cre_0025"];
                     wdatos.modifi_por_0025 = odata.Rows[i]["modifi_por_0025"].ToString().Trim();
                     wdatos.fecha_mod_0025 = (DateTime)odata.Rows[i]["fecha_mod_0025"];
-                    wpruebas.Lreg0025.Add(wdatos);
+                    wresultado.Lreg0025.Add(wdatos);
                 }
                 //---0026
                 MySQL = "select * " +
@@ -907,7 +907,7 @@ namespace WSV001
                     wdatos.fecha_cre_0026 = (DateTime)odata.Rows[i]["fecha_cre_0026"];
                     wdatos.modifi_por_0026 = odata.Rows[i]["modifi_por_0026"].ToString().Trim();
                     wdatos.fecha_mod_0026 = (DateTime)odata.Rows[i]["fecha_mod_0026"];
-                    wpruebas.Lreg0026.Add(wdatos);
+                    wresultado.Lreg0026.Add(wdatos);
                 }
                 //---0000
                 MySQL = "select * " +
@@ -988,7 +988,7 @@ namespace WSV001
                     wdatos.fecha_cre_0000 = (DateTime)odata.Rows[i]["fecha_cre_0000"];
                     wdatos.modifi_por_0000 = odata.Rows[i]["modifi_por_0000"].ToString().Trim();
                     wdatos.fecha_mod_0000 = (DateTime)odata.Rows[i]["fecha_mod_0000"];
-                    wpruebas.Lreg0000.Add(wdatos);
+                    wresultado.Lreg0000.Add(wdatos);
                 }
                 //---0121
                 MySQL = "select * " +
@@ -1025,7 +1025,7 @@ namespace WSV001
                     wdatos.fecha_cre_0121 = (DateTime)odata.Rows[i]["fecha_cre_0121"];
                     wdatos.modifi_por_0121 = odata.Rows[i]["modifi_por_0121"].ToString().Trim();
                     wdatos.fecha_mod_0121 = (DateTime)odata.Rows[i]["fecha_mod_0121"];
-                    wpruebas.Lreg0121.Add(wdatos);
+                    wresultado.Lreg0121.Add(wdatos);
                 }
                 //---------------4001
                 MySQL = "select reg4001.* " +
@@ -1107,7 +1107,7 @@ namespace WSV001
                     wdatos.fecha_cre_4001 = (DateTime)odata.Rows[i]["fecha_cre_4001"];
                     wdatos.modifi_por_4001 = odata.Rows[i]["modifi_por_4001"].ToString().Trim();
                     wdatos.fecha_mod_4001 = (DateTime)odata.Rows[i]["fecha_mod_4001"];
-                    wpruebas.Lreg4001.Add(wdatos);
+                    wresultado.Lreg4001.Add(wdatos);
                 }
                 //---0013_FP
                 MySQL = "select * " +
@@ -1157,7 +1157,7 @@ namespace WSV001
                     wdatos.modifi_por_0013 = odata.Rows[i]["modifi_por_0013"].ToString().Trim();
                     wdatos.fecha_mod_0013 = (DateTime)odata.Rows[i]["fecha_mod_0013"];
 
-                    wpruebas.Lreg0013_FP.Add(wdatos);
+                    wresultado.Lreg0013_FP.Add(wdatos);
                 }
 
                 //---0604
@@ -1191,7 +1191,7 @@ namespace WSV001
                     wdatos.statu_0604 = odata.Rows[i]["statu_0604"].ToString().Trim();
                     wdatos.modifi_por_0604 = odata.Rows[i]["modifi_por_0604"].ToString().Trim();
                     wdatos.fecha_mod_0604 = (DateTime)odata.Rows[i]["fecha_mod_0604"];
-                    wpruebas.Lreg0604.Add(wdatos);
+                    wresultado.Lreg0604.Add(wdatos);
                 }
                 //---2020p
                 MySQL = " select * " +
@@ -1225,7 +1225,7 @@ namespace WSV001
                     wdatos.fecha_cre_2020p = (DateTime)odata.Rows[i]["fecha_cre_2020p"];
                     wdatos.modifi_por_2020p = odata.Rows[i]["modifi_por_2020p"].ToString().Trim();
                     wdatos.fecha_mod_2020p = (DateTime)odata.Rows[i]["fecha_mod_2020p"];
-                    wpruebas.Lreg2020p.Add(wdatos);
+                    wresultado.Lreg2020p.Add(wdatos);
                 }
                 //---0606
                 MySQL = " select * " +
@@ -1260,13 +1260,13 @@ namespace WSV001
                     wdatos.fecha_cre_0606 = (DateTime)odata.Rows[i]["fecha_cre_0606"];
                     wdatos.modifi_por_0606 = odata.Rows[i]["modifi_por_0606"].ToString().Trim();
                     wdatos.fecha_mod_0606 = (DateTime)odata.Rows[i]["fecha_mod_0606"];
-                    wpruebas.Lreg0606.Add(wdatos);
+                    wresultado.Lreg0606.Add(wdatos);
                 }
 
 
-                wpruebas.respuesta = "00";
-                wpruebas.descr_respu = "OK";
-                wjson = "@" + JsonConvert.SerializeObject(wpruebas) + "%";
+                wresultado.respuesta = "00";
+                wresultado.descr_respu = "OK";
+                wjson = "@" + JsonConvert.SerializeObject(wresultado) + "%";
                 //------------------------------------
 
                 return wjson;
