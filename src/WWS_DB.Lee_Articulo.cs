@@ -39,28 +39,28 @@ namespace WSV001
             EArticulo.Lreg3009h = new System.Collections.Generic.List<E_reg3009h>();
             EArticulo.Lreg3009i = new System.Collections.Generic.List<E_reg3009i>();
 
-            // aa is serialized on the empty and error paths. Its lists are also pre-created so
-            // those responses have the same JSON shape as a successful one.
-            E_Articulo aa = new E_Articulo();                                                   //  Clase Salida    ->  Lectura
-            aa.EBase = new E_Base();
-            aa.ERespuesta = new E_Respuesta();
-            aa.Lreg3003 = new System.Collections.Generic.List<E_reg3003>();
-            aa.Lreg3001b = new System.Collections.Generic.List<E_reg3001b>();
-            aa.Lreg3001d = new System.Collections.Generic.List<E_reg3001d>();
-            aa.Lreg3001e = new System.Collections.Generic.List<E_reg3001e>();
-            aa.Lreg3001f = new System.Collections.Generic.List<E_reg3001f>();
-            aa.Lreg3001g = new System.Collections.Generic.List<E_reg3001g>();
-            aa.Lreg3001h = new System.Collections.Generic.List<E_reg3001h>();
-            aa.Lreg3003b = new System.Collections.Generic.List<E_reg3003b>();
-            aa.Lreg3005b = new System.Collections.Generic.List<E_reg3005b>();
-            aa.Lreg3005c = new System.Collections.Generic.List<E_reg3005c>();
-            aa.Lreg3007 = new System.Collections.Generic.List<E_reg3007>();
-            aa.Lreg3007a = new System.Collections.Generic.List<E_reg3007a>();
-            aa.Lreg3009 = new System.Collections.Generic.List<E_reg3009>();
-            aa.Lreg3009a = new System.Collections.Generic.List<E_reg3009a>();
-            aa.Lreg3009g = new System.Collections.Generic.List<E_reg3009g>();
-            aa.Lreg3009h = new System.Collections.Generic.List<E_reg3009h>();
-            aa.Lreg3009i = new System.Collections.Generic.List<E_reg3009i>();
+            // EArticuloVacio is serialized on the empty and error paths. Its lists are also
+            // pre-created so those responses have the same JSON shape as a successful one.
+            E_Articulo EArticuloVacio = new E_Articulo();                                       //  Clase Salida    ->  Lectura
+            EArticuloVacio.EBase = new E_Base();
+            EArticuloVacio.ERespuesta = new E_Respuesta();
+            EArticuloVacio.Lreg3003 = new System.Collections.Generic.List<E_reg3003>();
+            EArticuloVacio.Lreg3001b = new System.Collections.Generic.List<E_reg3001b>();
+            EArticuloVacio.Lreg3001d = new System.Collections.Generic.List<E_reg3001d>();
+            EArticuloVacio.Lreg3001e = new System.Collections.Generic.List<E_reg3001e>();
+            EArticuloVacio.Lreg3001f = new System.Collections.Generic.List<E_reg3001f>();
+            EArticuloVacio.Lreg3001g = new System.Collections.Generic.List<E_reg3001g>();
+            EArticuloVacio.Lreg3001h = new System.Collections.Generic.List<E_reg3001h>();
+            EArticuloVacio.Lreg3003b = new System.Collections.Generic.List<E_reg3003b>();
+            EArticuloVacio.Lreg3005b = new System.Collections.Generic.List<E_reg3005b>();
+            EArticuloVacio.Lreg3005c = new System.Collections.Generic.List<E_reg3005c>();
+            EArticuloVacio.Lreg3007 = new System.Collections.Generic.List<E_reg3007>();
+            EArticuloVacio.Lreg3007a = new System.Collections.Generic.List<E_reg3007a>();
+            EArticuloVacio.Lreg3009 = new System.Collections.Generic.List<E_reg3009>();
+            EArticuloVacio.Lreg3009a = new System.Collections.Generic.List<E_reg3009a>();
+            EArticuloVacio.Lreg3009g = new System.Collections.Generic.List<E_reg3009g>();
+            EArticuloVacio.Lreg3009h = new System.Collections.Generic.List<E_reg3009h>();
+            EArticuloVacio.Lreg3009i = new System.Collections.Generic.List<E_reg3009i>();
 
             // ii_Entrada and ii_EBase are dereferenced before the try begins. A null for either
             // one raises an exception to the caller instead of producing a "01" response.
@@ -768,11 +768,11 @@ namespace WSV001
                         EArticulo.Lreg3005c.Count + EArticulo.Lreg3007.Count + EArticulo.Lreg3009.Count + EArticulo.Lreg3009g.Count +
                         EArticulo.Lreg3009h.Count + EArticulo.Lreg3009i.Count == 0)
                     {
-                        aa.ERespuesta = Pasa_Respuesta_P("02", "No Tiene Articulo Modificado");
+                        EArticuloVacio.ERespuesta = Pasa_Respuesta_P("02", "No Tiene Articulo Modificado");
                         // Every response is the JSON wrapped as "@" + json + "%". Callers depend
                         // on these delimiters, so the empty, success and error paths all add them
                         // in the same way.
-                        ss = "@" + JsonConvert.SerializeObject(aa) + "%";
+                        ss = "@" + JsonConvert.SerializeObject(EArticuloVacio) + "%";
                         return ss;
                     }
                     EArticulo.ERespuesta = Pasa_Respuesta_P("00", "OK");
@@ -785,10 +785,10 @@ namespace WSV001
             {
                 // Any failure after the try opens, including a cast on a NULL column, a missing
                 // column or a database error, ends here. The method returns code "01" with the
-                // exception text and the empty aa object, so everything already read into
+                // exception text and the empty EArticuloVacio object, so everything already read into
                 // EArticulo is discarded.
-                aa.ERespuesta = Pasa_Respuesta_P("01", ex.Message);
-                ss = "@" + JsonConvert.SerializeObject(aa) + "%";
+                EArticuloVacio.ERespuesta = Pasa_Respuesta_P("01", ex.Message);
+                ss = "@" + JsonConvert.SerializeObject(EArticuloVacio) + "%";
                 return ss;
             }
         }
