@@ -64,7 +64,7 @@ namespace WSV001
 
             // ii_Entrada and ii_EBase are dereferenced before the try begins. A null for either
             // one raises an exception to the caller instead of producing a "01" response.
-            String ErrHecho = ii_Entrada.ToString().Trim();                                     //  Entrada a String
+            String sEntrada = ii_Entrada.ToString().Trim();                                     //  Entrada a String
             String ss = "";                                                                     //
             String s3 = "";                                                                     //  Filtro Generico
 
@@ -116,10 +116,10 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                 //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                //  Obtener el Dataset
                                                                                                 //
-                    long ColCount = DataTable.Rows.Count;                                       //  Contar Numero de Reg.
+                    long RowCount = DataTable.Rows.Count;                                       //  Contar Numero de Reg.
                     // When no item of the group changed in the range, the related tables are
                     // still read, since some of them may have changed in the range.
-                    bool SinArticulo = ColCount <= 0;
+                    bool SinArticulo = RowCount <= 0;
 
                     // ---------------------------------------------------------------------------------------
                     //  reg3003
@@ -127,7 +127,7 @@ namespace WSV001
                     GEN_19N.Lib_19N Lib01 = new GEN_19N.Lib_19N();
                     // Holds the raw trimmed code so it can be compared with the cleaned one.
                     String qqArticulo = "";
-                    for (int i = 0; i < ColCount; i++)
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3003 Rc = new E_reg3003();
                         Rc.compania_3003 = DataTable.Rows[i]["compania_3003"].ToString().Trim();
@@ -215,8 +215,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001b Rc = new E_reg3001b();
                         Rc.compania_3001b = DataTable.Rows[i]["compania_3001b"].ToString().Trim();
@@ -246,8 +246,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001d Rc = new E_reg3001d();
                         Rc.compania_3001d = DataTable.Rows[i]["compania_3001d"].ToString().Trim();
@@ -276,8 +276,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001e Rc = new E_reg3001e();
                         Rc.compania_3001e = DataTable.Rows[i]["compania_3001e"].ToString().Trim();
@@ -321,8 +321,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001f Rc = new E_reg3001f();
                         Rc.compania_3001f = DataTable.Rows[i]["compania_3001f"].ToString().Trim();
@@ -354,8 +354,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001g Rc = new E_reg3001g();
                         Rc.compania_3001g = DataTable.Rows[i]["compania_3001g"].ToString().Trim();
@@ -383,8 +383,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001h Rc = new E_reg3001h();
                         Rc.compania_3001h = DataTable.Rows[i]["compania_3001h"].ToString().Trim();
@@ -416,8 +416,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3003b Rc = new E_reg3003b();
                         Rc.compania_3003b = DataTable.Rows[i]["compania_3003b"].ToString().Trim();
@@ -446,8 +446,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     // Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    // Obtener el Dataset
                                                                                                     // 
-                    ColCount = DataTable.Rows.Count;                                                // Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                // Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3005b Rc = new E_reg3005b();
                         Rc.compania_3005b = DataTable.Rows[i]["compania_3005b"].ToString().Trim();
@@ -482,8 +482,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3005c Rc = new E_reg3005c();
                         Rc.compania_3005c = DataTable.Rows[i]["compania_3005c"].ToString().Trim();
@@ -515,8 +515,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3007 Rc = new E_reg3007();
                         Rc.compania_3007 = DataTable.Rows[i]["compania_3007"].ToString().Trim();
@@ -544,8 +544,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3007a Rc = new E_reg3007a();
                         Rc.compania_3007a = DataTable.Rows[i]["compania_3007a"].ToString().Trim();
@@ -569,8 +569,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009 Rc = new E_reg3009();
                         Rc.compania_3009 = DataTable.Rows[i]["compania_3009"].ToString().Trim();
@@ -598,8 +598,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009a Rc = new E_reg3009a();
                         Rc.compania_3009a = DataTable.Rows[i]["compania_3009a"].ToString().Trim();
@@ -651,8 +651,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009g Rc = new E_reg3009g();
                         Rc.compania_3009g = DataTable.Rows[i]["compania_3009g"].ToString().Trim();
@@ -693,8 +693,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009h Rc = new E_reg3009h();
                         Rc.compania_3009h = DataTable.Rows[i]["compania_3009h"].ToString().Trim();
@@ -732,8 +732,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009i Rc = new E_reg3009i();
                         Rc.compania_3009i = DataTable.Rows[i]["compania_3009i"].ToString().Trim();
