@@ -561,11 +561,10 @@ namespace WSV001
         /// </summary>
         private static void Pasa_Parametros_Vendedor(OleDbCommand cmd, E_Base ii_EBase, bool Con_Compania)
         {
-            // If the value is null, Convert.ToString gives an empty string, and the "?? """ keeps
-            // the bound value a string rather than null. An empty company or salesperson then
-            // simply matches no rows instead of failing.
-            string VCompania = Convert.ToString(ii_EBase.compania) ?? "";
-            string VVendedor = Convert.ToString(ii_EBase.vendedor) ?? "";
+            // If the value is null, the "?? """ keeps the bound value a string rather than null.
+            // An empty company or salesperson then simply matches no rows instead of failing.
+            string VCompania = ii_EBase.compania ?? "";
+            string VVendedor = ii_EBase.vendedor ?? "";
 
             // The same command object is reused for every query in Lee_Cliente_Vendedor, so the
             // previous query's parameters must be removed first. Otherwise a query with four
