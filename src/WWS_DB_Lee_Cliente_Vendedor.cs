@@ -32,7 +32,7 @@ namespace WSV001
 
             DataTable Table_Query = new DataTable("DT01");
 
-            OleDbConnection consulta = new OleDbConnection(MyConnectionString);
+            OleDbConnection conexion = new OleDbConnection(MyConnectionString);
 
             E_Clientes K_E_Clientes = new E_Clientes();
 
@@ -88,12 +88,12 @@ namespace WSV001
             try
             {
 
-                consulta.Open();
+                conexion.Open();
                 // Ordering by cliente_2005 fixes the order of Lreg2005 in the JSON. The dependent
                 // queries below have no ORDER BY.
                 MySQL = "select * " + Resto_Q + " order by cliente_2005 ";
 
-                OleDbCommand cmd = consulta.CreateCommand();
+                OleDbCommand cmd = conexion.CreateCommand();
                 cmd.CommandText = MySQL;
                 // false binds the four Resto_Q parameters only, because this query has no extra
                 // company marker in front.
@@ -545,7 +545,7 @@ namespace WSV001
             }
             finally
             {
-                consulta.Close();
+                conexion.Close();
             }
 
 
