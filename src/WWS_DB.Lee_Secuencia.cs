@@ -53,9 +53,9 @@ namespace WSV001
             LE_SecuenciaPaso.Lreg3001c = new List<E_reg3001c>();
             string Ls_Cadena = ii_Entrada.ToString().Trim();
             string Ls_Retorna = "";
-            string Ls_Compania = Convert.ToString(ii_EBase.compania);
-            string Ls_Usuario = Convert.ToString(ii_EBase.usuario);
-            string Ls_Vendedor = Convert.ToString(ii_EBase.vendedor);
+            string Ls_Compania = ii_EBase.compania;
+            string Ls_Usuario = ii_EBase.usuario;
+            string Ls_Vendedor = ii_EBase.vendedor;
             // This fragment is reused as the subquery of every later select, so it always brings
             // two positional '?' markers, company first and user second. Any later command that
             // embeds it must add those two values after its own parameters, in that order.
