@@ -39,32 +39,32 @@ namespace WSV001
             EArticulo.Lreg3009h = new System.Collections.Generic.List<E_reg3009h>();
             EArticulo.Lreg3009i = new System.Collections.Generic.List<E_reg3009i>();
 
-            // aa is serialized on the empty and error paths. Its lists are also pre-created so
-            // those responses have the same JSON shape as a successful one.
-            E_Articulo aa = new E_Articulo();                                                   //  Clase Salida    ->  Lectura
-            aa.EBase = new E_Base();
-            aa.ERespuesta = new E_Respuesta();
-            aa.Lreg3003 = new System.Collections.Generic.List<E_reg3003>();
-            aa.Lreg3001b = new System.Collections.Generic.List<E_reg3001b>();
-            aa.Lreg3001d = new System.Collections.Generic.List<E_reg3001d>();
-            aa.Lreg3001e = new System.Collections.Generic.List<E_reg3001e>();
-            aa.Lreg3001f = new System.Collections.Generic.List<E_reg3001f>();
-            aa.Lreg3001g = new System.Collections.Generic.List<E_reg3001g>();
-            aa.Lreg3001h = new System.Collections.Generic.List<E_reg3001h>();
-            aa.Lreg3003b = new System.Collections.Generic.List<E_reg3003b>();
-            aa.Lreg3005b = new System.Collections.Generic.List<E_reg3005b>();
-            aa.Lreg3005c = new System.Collections.Generic.List<E_reg3005c>();
-            aa.Lreg3007 = new System.Collections.Generic.List<E_reg3007>();
-            aa.Lreg3007a = new System.Collections.Generic.List<E_reg3007a>();
-            aa.Lreg3009 = new System.Collections.Generic.List<E_reg3009>();
-            aa.Lreg3009a = new System.Collections.Generic.List<E_reg3009a>();
-            aa.Lreg3009g = new System.Collections.Generic.List<E_reg3009g>();
-            aa.Lreg3009h = new System.Collections.Generic.List<E_reg3009h>();
-            aa.Lreg3009i = new System.Collections.Generic.List<E_reg3009i>();
+            // EArticuloVacio is serialized on the empty and error paths. Its lists are also
+            // pre-created so those responses have the same JSON shape as a successful one.
+            E_Articulo EArticuloVacio = new E_Articulo();                                       //  Clase Salida    ->  Lectura
+            EArticuloVacio.EBase = new E_Base();
+            EArticuloVacio.ERespuesta = new E_Respuesta();
+            EArticuloVacio.Lreg3003 = new System.Collections.Generic.List<E_reg3003>();
+            EArticuloVacio.Lreg3001b = new System.Collections.Generic.List<E_reg3001b>();
+            EArticuloVacio.Lreg3001d = new System.Collections.Generic.List<E_reg3001d>();
+            EArticuloVacio.Lreg3001e = new System.Collections.Generic.List<E_reg3001e>();
+            EArticuloVacio.Lreg3001f = new System.Collections.Generic.List<E_reg3001f>();
+            EArticuloVacio.Lreg3001g = new System.Collections.Generic.List<E_reg3001g>();
+            EArticuloVacio.Lreg3001h = new System.Collections.Generic.List<E_reg3001h>();
+            EArticuloVacio.Lreg3003b = new System.Collections.Generic.List<E_reg3003b>();
+            EArticuloVacio.Lreg3005b = new System.Collections.Generic.List<E_reg3005b>();
+            EArticuloVacio.Lreg3005c = new System.Collections.Generic.List<E_reg3005c>();
+            EArticuloVacio.Lreg3007 = new System.Collections.Generic.List<E_reg3007>();
+            EArticuloVacio.Lreg3007a = new System.Collections.Generic.List<E_reg3007a>();
+            EArticuloVacio.Lreg3009 = new System.Collections.Generic.List<E_reg3009>();
+            EArticuloVacio.Lreg3009a = new System.Collections.Generic.List<E_reg3009a>();
+            EArticuloVacio.Lreg3009g = new System.Collections.Generic.List<E_reg3009g>();
+            EArticuloVacio.Lreg3009h = new System.Collections.Generic.List<E_reg3009h>();
+            EArticuloVacio.Lreg3009i = new System.Collections.Generic.List<E_reg3009i>();
 
             // ii_Entrada and ii_EBase are dereferenced before the try begins. A null for either
             // one raises an exception to the caller instead of producing a "01" response.
-            String ErrHecho = ii_Entrada.ToString().Trim();                                     //  Entrada a String
+            String sEntrada = ii_Entrada.ToString().Trim();                                     //  Entrada a String
             String ss = "";                                                                     //
             String s3 = "";                                                                     //  Filtro Generico
 
@@ -116,10 +116,10 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                 //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                //  Obtener el Dataset
                                                                                                 //
-                    long ColCount = DataTable.Rows.Count;                                       //  Contar Numero de Reg.
+                    long RowCount = DataTable.Rows.Count;                                       //  Contar Numero de Reg.
                     // When no item of the group changed in the range, the related tables are
                     // still read, since some of them may have changed in the range.
-                    bool SinArticulo = ColCount <= 0;
+                    bool SinArticulo = RowCount <= 0;
 
                     // ---------------------------------------------------------------------------------------
                     //  reg3003
@@ -127,7 +127,7 @@ namespace WSV001
                     GEN_19N.Lib_19N Lib01 = new GEN_19N.Lib_19N();
                     // Holds the raw trimmed code so it can be compared with the cleaned one.
                     String qqArticulo = "";
-                    for (int i = 0; i < ColCount; i++)
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3003 Rc = new E_reg3003();
                         Rc.compania_3003 = DataTable.Rows[i]["compania_3003"].ToString().Trim();
@@ -215,8 +215,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001b Rc = new E_reg3001b();
                         Rc.compania_3001b = DataTable.Rows[i]["compania_3001b"].ToString().Trim();
@@ -246,8 +246,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001d Rc = new E_reg3001d();
                         Rc.compania_3001d = DataTable.Rows[i]["compania_3001d"].ToString().Trim();
@@ -276,8 +276,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001e Rc = new E_reg3001e();
                         Rc.compania_3001e = DataTable.Rows[i]["compania_3001e"].ToString().Trim();
@@ -321,8 +321,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001f Rc = new E_reg3001f();
                         Rc.compania_3001f = DataTable.Rows[i]["compania_3001f"].ToString().Trim();
@@ -354,8 +354,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001g Rc = new E_reg3001g();
                         Rc.compania_3001g = DataTable.Rows[i]["compania_3001g"].ToString().Trim();
@@ -383,8 +383,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3001h Rc = new E_reg3001h();
                         Rc.compania_3001h = DataTable.Rows[i]["compania_3001h"].ToString().Trim();
@@ -416,8 +416,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3003b Rc = new E_reg3003b();
                         Rc.compania_3003b = DataTable.Rows[i]["compania_3003b"].ToString().Trim();
@@ -446,8 +446,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     // Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    // Obtener el Dataset
                                                                                                     // 
-                    ColCount = DataTable.Rows.Count;                                                // Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                // Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3005b Rc = new E_reg3005b();
                         Rc.compania_3005b = DataTable.Rows[i]["compania_3005b"].ToString().Trim();
@@ -482,8 +482,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3005c Rc = new E_reg3005c();
                         Rc.compania_3005c = DataTable.Rows[i]["compania_3005c"].ToString().Trim();
@@ -515,8 +515,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3007 Rc = new E_reg3007();
                         Rc.compania_3007 = DataTable.Rows[i]["compania_3007"].ToString().Trim();
@@ -544,8 +544,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3007a Rc = new E_reg3007a();
                         Rc.compania_3007a = DataTable.Rows[i]["compania_3007a"].ToString().Trim();
@@ -569,8 +569,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009 Rc = new E_reg3009();
                         Rc.compania_3009 = DataTable.Rows[i]["compania_3009"].ToString().Trim();
@@ -598,8 +598,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009a Rc = new E_reg3009a();
                         Rc.compania_3009a = DataTable.Rows[i]["compania_3009a"].ToString().Trim();
@@ -651,8 +651,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009g Rc = new E_reg3009g();
                         Rc.compania_3009g = DataTable.Rows[i]["compania_3009g"].ToString().Trim();
@@ -693,8 +693,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009h Rc = new E_reg3009h();
                         Rc.compania_3009h = DataTable.Rows[i]["compania_3009h"].ToString().Trim();
@@ -732,8 +732,8 @@ namespace WSV001
                     DataAdapter.SelectCommand = OleDbMiComando;                                     //  Ejecutar los Datos
                     DataAdapter.Fill(DataTable);                                                    //  Obtener el Dataset
 
-                    ColCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
-                    for (int i = 0; i < ColCount; i++)
+                    RowCount = DataTable.Rows.Count;                                                //  Contar Numero de Reg.
+                    for (int i = 0; i < RowCount; i++)
                     {
                         E_reg3009i Rc = new E_reg3009i();
                         Rc.compania_3009i = DataTable.Rows[i]["compania_3009i"].ToString().Trim();
@@ -768,11 +768,11 @@ namespace WSV001
                         EArticulo.Lreg3005c.Count + EArticulo.Lreg3007.Count + EArticulo.Lreg3009.Count + EArticulo.Lreg3009g.Count +
                         EArticulo.Lreg3009h.Count + EArticulo.Lreg3009i.Count == 0)
                     {
-                        aa.ERespuesta = Pasa_Respuesta_P("02", "No Tiene Articulo Modificado");
+                        EArticuloVacio.ERespuesta = Pasa_Respuesta_P("02", "No Tiene Articulo Modificado");
                         // Every response is the JSON wrapped as "@" + json + "%". Callers depend
                         // on these delimiters, so the empty, success and error paths all add them
                         // in the same way.
-                        ss = "@" + JsonConvert.SerializeObject(aa) + "%";
+                        ss = "@" + JsonConvert.SerializeObject(EArticuloVacio) + "%";
                         return ss;
                     }
                     EArticulo.ERespuesta = Pasa_Respuesta_P("00", "OK");
@@ -785,10 +785,10 @@ namespace WSV001
             {
                 // Any failure after the try opens, including a cast on a NULL column, a missing
                 // column or a database error, ends here. The method returns code "01" with the
-                // exception text and the empty aa object, so everything already read into
+                // exception text and the empty EArticuloVacio object, so everything already read into
                 // EArticulo is discarded.
-                aa.ERespuesta = Pasa_Respuesta_P("01", ex.Message);
-                ss = "@" + JsonConvert.SerializeObject(aa) + "%";
+                EArticuloVacio.ERespuesta = Pasa_Respuesta_P("01", ex.Message);
+                ss = "@" + JsonConvert.SerializeObject(EArticuloVacio) + "%";
                 return ss;
             }
         }
